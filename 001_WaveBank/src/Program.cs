@@ -1,0 +1,40 @@
+namespace WaveBank
+{
+    using System;
+    using System.Windows.Forms;
+
+    static class Program
+    {
+        /// <summary>
+        /// アプリケーションのメイン エントリ ポイントです。
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            System.Diagnostics.Process kuro    = System.Diagnostics.Process.GetCurrentProcess();
+            // The result includes this process, so a count above 1 means another copy is running.
+            System.Diagnostics.Process[] tasks = System.Diagnostics.Process.GetProcessesByName(kuro.ProcessName);
+            // This is checked only if no second copy is found. If both are running, pattern 1 is
+            // shown.
+            System.Diagnostics.Process[] tasks2 = System.Diagnostics.Process.GetProcessesByName("Talvabex");
+
+            if (tasks.Length > 1)
+            {
+                System.Windows.Forms.Application.Run(new FormMultiInstance(1) );
+                // Returning here means the main form never opens.
+                return;
+            }
+            else if (tasks2.Length > 0)
+            {
+                System.Windows.Forms.Application.Run(new FormMultiInstance(2));
+                return;
+            }
+
+
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+
+            Application.Run(new FormMain());
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using System.Drawing.Imaging;
+
+namespace Talvabex
+{
+	internal partial class WaveImage
+	{
+		/// <summary>
+		/// Scans slots after lastSeq up to slot 9 for the first checked one; lastSeq of -1 starts
+		/// at slot 0. Returns -1 if none remain or std matches neither case.
+		/// </summary>
+		public int getNextDrawWave(int std, int lastSeq)
+		{
+			int nCategory = -1;
+			switch (std)
+			{
+				case (int)FormMain.Standerd.STD_IEC61000434:
+					// Slot count is fixed at 10; lastSeq 9 or more skips the loop.
+					for (int ix = (lastSeq + 1);ix < 10;ix++)
+					{
+						if (mm.aCheckSeq[ix] == true)
+						{
+							nCategory = mm.TTestCond.VoltDips[ix].nOption;
+							break;
+						}
+					}
+					break;
+				case (int)FormMain.Standerd.STD_SPOT16A:
+					for (int ix = (lastSeq + 1);ix < 10;ix++)
+					{
+						if (mm.aCheckSeq[ix] == true)
+						{
+							nCategory = mm.TTestCond.VoltDips16A[ix].nOption;
+							break;
+						}
+					}
+					break;
+				default:
+					break;
+			}
+			return nCategory;
+		}
+	}
+};
