@@ -244,15 +244,15 @@ namespace WaveBank
 					// phase.
 					if (schWm.IndexOf("3P") >= 0)
 					{
-						mm.wiringMethod = (int)FormMain.drvWiringMethod.ThreePhase;
+						mm.wiringMethod = FormMain.meth_3P;
 					}
 					else if (schWm.IndexOf("3W") >= 0)
 					{
-						mm.wiringMethod = (int)FormMain.drvWiringMethod.ThreeWire;
+						mm.wiringMethod = FormMain.meth_1P3W;
 					}
 					else
 					{
-						mm.wiringMethod = (int)FormMain.drvWiringMethod.OnePhase;
+						mm.wiringMethod = FormMain.meth_1P2W;
 					}
 				}
 				else
@@ -488,7 +488,7 @@ namespace WaveBank
 			byte[] btSend = new byte[2101];
 			string cmd = "";
 
-			if (mm.wiringMethod == (int)FormMain.drvWiringMethod.OnePhase)
+			if (mm.wiringMethod == FormMain.meth_1P2W)
 			{
 				// "#800002048" is an IEEE 488.2 definite-length block header: 8 length digits
 				// followed by 2048 data bytes, which is 1024 samples of two bytes each.

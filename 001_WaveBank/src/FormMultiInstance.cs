@@ -32,10 +32,10 @@ namespace WaveBank
                 case 1:
                     // {0} is the line break and {1} the program name; pattern 2 adds {2}, the
                     // companion program. Any other value leaves the message empty.
-                    msg = string.Format(UiStrings.WarnMultiInstance1, "\r\n", "\"Wave Bank Memory\"");
+                    msg = string.Format(uni.WarnMultiInstance1, "\r\n", "\"Wave Bank Memory\"");
                     break;
                 case 2:
-                    msg = string.Format(UiStrings.WarnMultiInstance2, "\r\n", "\"Wave Bank Memory\"", "\"Quick Immunity Sequencer 2\"");
+                    msg = string.Format(uni.WarnMultiInstance2, "\r\n", "\"Wave Bank Memory\"", "\"Quick Immunity Sequencer 2\"");
                     break;
             }
             this.labelMsg.Text = msg;

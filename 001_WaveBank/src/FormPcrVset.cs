@@ -39,7 +39,7 @@ namespace WaveBank
             this.mm.getRegistryCombo(this.comboDcVolt, "\\DcVolt");
             this.mm.getRegistryCombo(this.comboFreq, "\\FreqOther");
 
-            BaseWaveBank dw = this.mm.destBank;
+            int dw = this.mm.destBank;
             this.CancelButton = this.buttonCancel;
 
             // AC Voltage
