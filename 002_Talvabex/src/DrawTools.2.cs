@@ -271,7 +271,7 @@ namespace Talvabex
                     return;
                 }
                 bPainting = true;
-                if (mm.gWiringMethod == (int)uni.WM.W3)
+                if (mm.gWiringMethod == meth_1P2W)
                 {
                     mm.labelBaseUT.Text = "UN [V]";
                 }
@@ -475,7 +475,7 @@ namespace Talvabex
                 return;
             }
             bPainting = true;
-            if (mm.gWiringMethod == (int)uni.WM.W3)
+            if (mm.gWiringMethod == meth_1P2W)
             {
                 mm.labelBaseUT.Text = "UT [V]";
             }

@@ -97,7 +97,7 @@ namespace Talvabex
             int selUx = Ux;
             switch (selUx)
             {
-                case (int)Mode.dEnum.A://0:
+                case U://0:
                     min.x = pmin.ax;
                     min.y = pmin.ay;
                     max.x = pmax.ax;
@@ -105,7 +105,7 @@ namespace Talvabex
                     now.x = p0.ax;
                     now.y = p0.ay;
                     break;
-                case (int)Mode.dEnum.B://1:
+                case V://1:
                     min.x = pmin.bx;
                     min.y = pmin.by;
                     max.x = pmax.bx;
@@ -113,7 +113,7 @@ namespace Talvabex
                     now.x = p0.bx;
                     now.y = p0.by;
                     break;
-                case (int)Mode.dEnum.C://2:
+                case W://2:
                     min.x = pmin.cx;
                     min.y = pmin.cy;
                     max.x = pmax.cx;
@@ -169,7 +169,7 @@ namespace Talvabex
             { bLine = mm.TTestCond.VoltDips[0].pMethod.bLine; }
             if (Std == 7)
             { bLine = mm.TTestCond.VoltDips16A[0].pMethod.bLine; }
-            bool bThree = (mm.gWiringMethod == (int)WiringMethod.Three) ? true : false;
+            bool bThree = (mm.gWiringMethod == meth_3P) ? true : false;
             bool b3u2iPlot = (bThree) ? bLine : false;
 
             // 描画位置調整
@@ -268,24 +268,24 @@ namespace Talvabex
         {
             bool bDrawLine = true;
 
-            if (mm.gWiringMethod == (int)WiringMethod.Three)
+            if (mm.gWiringMethod == meth_3P)
             {
                 int selUx = Ux;
                 switch (selUx)
                 {
-                    case (int)Mode.dEnum.A://0:
+                    case U://0:
                         bDrawLine = mm.checkDispA.Checked;
                         break;
-                    case (int)Mode.dEnum.B://1:
+                    case V://1:
                         bDrawLine = mm.checkDispB.Checked;
                         break;
-                    case (int)Mode.dEnum.C://2:
+                    case W://2:
                         bDrawLine = mm.checkDispC.Checked;
                         break;
                 }
                 if (mm.pictureRunWave.Visible)
                 {
-                    bDrawLine = (Ux == (int)Mode.dEnum.A);
+                    bDrawLine = (Ux == U);
                 }
             }
             else
@@ -293,13 +293,13 @@ namespace Talvabex
                 int selUx = Ux;
                 switch (selUx)
                 {
-                    case (int)Mode.dEnum.A://0:
+                    case U://0:
                         bDrawLine = true;
                         break;
-                    case (int)Mode.dEnum.B://1:
+                    case V://1:
                         bDrawLine = false;
                         break;
-                    case (int)Mode.dEnum.C://2:
+                    case W://2:
                         bDrawLine = false;
                         break;
                 }
@@ -320,24 +320,24 @@ namespace Talvabex
         {
             bool bDrawLine = true;
 
-            if (mm.gWiringMethod == (int)WiringMethod.Three)
+            if (mm.gWiringMethod == meth_3P)
             {
                 int selUx = Ux;
                 switch (selUx)
                 {
-                    case (int)Mode.dEnum.A://0:
+                    case U://0:
                         bDrawLine = mm.checkDispA.Checked;
                         break;
-                    case (int)Mode.dEnum.B://1:
+                    case V://1:
                         bDrawLine = mm.checkDispB.Checked;
                         break;
-                    case (int)Mode.dEnum.C://2:
+                    case W://2:
                         bDrawLine = mm.checkDispC.Checked;
                         break;
                 }
                 if (mm.pictureRunWave.Visible)
                 {
-                    bDrawLine = (Ux == (int)Mode.dEnum.A);
+                    bDrawLine = (Ux == U);
                 }
             }
             else
@@ -345,13 +345,13 @@ namespace Talvabex
                 int selUx = Ux;
                 switch (selUx)
                 {
-                    case (int)Mode.dEnum.A://0:
+                    case U://0:
                         bDrawLine = true;
                         break;
-                    case (int)Mode.dEnum.B://1:
+                    case V://1:
                         bDrawLine = false;
                         break;
-                    case (int)Mode.dEnum.C://2:
+                    case W://2:
                         bDrawLine = false;
                         break;
                 }
@@ -371,16 +371,16 @@ namespace Talvabex
         public bool getbDraw(int std, int Ux, int seq)
         {
             bool ba = false;
-            if (std == (int)Standard.dEnum.JEITA_6001)
+            if (std == IEC61000411)
             {
                 ba = mm.TTestCond.VoltDips[seq].pMethod.bLine;
             }
 
-            if (std == (int)Standard.dEnum.JEITA_16A)
+            if (std == IEC61000434)
             {
                 ba = mm.TTestCond.VoltDips16A[seq].pMethod.bLine;
             }
-            bool b3 = (mm.gWiringMethod == (int)WiringMethod.Three) ? true : false;
+            bool b3 = (mm.gWiringMethod == meth_3P) ? true : false;
             bool ba_b3 = (b3) ? ba : false;
 
             // 変動波形の描画設定を求める
@@ -392,7 +392,7 @@ namespace Talvabex
             // checked wins, C over B over A; when none is set, A is drawn.
             if (bRun)
             {
-                if (std == (int)Standard.dEnum.JEITA_6001)
+                if (std == IEC61000411)
                 {
                     if (ba_b3)
                     {
@@ -437,7 +437,7 @@ namespace Talvabex
                         }
                     }
                 }
-                else if (std == (int)Standard.dEnum.JEITA_16A)
+                else if (std == IEC61000434)
                 {
                     if (ba_b3)
                     {
@@ -502,8 +502,8 @@ namespace Talvabex
                 // shows only A.
                 if (b3)
                 {
-                    if (std == (int)Standard.dEnum.JEITA_6001 ||
-                        std == (int)Standard.dEnum.JEITA_16A)
+                    if (std == IEC61000411 ||
+                        std == IEC61000434)
                     {
                         ba_ua = mm.checkDispA.Checked;
                         ba_ub = mm.checkDispB.Checked;
@@ -529,13 +529,13 @@ namespace Talvabex
             int nUx = Ux;
             switch (nUx)
             {
-                case (int)Mode.dEnum.A://0:
+                case U://0:
                     ba_draw = ba_ua;
                     break;
-                case (int)Mode.dEnum.B://1:
+                case V://1:
                     ba_draw = ba_ub;
                     break;
-                case (int)Mode.dEnum.C://2:
+                case W://2:
                     ba_draw = ba_uc;
                     break;
             }
@@ -549,7 +549,7 @@ namespace Talvabex
         public double getRefGain(PictureBox pic)
         {
             int Std = mm.getSelectedLargeBtn();
-            bool bThree = (mm.gWiringMethod == (int)WiringMethod.Three) ? true : false;
+            bool bThree = (mm.gWiringMethod == meth_3P) ? true : false;
 
             posxy p0 = getWaveZero(pic);
 
@@ -560,8 +560,8 @@ namespace Talvabex
             int nUx = Std;
             switch (nUx)
             {
-                case (int)Standard.dEnum.JEITA_6001:
-                case (int)Standard.dEnum.JEITA_16A:
+                case IEC61000411:
+                case IEC61000434:
                     if (bThree == true)
                     {
                         ny1 = dy0 * 0.45 * -1;
@@ -571,12 +571,12 @@ namespace Talvabex
                         ny1 = dy0 * 0.6 * -1;
                     }
                     break;
-                case (int)Standard.dEnum.JEITA_7002: ny1 = dy0 * 0.6 * -1; break;
-                case (int)Standard.dEnum.C61000_4_4: ny1 = dy0 * 0.6 * -1; break;
-                case (int)Standard.dEnum.JEITA_11A: ny1 = dy0 * 0.9 * -1; break;
-                case (int)Standard.dEnum.JEITA_16C: ny1 = dy0 * 0.6 * -1; break;
-                case (int)Standard.dEnum.JEITA_F01: ny1 = dy0 * 0.6 * -1; break;
-                case (int)Standard.dEnum.JEITA_11B: ny1 = dy0 * 0.9 * -1; break;
+                case IEC61000413: ny1 = dy0 * 0.6 * -1; break;
+                case IEC61000414: ny1 = dy0 * 0.6 * -1; break;
+                case IEC61000417: ny1 = dy0 * 0.9 * -1; break;
+                case IEC61000427: ny1 = dy0 * 0.6 * -1; break;
+                case IEC61000428: ny1 = dy0 * 0.6 * -1; break;
+                case IEC61000429: ny1 = dy0 * 0.9 * -1; break;
             }
 
             return ny1;
@@ -606,7 +606,7 @@ namespace Talvabex
                 // extra2 = (int)(1024 * 0.25) = 256 positions into the partial cycle.
                 int extra2 = (int)((enx - stx) * (dCycle - (int)dCycle));
 
-                if (part == (int)Mode.pEnum.Sinple)
+                if (part == 0)   // part 0 of drawWave427: the unbalanced duration
                 {
                     nExt1 = getRefExtention(seq, stx, nAngle);
                     // A full 1024-step last cycle is pulled back by one cycle only when the cycle
@@ -618,7 +618,7 @@ namespace Talvabex
                     }
                 }
                 // The extension is added whenever lastCycle is true, but nExt1 stays 0 unless part
-                // is Sinple, so other parts keep enx unchanged.
+                // is 0, so other parts keep enx unchanged.
                 enx = enx + nExt1;
             }
         }
@@ -872,7 +872,7 @@ namespace Talvabex
                 color3 = Color.Silver;
             }
 
-            if (Std == (int)Standard.dEnum.JEITA_16C && mm.TTestCond.Unbalance[seq].radio427RefPhaseUa == false)
+            if (Std == IEC61000427 && mm.TTestCond.Unbalance[seq].radio427RefPhaseUa == false)
             {
                 if (mm.TTestCond.Unbalance[seq].radio427RefPhaseUb == true)
                 {
@@ -1078,7 +1078,7 @@ namespace Talvabex
 
             // The 11A and 11B standards draw their zero line at 70% of the height, to match the
             // larger 0.9 gain in getRefGain.
-            if (std == (int)Standard.dEnum.JEITA_11A || std == (int)Standard.dEnum.JEITA_11B)
+            if (std == IEC61000417 || std == IEC61000429)
             {
                 y = height * 0.7;
             }
@@ -1201,18 +1201,18 @@ namespace Talvabex
         {
             bool bDispUx = true;
 
-            if (mm.gWiringMethod == (int)WiringMethod.Three)
+            if (mm.gWiringMethod == meth_3P)
             {
                 int selUx = Ux;
                 switch (selUx)
                 {
-                    case (int)Mode.dEnum.A://0:
+                    case U://0:
                         bDispUx = mm.checkDispA.Checked;
                         break;
-                    case (int)Mode.dEnum.B://1:
+                    case V://1:
                         bDispUx = mm.checkDispB.Checked;
                         break;
-                    case (int)Mode.dEnum.C://2:
+                    case W://2:
                         bDispUx = mm.checkDispC.Checked;
                         break;
                 }
@@ -1226,13 +1226,13 @@ namespace Talvabex
                 int selUx = Ux;
                 switch (selUx)
                 {
-                    case (int)Mode.dEnum.A://0:
+                    case U://0:
                         bDispUx = true;
                         break;
-                    case (int)Mode.dEnum.B://1:
+                    case V://1:
                         bDispUx = false;
                         break;
-                    case (int)Mode.dEnum.C://2:
+                    case W://2:
                         bDispUx = false;
                         break;
                 }

@@ -605,12 +605,12 @@ namespace Talvabex
             // Dips and DipsLeak read the same two settings from different tables. by is the dip
             // level as a percentage; with any other test it stays at 100, so the full reference
             // amplitude is drawn.
-            if (std == (int)FormMain.tTEST.Dips)
+            if (std == IEC61000411)
             {
                 bLineSel = mm.TTestCond.VoltDips[seq].pMethod.bLine;
                 by = mm.TTestCond.VoltDips[seq].dUT;
             }
-            if (std == (int)FormMain.tTEST.DipsLeak)
+            if (std == IEC61000434)
             {
                 bLineSel = mm.TTestCond.VoltDips16A[seq].pMethod.bLine;
                 by = mm.TTestCond.VoltDips16A[seq].dUT;
@@ -642,7 +642,7 @@ namespace Talvabex
 
             // Phases B and C, and the line-to-line mode, are drawn only when the wiring method is
             // three-phase.
-            int c3ph = mm.gWiringMethod == (int)fWiringMethodInf.L1L2L3_AC3PHASE ? 1 : 0;
+            int c3ph = mm.gWiringMethod == meth_3P ? 1 : 0;
             // arSin covers 6 periods of 1024 samples each. The phase loops read up to 1024 samples
             // past a start offset that can itself sit deep in the table, so the table must stay
             // longer than the arUa/arUb/arUc tables plus the 682-sample phase shift.

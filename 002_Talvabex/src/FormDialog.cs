@@ -50,7 +50,7 @@ namespace Talvabex
             Height = yUp + this.labelMsg.Height + 75;
 
             // Messages that contain the error-detail text get a shorter form for OK or OK/Cancel.
-            if (sMsg.Contains(UiStrings.ErrDetail))
+            if (sMsg.Contains(uni.ErrDetail))
             {
                 if (nButton == 1) this.Height += -10;
                 else if (nButton == 0) this.Height -= 25;
@@ -107,9 +107,9 @@ namespace Talvabex
             this.buttonOK.DialogResult = DialogResult.OK;
             this.buttonCa.DialogResult = DialogResult.Cancel;
             this.buttonNo.DialogResult = DialogResult.No;
-            this.buttonOK.Text = UiStrings.DialogOK;
-            this.buttonNo.Text = UiStrings.DialogNo;
-            this.buttonCa.Text = UiStrings.DialogCancel;
+            this.buttonOK.Text = uni.DialogOK;
+            this.buttonNo.Text = uni.DialogNo;
+            this.buttonCa.Text = uni.DialogCancel;
 
             this.AcceptButton = this.buttonOK;              //　OK時　
             this.CancelButton = this.buttonCa;              //　キャンセル時
@@ -123,7 +123,7 @@ namespace Talvabex
             }
             if (nButton == 2)           /* Yse NO*/
             {
-                this.buttonOK.Text = UiStrings.DialogYes;
+                this.buttonOK.Text = uni.DialogYes;
 
                 // In Yes modes buttonOK doubles as Yes, so its result is Yes rather than OK.
                 this.buttonOK.DialogResult = DialogResult.Yes;
@@ -133,7 +133,7 @@ namespace Talvabex
             }
             if (nButton == 3)           /* Yes No Cancel*/
             {
-                this.buttonOK.Text = UiStrings.DialogYes;
+                this.buttonOK.Text = uni.DialogYes;
 
                 this.buttonOK.DialogResult = DialogResult.Yes;
                 buttonOK.Visible = true;
@@ -143,7 +143,7 @@ namespace Talvabex
 
             if (nButton == 0)           /* OK のみ*/
             {
-                buttonOK.Text = UiStrings.DialogOK;
+                buttonOK.Text = uni.DialogOK;
                 this.buttonOK.Visible = true;
                 buttonCa.Visible = false;
                 buttonNo.Visible = false;

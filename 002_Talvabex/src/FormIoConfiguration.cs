@@ -201,11 +201,11 @@ namespace Talvabex
             bool bConItAll = false;
             if (this.radioIt01.Checked)
             {
-                if (mm.gWiringMethod == MainCls.WIRE_3P)
+                if (mm.gWiringMethod == FormMain.meth_3P)
                 {
                     bConItAll = (mm.bConnectIt01[U] && mm.bConnectIt01[V] && mm.bConnectIt01[W]);
                 }
-                else if (mm.gWiringMethod == MainCls.WIRE_1P3W)
+                else if (mm.gWiringMethod == FormMain.meth_1P3W)
                 {
                     bConItAll = (mm.bConnectIt01[U] && mm.bConnectIt01[V]);
                 }
@@ -296,17 +296,17 @@ namespace Talvabex
 
                 if (radioSimu1P2W.Checked)
                 {
-                    mm.gWiringMethod = MainCls.WIRE_1P2W;
+                    mm.gWiringMethod = FormMain.meth_1P2W;
                     mm.outMode = "ACDC";
                 }
                 if (radioSimu1P3W.Checked)
                 {
-                    mm.gWiringMethod = MainCls.WIRE_1P3W;
+                    mm.gWiringMethod = FormMain.meth_1P3W;
                     mm.outMode = "AC";
                 }
                 if (radioSimu3P.Checked)
                 {
-                    mm.gWiringMethod = MainCls.WIRE_3P;
+                    mm.gWiringMethod = FormMain.meth_3P;
                     mm.outMode = "AC";
                 }
                 setRegSimu1P3P();
@@ -360,7 +360,7 @@ namespace Talvabex
                     bool bConItAll = false;
                     switch (mm.gWiringMethod)
                     {
-                        case MainCls.WIRE_3P:
+                        case FormMain.meth_3P:
                             if (mm.bConnect && 
                                     mm.bConnectIt01[U] && mm.bConnectIt01[V] && mm.bConnectIt01[W])
                             {
@@ -378,7 +378,7 @@ namespace Talvabex
                                 bSameResource = true;
                             }
                             break;
-                        case MainCls.WIRE_1P3W:
+                        case FormMain.meth_1P3W:
                             if (mm.bConnect &&
                                     mm.bConnectIt01[U] && mm.bConnectIt01[V])
                             {
@@ -391,7 +391,7 @@ namespace Talvabex
                                 bSameResource = true;
                             }
                             break;
-                        case MainCls.WIRE_1P2W:
+                        case FormMain.meth_1P2W:
                             if (mm.bConnect &&
                                     mm.bConnectIt01[U])
                             {
@@ -422,18 +422,18 @@ namespace Talvabex
                         setRegIt01VisaAdrs(true);
                         switch (mm.gWiringMethod)
                         {
-                            case MainCls.WIRE_3P:
+                            case FormMain.meth_3P:
                                 connectIt01(U);
                                 connectIt01(V);
                                 connectIt01(W);
                                 bConnected = (mm.bConnectIt01[U] && mm.bConnectIt01[V] && mm.bConnectIt01[W]);
                                 break;
-                            case MainCls.WIRE_1P3W:
+                            case FormMain.meth_1P3W:
                                 connectIt01(U);
                                 connectIt01(V);
                                 bConnected = (mm.bConnectIt01[U] && mm.bConnectIt01[V]);
                                 break;
-                            case MainCls.WIRE_1P2W:
+                            case FormMain.meth_1P2W:
                                 connectIt01(U);
                                 bConnected = mm.bConnectIt01[U];
                                 break;
@@ -650,15 +650,15 @@ namespace Talvabex
                     // 1P3W.
                     if (s1P2W.IndexOf("3P") >= 0)
                     {
-                        mm.gWiringMethod = MainCls.WIRE_3P;
+                        mm.gWiringMethod = FormMain.meth_3P;
                     }
                     else if (s1P2W.IndexOf("3W") >= 0)
                     {
-                        mm.gWiringMethod = MainCls.WIRE_1P3W;
+                        mm.gWiringMethod = FormMain.meth_1P3W;
                     }
                     else
                     {
-                        mm.gWiringMethod = MainCls.WIRE_1P2W;
+                        mm.gWiringMethod = FormMain.meth_1P2W;
                     }
 
                     string warnPcr = "";
@@ -670,18 +670,18 @@ namespace Talvabex
                     }
                     else if (mm.dPcrVer < 2.0)
                     {
-                        if (mm.gWiringMethod == MainCls.WIRE_3P)
+                        if (mm.gWiringMethod == FormMain.meth_3P)
                         {
                             warnPcr = string.Format(uni.WarnPcrLeVersion, mm.pcrName, mm.pcrVer, "2.00", "\r\n");
                         }
-                        if (mm.gWiringMethod == MainCls.WIRE_1P3W)
+                        if (mm.gWiringMethod == FormMain.meth_1P3W)
                         {
                             warnPcr = string.Format(uni.WarnPcrLeVersion, mm.pcrName, mm.pcrVer, "3.00", "\r\n");
                         }
                     }
                     else if (mm.dPcrVer < 3.0)
                     {
-                        if (mm.gWiringMethod == MainCls.WIRE_1P3W)
+                        if (mm.gWiringMethod == FormMain.meth_1P3W)
                         {
                             warnPcr = string.Format(uni.WarnPcrLeVersion, mm.pcrName, mm.pcrVer, "3.00", "\r\n");
                         }
@@ -701,7 +701,7 @@ namespace Talvabex
                     // continues.
                     if (mm.dPcrVer < 3.19)
                     {
-                        if (mm.gWiringMethod == MainCls.WIRE_3P)
+                        if (mm.gWiringMethod == FormMain.meth_3P)
                         {
                             warnPcr = string.Format(uni.infoPcrLeVerUp, "     \r\n");
                             using (var form = new FormDialog("Information", warnPcr, FormDialog.dlgBtn.OK, mm.getCenter()))
@@ -754,7 +754,7 @@ namespace Talvabex
                     {
                         pcr.WriteString("OUTP:PROT:WDOG:DEL 60" + sLf);     // 60s
                     }
-                    if (mm.gWiringMethod == MainCls.WIRE_1P2W)
+                    if (mm.gWiringMethod == FormMain.meth_1P2W)
                     {
                         mm.timerMon.Interval = 650;
                     }
@@ -1197,11 +1197,11 @@ namespace Talvabex
                     if (mm.LargeBtn411.Checked)
                     {
                         // 結線方法
-                        if (mm.gWiringMethod == MainCls.WIRE_3P)
+                        if (mm.gWiringMethod == FormMain.meth_3P)
                         {
                             bConItAll = (mm.bConnectIt01[U] && mm.bConnectIt01[V] && mm.bConnectIt01[W]);
                         }
-                        else if (mm.gWiringMethod == MainCls.WIRE_1P3W)
+                        else if (mm.gWiringMethod == FormMain.meth_1P3W)
                         {
                             bConItAll = (mm.bConnectIt01[U] && mm.bConnectIt01[V]);
                         }
@@ -1525,15 +1525,15 @@ namespace Talvabex
         {
             if (this.radioSimu1P2W.Checked)
             {
-                mm.gWiringMethod = MainCls.WIRE_1P2W;
+                mm.gWiringMethod = FormMain.meth_1P2W;
             }
             if (this.radioSimu1P3W.Checked)
             {
-                mm.gWiringMethod = MainCls.WIRE_1P3W;
+                mm.gWiringMethod = FormMain.meth_1P3W;
             }
             if (this.radioSimu3P.Checked)
             {
-                mm.gWiringMethod = MainCls.WIRE_3P;
+                mm.gWiringMethod = FormMain.meth_3P;
             }
 
             enableControlIoConf();
@@ -1725,15 +1725,15 @@ namespace Talvabex
 
                 if (this.radioSimu1P2W.Checked)
                 {
-                    mm.gWiringMethod = MainCls.WIRE_1P2W;
+                    mm.gWiringMethod = FormMain.meth_1P2W;
                 }
                 if (this.radioSimu1P3W.Checked)
                 {
-                    mm.gWiringMethod = MainCls.WIRE_1P3W;
+                    mm.gWiringMethod = FormMain.meth_1P3W;
                 }
                 if (this.radioSimu3P.Checked)
                 {
-                    mm.gWiringMethod = MainCls.WIRE_3P;
+                    mm.gWiringMethod = FormMain.meth_3P;
                 }
             }
             enableControlIoConf();
@@ -2137,18 +2137,18 @@ namespace Talvabex
                 }
                 switch (mm.gWiringMethod)
                 {
-                    case MainCls.WIRE_1P2W:
+                    case FormMain.meth_1P2W:
                         this.labelResourceDsi.Enabled = bResU;
                         this.comboResourceIt01_U.Enabled = bResU;
                         break;
-                    case MainCls.WIRE_1P3W:
+                    case FormMain.meth_1P3W:
                         this.labelResourceDsi.Enabled = (bResU || bResV);
                         this.label_ItUa.Enabled = bResU;
                         this.label_ItUb.Enabled = bResV;
                         this.comboResourceIt01_U.Enabled = bResU;
                         this.comboResourceIt01_V.Enabled = bResV;
                         break;
-                    case MainCls.WIRE_3P:
+                    case FormMain.meth_3P:
                         this.labelResourceDsi.Enabled = (bResU || bResV || bResW);
                         this.label_ItUa.Enabled = bResU;
                         this.label_ItUb.Enabled = bResV;
@@ -2195,17 +2195,17 @@ namespace Talvabex
             {
                 switch (mm.gWiringMethod)
                 {
-                    case MainCls.WIRE_1P2W:
+                    case FormMain.meth_1P2W:
                         bItUCVis = true;
                         bItVCVis = false;
                         bItWCVis = false;
                         break;
-                    case MainCls.WIRE_1P3W:
+                    case FormMain.meth_1P3W:
                         bItUCVis = true;
                         bItVCVis = true;
                         bItWCVis = false;
                         break;
-                    case MainCls.WIRE_3P:
+                    case FormMain.meth_3P:
                         bItUCVis = true;
                         bItVCVis = true;
                         bItWCVis = true;
@@ -3014,7 +3014,7 @@ namespace Talvabex
         {
             structTTestCond_4_11 voltDip = mm.TTestCond.VoltDips[seq];
             bool bLineIn = voltDip.pMethod.bLine;
-            bool bParallel = (mm.gWiringMethod == MainCls.WIRE_3P);
+            bool bParallel = (mm.gWiringMethod == FormMain.meth_3P);
             // LINEVOLT 1 is wanted only for 3P wiring with line input selected. The command is
             // written only when the unit's state differs.
             bool bLineVol = bParallel && bLineIn;
@@ -3158,7 +3158,7 @@ namespace Talvabex
             string cmd = string.Format("STANDBY {0}", btoi(stat));
             // In 3P, U is the unit set to SLAVE 0 by wtItSlave and always receives the command
             // after W and V.
-            if (mm.gWiringMethod == MainCls.WIRE_3P)
+            if (mm.gWiringMethod == FormMain.meth_3P)
             {
                 wtIt01(W, cmd);
                 wtIt01(V, cmd);
@@ -3176,7 +3176,7 @@ namespace Talvabex
         {
             // W and V are made slaves before U is set as master; single-phase wiring sends
             // nothing.
-            if (mm.gWiringMethod == MainCls.WIRE_3P)
+            if (mm.gWiringMethod == FormMain.meth_3P)
             {
                 wtIt01(W, "SLAVE 1");
                 wtIt01(V, "SLAVE 1");
@@ -3186,7 +3186,7 @@ namespace Talvabex
 
         public void wtItAbort()
         {
-            if (mm.gWiringMethod == MainCls.WIRE_3P)
+            if (mm.gWiringMethod == FormMain.meth_3P)
             {
                 wtIt01(W, "IABORT");
                 wtIt01(V, "IABORT");
@@ -3200,7 +3200,7 @@ namespace Talvabex
 
         public void wtItStart()
         {
-            if (mm.gWiringMethod == MainCls.WIRE_3P)
+            if (mm.gWiringMethod == FormMain.meth_3P)
             {
                 wtIt01(W, "ISTART");
                 wtIt01(V, "ISTART");
@@ -3216,7 +3216,7 @@ namespace Talvabex
         public void wtItFreq(int freq)
         {
             string cmd = string.Format("FSEL {0}", btoi(freq == 60));
-            if (mm.gWiringMethod == MainCls.WIRE_3P)
+            if (mm.gWiringMethod == FormMain.meth_3P)
             {
                 wtIt01(W, cmd);
                 wtIt01(V, cmd);

@@ -950,8 +950,6 @@ namespace Talvabex
 			this.Refresh();
 		}
 
-		internal delegate void Delegate1();
-
 		private void pictureWave_Paint2(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
 			if( bWavePaintEnable )

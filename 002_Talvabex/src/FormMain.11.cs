@@ -92,12 +92,12 @@ namespace Talvabex
 					initExecList();
 					// Dips and short interruptions run with the simulator in standby; vari-phase
 					// takes it out of standby instead.
-					if (TTestCond.VoltDips[i].nOption == (int)(VD_MODE.Dips) ||
-						TTestCond.VoltDips[i].nOption == (int)(VD_MODE.Short))
+					if (TTestCond.VoltDips[i].nOption == (int)(e411.Dips) ||
+						TTestCond.VoltDips[i].nOption == (int)(e411.Short))
 					{
 						io.wtDsiStandby(true);
 					}
-					if (TTestCond.VoltDips[i].nOption == (int)(VD_MODE.VariPhase))
+					if (TTestCond.VoltDips[i].nOption == (int)(e411.Variation))
 					{
 						io.wtDsiStandby(false);//DSI2
 						sePer = (float)20.0;
@@ -138,13 +138,13 @@ namespace Talvabex
 					gRunSeqDsiIt = i; // DSI1,DSI2
 					exec.Loop = gLoopCntDsiIt + 1;
 					DsiItReStartTime = getNowTime(); // msec
-					if (TTestCond.VoltDips[i].nOption == (int)(VD_MODE.Dips) ||
-						TTestCond.VoltDips[i].nOption == (int)(VD_MODE.Short))
+					if (TTestCond.VoltDips[i].nOption == (int)(e411.Dips) ||
+						TTestCond.VoltDips[i].nOption == (int)(e411.Short))
 					{
 						io.dsiLineVoltControl(i);
 						io.wtDsiStart(i);
 					}
-					else if(TTestCond.VoltDips[i].nOption == (int)(VD_MODE.VariPhase))
+					else if(TTestCond.VoltDips[i].nOption == (int)(e411.Variation))
 					{
 						variRun(i); // DSI2
 						bVariRun = true;
@@ -422,14 +422,14 @@ namespace Talvabex
 				if (bLimitOver)
 				{
 					strmesg = uni.warnOverLimit;
-					dlg = new FormDialog("Warning", strmesg, (int)TransNode.DlgType.OK, getCenter());
+					dlg = new FormDialog("Warning", strmesg, (int)FormDialog.dlgBtn.OK, getCenter());
 					dlg.ShowDialog();
 					last.State = 1;
 					return;
 				}
 
 				strmesg = uni.warnInvalidValue;
-				dlg = new FormDialog("Warning", strmesg, (int)TransNode.DlgType.OK, getCenter());
+				dlg = new FormDialog("Warning", strmesg, (int)FormDialog.dlgBtn.OK, getCenter());
 				dlg.ShowDialog();
 				last.State = 1;
 				return;
@@ -522,15 +522,15 @@ namespace Talvabex
 			string Ut = "";
 			switch (TTestCond.VoltDips[tab].nOption)
 			{
-			case (int)(VD_MODE.Dips):
+			case (int)(e411.Dips):
 				level = TTestCond.VoltDips[tab].dLevel.ToString("f1");
 				Ut = TTestCond.VoltDips[tab].dDips.ToString("f1") + " cy";
 				break;
-			case (int)(VD_MODE.Short):
+			case (int)(e411.Short):
 				level = "0.0";
 				Ut = TTestCond.VoltDips[tab].dDips.ToString("f1") + " cy";
 				break;
-			case (int)(VD_MODE.VariPhase):
+			case (int)(e411.Variation):
 				level = TTestCond.VoltDips[tab].dLevel.ToString("f1");
 				Ut = TTestCond.VoltDips[tab].dReduced.ToString("f3") + " s";
 				break;
@@ -630,7 +630,7 @@ namespace Talvabex
 				else if (bUc) {
 					Mem = 2;
 				}
-				if (cond.nOption == (int)VD_MODE.Short){
+				if (cond.nOption == (int)e411.Short){
 					Mem = 6;
 				}
 			}
@@ -696,7 +696,7 @@ namespace Talvabex
 
 			maxChs = 3;
 			strDips = cond.dDips.ToString("f1", usCulture);
-			if (cond.nOption == (int)VD_MODE.Short)
+			if (cond.nOption == (int)e411.Short)
 			{
 				level = 0;
 			}
@@ -802,7 +802,7 @@ namespace Talvabex
 			if (strState.IndexOf("STOP") < 0)
 			{
 			    string strmesg = uni.warnRunning + "     "; // add "     " at the end
-				dlg = new FormDialog("Warning", strmesg, (int)TransNode.DlgType.OK, getCenter());
+				dlg = new FormDialog("Warning", strmesg, (int)FormDialog.dlgBtn.OK, getCenter());
 				dlg.ShowDialog();
 				return;
 			}
@@ -863,13 +863,13 @@ namespace Talvabex
 					int option = TTestCond.VoltDips[i].nOption;
 					switch (option)
 					{
-					case (int)VD_MODE.Dips:
+					case (int)e411.Dips:
 						progEdit411Dips(i, startTotStep, ref endStep, ref repStep);
 						break;
-					case (int)VD_MODE.Short:
+					case (int)e411.Short:
 						progEdit411Short(i, startTotStep, ref endStep, ref repStep);
 						break;
-					case (int)VD_MODE.VariPhase:
+					case (int)e411.Variation:
 						// vari-phase
 						if (gWiringMethod == 2 && TTestCond.VoltDips[i].pMethod.bLine)
 						{

@@ -338,7 +338,7 @@ namespace Talvabex
 			if (tempStr.IndexOf("STOP") < 0)
 			{
 				tempStr = uni.warnRunning + "     ";
-				dlg = new FormDialog("Warning", tempStr, DIALOG_KIND.WARNING, getCenter());
+				dlg = new FormDialog("Warning", tempStr, FormDialog.dlgBtn.OK, getCenter());
 				dlg.ShowDialog();
 				return;
 			}

@@ -33,7 +33,7 @@ namespace Talvabex {
 			// reply shows the warning and returns with startStep and endStep both 0, so nothing is
 			// sent to the instrument.
 			if (strIO.IndexOf("STOP")<0){
-				str=  messag.uni.warnRunning + "     ";
+				str=  uni.warnRunning + "     ";
 				dlg = new FormDialog("Warning", str, 0, getCenter());
 				dlg.ShowDialog();
 				return;
@@ -530,7 +530,7 @@ namespace Talvabex {
 			string strIO=io.sWrPcr("PROG:EXEC?");
 
 			if (strIO.IndexOf("STOP")<0){
-				str= messag.uni.warnRunning + "     ";
+				str= uni.warnRunning + "     ";
 				dlg = new FormDialog("Warning", str, 0, getCenter());
 				dlg.ShowDialog();
 				return;

@@ -68,14 +68,14 @@ namespace Talvabex
                                         switch (iec)
                                         {
                                             case 0:         // é»å§éå£è©¦é¨
-                                            case (int)ePRE_READ.DcVoltDips:    // DCé»å§ä½ä¸
-                                            case (int)ePRE_READ.VoltDips_16A:  // çªå¥é»æµDipsï¼16A
+                                            case IEC61000429:    // DCé»å§ä½ä¸
+                                            case IEC61000434:  // çªå¥é»æµDipsï¼16A
                                                 // Level is a percentage of UT for dips. Example: UT
                                                 // 230, Level 70 gives dLv = 230 * 0.70 = 161.
                                                 preCond[iec].dLv[seqNo] = preCond[iec].dUt[seqNo] * ((double.Parse(reader.Value, invCulture)) / 100);
                                                 break;
                                             default:
-                                                if (iec == (int)ePRE_READ.Ripple)
+                                                if (iec == IEC61000417)
                                                 {
                                                     // For ripple, Level is added on top of UT. Example:
                                                     // UT 24, Level 10 gives dLv = 24 * 1.10 = 26.4.
@@ -92,7 +92,7 @@ namespace Talvabex
                                     }
                                     #region é»æºç'æ°æé¨
                                     // Acãµã¼ãå¤å¥ç¨MAXå¤åå¾ï¼
-                                    if (gWiringMethod == (int)eWIRING_METHOD.YConnect)
+                                    if (gWiringMethod == meth_3P)
                                     {
                                         // This comparison block runs after every attribute, not
                                         // only UT and Level. In Y connection dDcMax is forced back
@@ -103,8 +103,8 @@ namespace Talvabex
                                         {
                                             // Ripple and DC dips are left out of the AC maximum in
                                             // Y connection.
-                                            case (int)ePRE_READ.Ripple:   //ãªãããå°
-                                            case (int)ePRE_READ.DcVoltDips: //DCã®å ´å
+                                            case IEC61000417:   //ãªãããå°
+                                            case IEC61000429: //DCã®å ´å
                                                 break;
                                             // Both UT and the derived level compete, so a ripple
                                             // or dip level above UT can become the maximum. Strict
@@ -131,7 +131,7 @@ namespace Talvabex
                                     else
                                     {    // ãã©ãã¸ã®å ´å
                                         //DCæã®MAXå¤åå¾
-                                        if (iec != (int)ePRE_READ.DcVoltDips)
+                                        if (iec != IEC61000429)
                                         {     //DCä»¥å¤
                                             if (dAcMax < preCond[iec].dUt[seqNo])
                                             {
@@ -186,13 +186,13 @@ namespace Talvabex
                             #region é»æºç'æ°æé¨
                             switch (iec)
                             {
-                                case (int)ePRE_READ.Ripple:   //ãªãããå°
+                                case IEC61000417:   //ãªãããå°
                                     break;
-                                case (int)ePRE_READ.VoltDips://é»å§éå£è©¦é¨
+                                case IEC61000411://é»å§éå£è©¦é¨
                                     break;
-                                case (int)ePRE_READ.DcVoltDips:  //DCã®å ´å
+                                case IEC61000429:  //DCã®å ´å
                                     break;
-                                case (int)ePRE_READ.VoltDips_16A:  //VoltDips16Aã®å ´å
+                                case IEC61000434:  //VoltDips16Aã®å ´å
                                     break;
                                 default:
                                     if (dAcMax < preCond[iec].dNomi)
@@ -243,12 +243,12 @@ namespace Talvabex
 
             switch (std)
             {
-                case (int)eTEST_MODE.VoltDips_8_1:   // é»å§éå£è©¦é¨
+                case IEC61000411:   // é»å§éå£è©¦é¨
                     ppMethod = TTestCond.VoltDips[tab].pMethod;
                     RadioPhase = radio411PhaseVolt;
                     RadioLine = radio411LineVolt;
                     break;
-                case (int)eTEST_MODE.VoltDips_16A_9_1:   // çªå¥é»æµDipsï¼62A
+                case IEC61000434:   // çªå¥é»æµDipsï¼62A
                     ppMethod = TTestCond.VoltDips16A[tab].pMethod;
                     RadioPhase = radio434PhaseVolt;
                     RadioLine = radio434LineVolt;
@@ -281,7 +281,7 @@ namespace Talvabex
                 if (ppMethod.bUa == false && ppMethod.bUb == false && ppMethod.bUc == false)
                 {
                     sMsg = uni.warnPhaseUnchecked;
-                    using (FormDialog chg = new FormDialog("Warn", sMsg, (int)eDIALOG_KIND.Information, getCenter()))
+                    using (FormDialog chg = new FormDialog("Warn", sMsg, (int)FormDialog.dlgBtn.OK, getCenter()))
                     {
                         answer = chg.ShowDialog();
                     }
@@ -329,7 +329,7 @@ namespace Talvabex
             }
 
             sMsg = String.Format(uni.quesPhaseSelect, con1, con2);
-            using (FormDialog chg = new FormDialog("Ques", sMsg, (int)eDIALOG_KIND.Question, getCenter()))
+            using (FormDialog chg = new FormDialog("Ques", sMsg, (int)FormDialog.dlgBtn.YesNo, getCenter()))
             {
                 answer = chg.ShowDialog();
             }
@@ -337,7 +337,7 @@ namespace Talvabex
             {
                 switch (std)
                 {
-                    case (int)eTEST_MODE.VoltDips_8_1:   // é»å§éå£è©¦é¨
+                    case IEC61000411:   // é»å§éå£è©¦é¨
                         // pMethod is read again from the source tab before the loop. The loop also
                         // writes back to the source tab itself, with the same values.
                         ppMethod = TTestCond.VoltDips[tab].pMethod;
@@ -352,7 +352,7 @@ namespace Talvabex
                             TTestCond.VoltDips[i].pMethod.bUca = ppMethod.bUca;
                         }
                         break;
-                    case (int)eTEST_MODE.VoltDips_16A_9_1:   // çªå¥é»æµDipsï¼62A
+                    case IEC61000434:   // çªå¥é»æµDipsï¼62A
                         ppMethod = TTestCond.VoltDips16A[tab].pMethod;
                         for (int i = 0; i < 10; i++)
                         {
@@ -587,8 +587,8 @@ namespace Talvabex
             // the user's choice.
             int largeBtnNum = getSelectedLargeBtn();
             //ç·æ¬æ¡ç¨ã®å ´åã¯%ã«è¡¨è¨
-            if (largeBtnNum == (int)eTEST_MODE.FlatCurve_8_3 &&
-                TTestCond.FlatCurve[0].nOption == (int)eFLAT.MeisterFormula && dataGrid413MeisterCurve.CurrentCell.ColumnIndex == 3)
+            if (largeBtnNum == IEC61000413 &&
+                TTestCond.FlatCurve[0].nOption == (int)e413.Meister && dataGrid413MeisterCurve.CurrentCell.ColumnIndex == 3)
             {
                 // The "/f" suffix is stripped before parsing, so either form can be passed in.
                 // Both strings must then parse as invariant-culture numbers, or double.Parse
@@ -620,7 +620,7 @@ namespace Talvabex
                 str += uni.kome0isSkip;
             }
 
-            using (FormDialog chg = new FormDialog("Infomation", str, (int)eDIALOG_KIND.Check, getCenter()))
+            using (FormDialog chg = new FormDialog("Infomation", str, (int)FormDialog.dlgBtn.OKCancel, getCenter()))
             {
                 DialogResult answer = chg.ShowDialog();
                 return answer;

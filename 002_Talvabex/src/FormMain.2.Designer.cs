@@ -1,7 +1,6 @@
 using System;
 
 
-using C2;
 
 namespace Talvabex {
     /// <summary>

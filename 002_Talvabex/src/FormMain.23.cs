@@ -4,13 +4,9 @@ using System.Xml.XPath;
 using System.Xml.Serialization;
 using System.IO.Ports;
 using System.Data.SqlClient;
-using Spillikin;
 using Ivi.Visa.Interop;
 
 namespace Talvabex {
-  using IviDmm;
-  using IviScope;
-  using IviPwrMeter;
 
   public partial class FormMain : System.Windows.Forms.Form {
 

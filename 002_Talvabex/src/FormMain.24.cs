@@ -218,14 +218,14 @@ namespace Talvabex
 			{
 				dLimitAC = 305.0;
 				dLimitDC = 431.0;
-				if ( nFigTo == Def.FIG_SINGLE_DIPS )
+				if ( nFigTo == IEC61000411 )
 				{
 					if ( bDsiUsed || bIt01Used )
 					{
 						dLimitAC = 288.0;
 					}
 				}
-				if ( nFigTo == Def.FIG_SUPERIMPOSED )
+				if ( nFigTo == IEC61000417 )
 				{
 					dLimitAC = 360.0;
 				}
@@ -233,7 +233,7 @@ namespace Talvabex
 
 			switch ( nFigTo )
 			{
-				case Def.FIG_SINGLE_DIPS:
+				case IEC61000411:
 					for ( i = 0; i < 10; i++ )
 					{
 						if ( aCheckSeq[i] )
@@ -263,8 +263,8 @@ namespace Talvabex
 						}
 					}
 					break;
-				case Def.FIG_VOLT_VARIATION:
-					dMaxWk = TTestCond.dNomVolt[Def.FIG_VOLT_VARIATION];
+				case IEC61000413:
+					dMaxWk = TTestCond.dNomVolt[IEC61000413];
 					if ( dMaxWk > dLimitAC )
 					{
 						dMax  = dMaxWk;
@@ -272,8 +272,8 @@ namespace Talvabex
 						bOver = true;
 					}
 					break;				
-				case Def.FIG_VOLT_FLUCT:
-					dMaxWk = TTestCond.dNomVolt[Def.FIG_VOLT_FLUCT];
+				case IEC61000414:
+					dMaxWk = TTestCond.dNomVolt[IEC61000414];
 					if ( dMaxWk > dLimitAC )
 					{
 						dMax  = dMaxWk;
@@ -346,7 +346,7 @@ namespace Talvabex
 						}
 					}
 					break;
-				case Def.FIG_SUPERIMPOSED:
+				case IEC61000417:
 					for ( i = 0; i < 10; i++ )
 					{
 						if ( aCheckSeq[i] )
@@ -372,8 +372,8 @@ namespace Talvabex
 						}
 					}
 					break;
-				case Def.FIG_UNBALANCE:
-					dMaxWk = TTestCond.dNomVolt[Def.FIG_UNBALANCE];
+				case IEC61000427:
+					dMaxWk = TTestCond.dNomVolt[IEC61000427];
 					if ( dMaxWk > dLimitAC )
 					{
 						dMax  = dMaxWk;
@@ -416,8 +416,8 @@ namespace Talvabex
 						}
 					}
 					break;
-				case Def.FIG_FREQUENCY_VARIATION:
-					dMaxWk = TTestCond.dNomVolt[Def.FIG_FREQUENCY_VARIATION];
+				case IEC61000428:
+					dMaxWk = TTestCond.dNomVolt[IEC61000428];
 					if ( dMaxWk > dLimitAC )
 					{
 						dMax  = dMaxWk;
@@ -425,7 +425,7 @@ namespace Talvabex
 						bOver = true;
 					}
 					break;
-				case Def.FIG_DC_VOLT_DIPS:
+				case IEC61000429:
 					for ( i = 0; i < 10; i++ )
 					{
 						if ( aCheckSeq[i] )
@@ -452,7 +452,7 @@ namespace Talvabex
 						}
 					}
 					break;
-				case Def.FIG_VOLT_DIPS_FOR_16A:
+				case IEC61000434:
 					for ( i = 0; i < 10; i++ )
 					{
 						if ( aCheckSeq[i] )
@@ -500,7 +500,7 @@ namespace Talvabex
 
 			switch ( nFigTo )
 			{
-				case Def.FIG_SINGLE_DIPS:
+				case IEC61000411:
 					for ( i = 0; i < 10; i++ )
 					{
 						if ( aCheckSeq[i] )
@@ -519,7 +519,7 @@ namespace Talvabex
 						}
 					}
 					break;
-				case Def.FIG_VOLT_DIPS_FOR_16A:
+				case IEC61000434:
 					for ( i = 0; i < 10; i++ )
 					{
 						if ( aCheckSeq[i] )
@@ -555,7 +555,7 @@ namespace Talvabex
 		{
 			switch ( kind )
 			{
-				case Def.FIG_SINGLE_DIPS:
+				case IEC61000411:
 					checkSeq1.Checked  = TTestCond.VoltDips[0].bChecked;
 					checkSeq2.Checked  = TTestCond.VoltDips[1].bChecked;
 					checkSeq3.Checked  = TTestCond.VoltDips[2].bChecked;
@@ -567,7 +567,7 @@ namespace Talvabex
 					checkSeq9.Checked  = TTestCond.VoltDips[8].bChecked;
 					checkSeq10.Checked = TTestCond.VoltDips[9].bChecked;
 					break;
-				case Def.FIG_VOLT_VARIATION:
+				case IEC61000413:
 					checkSeq1.Checked  = TTestCond.FlatCurve[0].bChecked;
 					checkSeq2.Checked  = TTestCond.FlatCurve[1].bChecked;
 					checkSeq3.Checked  = TTestCond.FlatCurve[2].bChecked;
@@ -579,7 +579,7 @@ namespace Talvabex
 					checkSeq9.Checked  = TTestCond.FlatCurve[8].bChecked;
 					checkSeq10.Checked = TTestCond.FlatCurve[9].bChecked;
 					break;
-				case Def.FIG_VOLT_FLUCT:
+				case IEC61000414:
 					checkSeq1.Checked  = TTestCond.VoltFluct[0].bChecked;
 					checkSeq2.Checked  = TTestCond.VoltFluct[1].bChecked;
 					checkSeq3.Checked  = TTestCond.VoltFluct[2].bChecked;
@@ -591,7 +591,7 @@ namespace Talvabex
 					checkSeq9.Checked  = TTestCond.VoltFluct[8].bChecked;
 					checkSeq10.Checked = TTestCond.VoltFluct[9].bChecked;
 					break;
-				case Def.FIG_SUPERIMPOSED:
+				case IEC61000417:
 					checkSeq1.Checked  = TTestCond.Ripple[0].bChecked;
 					checkSeq2.Checked  = TTestCond.Ripple[1].bChecked;
 					checkSeq3.Checked  = TTestCond.Ripple[2].bChecked;
@@ -603,7 +603,7 @@ namespace Talvabex
 					checkSeq9.Checked  = TTestCond.Ripple[8].bChecked;
 					checkSeq10.Checked = TTestCond.Ripple[9].bChecked;
 					break;
-				case Def.FIG_UNBALANCE:
+				case IEC61000427:
 					checkSeq1.Checked  = TTestCond.Unbalance[0].bChecked;
 					checkSeq2.Checked  = TTestCond.Unbalance[1].bChecked;
 					checkSeq3.Checked  = TTestCond.Unbalance[2].bChecked;
@@ -615,7 +615,7 @@ namespace Talvabex
 					checkSeq9.Checked  = TTestCond.Unbalance[8].bChecked;
 					checkSeq10.Checked = TTestCond.Unbalance[9].bChecked;
 					break;
-				case Def.FIG_FREQUENCY_VARIATION:
+				case IEC61000428:
 					checkSeq1.Checked  = TTestCond.FreqVari[0].bChecked;
 					checkSeq2.Checked  = TTestCond.FreqVari[1].bChecked;
 					checkSeq3.Checked  = TTestCond.FreqVari[2].bChecked;
@@ -627,7 +627,7 @@ namespace Talvabex
 					checkSeq9.Checked  = TTestCond.FreqVari[8].bChecked;
 					checkSeq10.Checked = TTestCond.FreqVari[9].bChecked;
 					break;
-				case Def.FIG_DC_VOLT_DIPS:
+				case IEC61000429:
 					checkSeq1.Checked  = TTestCond.DcVoltDips[0].bChecked;
 					checkSeq2.Checked  = TTestCond.DcVoltDips[1].bChecked;
 					checkSeq3.Checked  = TTestCond.DcVoltDips[2].bChecked;
@@ -639,7 +639,7 @@ namespace Talvabex
 					checkSeq9.Checked  = TTestCond.DcVoltDips[8].bChecked;
 					checkSeq10.Checked = TTestCond.DcVoltDips[9].bChecked;
 					break;
-				case Def.FIG_VOLT_DIPS_FOR_16A:
+				case IEC61000434:
 					checkSeq1.Checked  = TTestCond.VoltDips16A[0].bChecked;
 					checkSeq2.Checked  = TTestCond.VoltDips16A[1].bChecked;
 					checkSeq3.Checked  = TTestCond.VoltDips16A[2].bChecked;
@@ -666,49 +666,49 @@ namespace Talvabex
 
 			switch ( kind )
 			{
-				case Def.FIG_SINGLE_DIPS:
+				case IEC61000411:
 					for ( i = 0; i < bSeq.Length; i++ )
 					{
 						TTestCond.VoltDips[i].bChecked = bSeq[i];
 					}
 					break;
-				case Def.FIG_VOLT_VARIATION:
+				case IEC61000413:
 					for ( i = 0; i < bSeq.Length; i++ )
 					{
 						TTestCond.FlatCurve[i].bChecked = bSeq[i];
 					}
 					break;
-				case Def.FIG_VOLT_FLUCT:
+				case IEC61000414:
 					for ( i = 0; i < bSeq.Length; i++ )
 					{
 						TTestCond.VoltFluct[i].bChecked = bSeq[i];
 					}
 					break;
-				case Def.FIG_SUPERIMPOSED:
+				case IEC61000417:
 					for ( i = 0; i < bSeq.Length; i++ )
 					{
 						TTestCond.Ripple[i].bChecked = bSeq[i];
 					}
 					break;
-				case Def.FIG_UNBALANCE:
+				case IEC61000427:
 					for ( i = 0; i < bSeq.Length; i++ )
 					{
 						TTestCond.Unbalance[i].bChecked = bSeq[i];
 					}
 					break;
-				case Def.FIG_FREQUENCY_VARIATION:
+				case IEC61000428:
 					for ( i = 0; i < bSeq.Length; i++ )
 					{
 						TTestCond.FreqVari[i].bChecked = bSeq[i];
 					}
 					break;
-				case Def.FIG_DC_VOLT_DIPS:
+				case IEC61000429:
 					for ( i = 0; i < bSeq.Length; i++ )
 					{
 						TTestCond.DcVoltDips[i].bChecked = bSeq[i];
 					}
 					break;
-				case Def.FIG_VOLT_DIPS_FOR_16A:
+				case IEC61000434:
 					for ( i = 0; i < bSeq.Length; i++ )
 					{
 						TTestCond.VoltDips16A[i].bChecked = bSeq[i];
@@ -719,14 +719,14 @@ namespace Talvabex
 
 		private void ClipCondInit()
 		{
-			ClipCond.bReady[Def.FIG_SINGLE_DIPS]          = false;
-			ClipCond.bReady[Def.FIG_VOLT_VARIATION]       = false;
-			ClipCond.bReady[Def.FIG_VOLT_FLUCT]           = false;
-			ClipCond.bReady[Def.FIG_SUPERIMPOSED]         = false;
-			ClipCond.bReady[Def.FIG_UNBALANCE]            = false;
-			ClipCond.bReady[Def.FIG_FREQUENCY_VARIATION]  = false;
-			ClipCond.bReady[Def.FIG_DC_VOLT_DIPS]         = false;
-			ClipCond.bReady[Def.FIG_VOLT_DIPS_FOR_16A]    = false;
+			ClipCond.bReady[IEC61000411]          = false;
+			ClipCond.bReady[IEC61000413]       = false;
+			ClipCond.bReady[IEC61000414]           = false;
+			ClipCond.bReady[IEC61000417]         = false;
+			ClipCond.bReady[IEC61000427]            = false;
+			ClipCond.bReady[IEC61000428]  = false;
+			ClipCond.bReady[IEC61000429]         = false;
+			ClipCond.bReady[IEC61000434]    = false;
 		}
 
 		private void SetSeqTabPasteMenuStatus()

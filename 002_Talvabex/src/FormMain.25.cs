@@ -28,7 +28,7 @@ namespace Talvabex
             switch(cmd)
             {
                  
-                case (int)EBtn.VoltDips:
+                case IEC61000411:
 
                     ClipCond.VoltDips.nOption= TTestCond.VoltDips[tab].nOption;
                     ClipCond.VoltDips.dUT= TTestCond.VoltDips[tab].dUT;
@@ -62,7 +62,7 @@ namespace Talvabex
 
                     // The flag is set last, after every field and trigger entry has been copied,
                     // so ready means the slot holds a complete set.
-                    ClipCond.bReady[(int)EBtn.VoltDips]=true;
+                    ClipCond.bReady[IEC61000411]=true;
 
                     break;
 
@@ -70,7 +70,7 @@ namespace Talvabex
                 // OddNon3xHarm, Odd3xHarm, EvenHarm, InterHarmGrid and MeisterGrid. All of them
                 // are copied here, and one flag marks the whole set as ready. A paste therefore
                 // restores every harmonics sub-test of the tab together.
-                case (int)EBtn.Harmonics:
+                case IEC61000413:
 
                     ClipCond.FlatCurve.nOption= TTestCond.FlatCurve[tab].nOption; 
                     ClipCond.FlatCurve.dUT= TTestCond.FlatCurve[tab].dUT; 
@@ -173,12 +173,12 @@ namespace Talvabex
                     // The flag is raised only after all eight groups are written. If an index
                     // throws partway through, the flag stays false, and a half-filled buffer is
                     // not offered for pasting.
-                    ClipCond.bReady[(int)EBtn.Harmonics]=true;
+                    ClipCond.bReady[IEC61000413]=true;
                     break;
 
                 // Every numbered interval, delta and repetition field is copied, so the pasted
                 // fluctuation keeps all of its stages.
-                case (int)EBtn.PulseFluctuations:
+                case IEC61000414:
 
                     ClipCond.VoltFluct.nOption = TTestCond.VoltFluct[tab].nOption;
                     ClipCond.VoltFluct.dUtPer = TTestCond.VoltFluct[tab].dUtPer;
@@ -199,11 +199,11 @@ namespace Talvabex
                         ClipCond.VoltFluct.bTrg[i] = TTestCond.VoltFluct[tab].bTrg[i];
                     }
 
-                    ClipCond.bReady[(int)EBtn.PulseFluctuations]=true;
+                    ClipCond.bReady[IEC61000414]=true;
 
                     break;
 
-                case (int)EBtn.Ripple:
+                case IEC61000417:
                 
                     ClipCond.Ripple.nOption= TTestCond.Ripple[tab].nOption;
                     ClipCond.Ripple.dUT= TTestCond.Ripple[tab].dUT;
@@ -217,14 +217,14 @@ namespace Talvabex
                         ClipCond.Ripple.bTrg[i]=TTestCond.Ripple[tab].bTrg[i];
                     }
 
-                    ClipCond.bReady[(int)EBtn.Ripple]=true;
+                    ClipCond.bReady[IEC61000417]=true;
 
                     break;
 
                 // Unbalance copies the three phase values, the two angles and the reference-phase
                 // selection from the radio and combo settings. The ready flag follows these scalar
                 // fields.
-                case (int)EBtn.Unbalance:
+                case IEC61000427:
                     
                     ClipCond.Unbalance.dUa= TTestCond.Unbalance[tab].dUa;
                     ClipCond.Unbalance.dUb= TTestCond.Unbalance[tab].dUb;
@@ -242,13 +242,13 @@ namespace Talvabex
                     ClipCond.Unbalance.combo427RefStartPhase = TTestCond.Unbalance[tab].combo427RefStartPhase;
                     ClipCond.Unbalance.combo427RefEndPhase = TTestCond.Unbalance[tab].combo427RefEndPhase;
 
-                    ClipCond.bReady[(int)EBtn.Unbalance]=true;
+                    ClipCond.bReady[IEC61000427]=true;
 
                     break;
 
                 // Both frequency levels, their hold times and the two transition times are copied,
                 // so the pasted variation runs the same frequency profile.
-                case (int)EBtn.FrequencyVariations:
+                case IEC61000428:
                     
                     ClipCond.FreqVari.dFreq1= TTestCond.FreqVari[tab].dFreq1;     
                     ClipCond.FreqVari.dF1Time= TTestCond.FreqVari[tab].dF1Time;      
@@ -265,13 +265,13 @@ namespace Talvabex
                         ClipCond.FreqVari.bTrg[i] = TTestCond.FreqVari[tab].bTrg[i];
                     }
 
-                    ClipCond.bReady[(int)EBtn.FrequencyVariations]=true;
+                    ClipCond.bReady[IEC61000428]=true;
 
                     break;
 
                 // The DC dip copies the impedance choice along with the decreasing, reduced and
                 // increasing times, so the whole dip profile moves as one.
-                case (int)EBtn.VoltDropDips:
+                case IEC61000429:
 
                     ClipCond.DcVoltDips.nOption= TTestCond.DcVoltDips[tab].nOption;
                     ClipCond.DcVoltDips.dUT= TTestCond.DcVoltDips[tab].dUT;
@@ -288,13 +288,13 @@ namespace Talvabex
                         ClipCond.DcVoltDips.bTrg[i]= TTestCond.DcVoltDips[tab].bTrg[i];   
                     }
 
-                    ClipCond.bReady[(int)EBtn.VoltDropDips]=true;
+                    ClipCond.bReady[IEC61000429]=true;
 
                     break;
 
                 // This case uses its own VoltDips16A slot and flag, separate from VoltDips.
                 // Copying one leaves the other's buffer and ready state as it was.
-                case (int)EBtn.VoltDips16A:
+                case IEC61000434:
 
                     ClipCond.VoltDips16A.nOption= TTestCond.VoltDips16A[tab].nOption;
                     ClipCond.VoltDips16A.dUT= TTestCond.VoltDips16A[tab].dUT;
@@ -319,7 +319,7 @@ namespace Talvabex
                         ClipCond.VoltDips16A.bTrg[i]= TTestCond.VoltDips16A[tab].bTrg[i];   
                     }
 
-                    ClipCond.bReady[(int)EBtn.VoltDips16A]=true;
+                    ClipCond.bReady[IEC61000434]=true;
 
                     break;
             }

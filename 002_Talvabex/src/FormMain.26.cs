@@ -19,7 +19,7 @@ namespace Talvabex
             int seq = gSelectTab;
             switch (largeBtnNum)
             {
-                case (int)eTEST_MODE.VoltDips_8_1:
+                case IEC61000411:
                     TTestCond.VoltDips[seq].nOption = ClipCond.VoltDips.nOption;
                     TTestCond.VoltDips[seq].dUT = ClipCond.VoltDips.dUT;
                     TTestCond.VoltDips[seq].dLevel = ClipCond.VoltDips.dLevel;
@@ -49,7 +49,7 @@ namespace Talvabex
                 // This mode owns several grids besides FlatCurve: overswing, frequency sweep,
                 // three harmonic tables, inter-harmonics and the Meister grid. All of them are
                 // pasted together so the tab stays consistent whichever option is active.
-                case (int)eTEST_MODE.FlatCurve_8_3:
+                case IEC61000413:
                     // æ¦æ ¼æ«åä»£æ¥­ç¨
                     TTestCond.FlatCurve[seq].nOption = ClipCond.FlatCurve.nOption;
                     TTestCond.FlatCurve[seq].dUT = ClipCond.FlatCurve.dUT;
@@ -145,7 +145,7 @@ namespace Talvabex
                     }
                     break;
 
-                case (int)eTEST_MODE.VoltFluct_8_6:
+                case IEC61000414:
                     // é»åœå¤åä»£æ¥­ç¨
                     TTestCond.VoltFluct[seq].nOption = ClipCond.VoltFluct.nOption;
                     TTestCond.VoltFluct[seq].dUtPer = ClipCond.VoltFluct.dUtPer;
@@ -166,7 +166,7 @@ namespace Talvabex
                     }
                     break;
 
-                case (int)eTEST_MODE.Ripple_8_8:
+                case IEC61000417:
                     // ãªãããå°
                     TTestCond.Ripple[seq].nOption = ClipCond.Ripple.nOption;
                     TTestCond.Ripple[seq].dUT = ClipCond.Ripple.dUT;
@@ -180,7 +180,7 @@ namespace Talvabex
                     }
                     break;
 
-                case (int)eTEST_MODE.Unbalance_8_9:
+                case IEC61000427:
                     // ä¸å¹³è¡¡
                     TTestCond.Unbalance[seq].dUa = ClipCond.Unbalance.dUa;
                     TTestCond.Unbalance[seq].dUb = ClipCond.Unbalance.dUb;
@@ -197,7 +197,7 @@ namespace Talvabex
                     TTestCond.Unbalance[seq].combo427RefEndPhase = ClipCond.Unbalance.combo427RefEndPhase;
                     break;
 
-                case (int)eTEST_MODE.FreqVari_8_10:
+                case IEC61000428:
                     // åšæ³¢æ°å¤åä»£æ¥­ç¨
                     TTestCond.FreqVari[seq].dFreq1 = ClipCond.FreqVari.dFreq1;
                     TTestCond.FreqVari[seq].dF1Time = ClipCond.FreqVari.dF1Time;
@@ -214,7 +214,7 @@ namespace Talvabex
                     }
                     break;
 
-                case (int)eTEST_MODE.DcVoltDips_8_11:
+                case IEC61000429:
                     // DCé»å§ä½ä¸
                     TTestCond.DcVoltDips[seq].nOption = ClipCond.DcVoltDips.nOption;
                     TTestCond.DcVoltDips[seq].dUT = ClipCond.DcVoltDips.dUT;
@@ -231,7 +231,7 @@ namespace Talvabex
                     }
                     break;
 
-                case (int)eTEST_MODE.VoltDips_16A_9_1:
+                case IEC61000434:
                     //â çªå¥é»æµï¼éå£ï¼16Aé»æº
                     TTestCond.VoltDips16A[seq].nOption = ClipCond.VoltDips16A.nOption;
                     TTestCond.VoltDips16A[seq].dUT = ClipCond.VoltDips16A.dUT;

@@ -8,37 +8,6 @@ namespace Talvabex
 {
 	public partial class FormMain : Form
 	{
-		private WaveImage wi;
-
-		private Utils utl;
-
-		public bool bConnectDsi;
-
-		public bool bConnectItAll;
-
-		public bool bSimulation;
-
-		public int gVoltageRange;
-
-		public structTTestCond TTestCond;
-
-		public bool bRunClicked;
-
-		public bool bDsiUsed;
-
-		public bool bIt01Used;
-
-		public FormMain.dispOpt dispOption;
-
-		public bool bOutRangeMessage;
-
-		public RadioButton LargeBtn411;
-
-		private Label labelDsiIt;
-
-		public bool bEdit;
-
-		public bool bOverRange;
 
 		public string modelNameDsi;
 

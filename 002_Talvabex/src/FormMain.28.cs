@@ -69,7 +69,7 @@ namespace Talvabex
 					// the source still measures more than 1.0 V (magnitude, so a negative DC
 					// reading counts too), the output is forced off after the dialog, regardless
 					// of the later warning dialogs.
-					if(iBntIndex == PageIEC.STD411 && bDsiUsed && bConnectDsi && test > 1.0)
+					if(iBntIndex == IEC61000411 && bDsiUsed && bConnectDsi && test > 1.0)
 					{
 						sWarnMsg = String.Format(uni.warnOtherTo411Dsi,"\r\n");
 
@@ -91,7 +91,7 @@ namespace Talvabex
 				if(bOut && bDispWarn != false)
 				{
 
-					if(iBntIndex == PageIEC.STD417 && lastStd != PageIEC.STD417)
+					if(iBntIndex == IEC61000417 && lastStd != IEC61000417)
 					{
 						sWarnMsg = String.Format(uni.infoOtherTo417,"\r\n");
 						using (FormDialog dialog = new FormDialog("Information",sWarnMsg,2,getCenter()))
@@ -100,7 +100,7 @@ namespace Talvabex
 						}
 					}
 					else 
-						if(iBntIndex != PageIEC.STD417 && lastStd == PageIEC.STD417 && iBntIndex != PageIEC.STD429Variation)
+						if(iBntIndex != IEC61000417 && lastStd == IEC61000417 && iBntIndex != IEC61000429)
 					{
 						sWarnMsg = String.Format(uni.info417ToOther,"\r\n");
 						using (FormDialog dialog = new FormDialog("Information",sWarnMsg,2,getCenter()))
@@ -111,7 +111,7 @@ namespace Talvabex
 
 					// The response-speed check only runs when entering or leaving 429; a switch
 					// between two other standards keeps the current response setting.
-					if(iBntIndex == PageIEC.STD429Variation && lastStd != PageIEC.STD429Variation)
+					if(iBntIndex == IEC61000429 && lastStd != IEC61000429)
 					{
 						sRegType = respon.gResponse.s_429;
 						// When leaving 429 the target is s_Exc (SLOW or MED), but entering 429
@@ -140,7 +140,7 @@ namespace Talvabex
 
 					}
 					else
-						if(iBntIndex != PageIEC.STD429Variation && lastStd == PageIEC.STD429Variation)
+						if(iBntIndex != IEC61000429 && lastStd == IEC61000429)
 					{
 						sRegType = respon.gResponse.s_Exc;
 						if((sRegType.Contains("SLOW") && (!((string)pcrType).Contains("SLOW")) ) || (sRegType.Contains("MED") && (!((string)pcrType).Contains("MED")) ))
@@ -155,7 +155,7 @@ namespace Talvabex
 						}
 							// 電圧変動と切り替える場合は、Headingが変わるので、メッセージを２つ出さなくてよい
 						else 
-							if(iBntIndex != PageIEC.STD417 && iBntIndex != PageIEC.STD429Variation){
+							if(iBntIndex != IEC61000417 && iBntIndex != IEC61000429){
 							sWarnMsg = String.Format(uni.infoOutput429ToOther,"\r\n");
 							using (FormDialog dialog = new FormDialog("Information",sWarnMsg,2,getCenter()))
 							{
@@ -199,28 +199,28 @@ namespace Talvabex
 					{
 						switch(lastStd)
 						{
-							case PageIEC.STD411:
+							case IEC61000411:
 								LargeBtn411.Select();
 								break;
-							case PageIEC.STD413:
+							case IEC61000413:
 								LargeBtn413.Select();
 								break;
-							case PageIEC.STD414:
+							case IEC61000414:
 								LargeBtn414.Select();
 								break;
-							case PageIEC.STD417:
+							case IEC61000417:
 								LargeBtn417.Select();
 								break;
-							case PageIEC.STD427:
+							case IEC61000427:
 								LargeBtn427.Select();
 								break;
-							case PageIEC.STD428:
+							case IEC61000428:
 								LargeBtn428.Select();
 								break;
-							case PageIEC.STD429Variation:
+							case IEC61000429:
 								LargeBtn429.Select();
 								break;
-							case PageIEC.STD434:
+							case IEC61000434:
 								LargeBtn434.Select();
 								break;
 						}
@@ -231,7 +231,7 @@ namespace Talvabex
 				{
 					cngURType = "";
 
-					if(iBntIndex == PageIEC.STD429Variation && lastStd != PageIEC.STD429Variation)
+					if(iBntIndex == IEC61000429 && lastStd != IEC61000429)
 					{
 						sRegType = respon.gResponse.s_429;
 
@@ -242,8 +242,8 @@ namespace Talvabex
 					}
 					else
 					{
-						if(iBntIndex != PageIEC.STD429Variation 
-							&& (lastStd == PageIEC.STD429Variation || lastStd < 0))
+						if(iBntIndex != IEC61000429 
+							&& (lastStd == IEC61000429 || lastStd < 0))
 						{
 							sRegType = respon.gResponse.s_Exc;
 							if((sRegType.Contains("SLOW") && (!((string)pcrType).Contains("SLOW")) ) || (sRegType.Contains("MED") && (!((string)pcrType).Contains("MED")) ))
@@ -315,35 +315,35 @@ namespace Talvabex
 
 
 				//2005/07/31
-				if(iBntIndex == PageIEC.STD411)
+				if(iBntIndex == IEC61000411)
 				{
 					checkSeqEndOutOff.Checked = TTestCond.bSeqEndOutOff[0];
 				}
-				else if(iBntIndex == PageIEC.STD413)
+				else if(iBntIndex == IEC61000413)
 				{
 					checkSeqEndOutOff.Checked = TTestCond.bSeqEndOutOff[1];
 				}
-				else if(iBntIndex == PageIEC.STD414)
+				else if(iBntIndex == IEC61000414)
 				{
 					checkSeqEndOutOff.Checked = TTestCond.bSeqEndOutOff[2];
 				}
-				else if(iBntIndex == PageIEC.STD417)
+				else if(iBntIndex == IEC61000417)
 				{
 					checkSeqEndOutOff.Checked = TTestCond.bSeqEndOutOff[3];
 				}
-				else if(iBntIndex == PageIEC.STD427)
+				else if(iBntIndex == IEC61000427)
 				{
 					checkSeqEndOutOff.Checked = TTestCond.bSeqEndOutOff[4];
 				}
-				else if(iBntIndex == PageIEC.STD428)
+				else if(iBntIndex == IEC61000428)
 				{
 					checkSeqEndOutOff.Checked = TTestCond.bSeqEndOutOff[5];
 				}
-				else if(iBntIndex == PageIEC.STD429Variation)
+				else if(iBntIndex == IEC61000429)
 				{
 					checkSeqEndOutOff.Checked = TTestCond.bSeqEndOutOff[6];
 				}
-				else if(iBntIndex == PageIEC.STD434)
+				else if(iBntIndex == IEC61000434)
 				{
 					checkSeqEndOutOff.Checked = TTestCond.bSeqEndOutOff[7];
 				}
@@ -529,7 +529,7 @@ namespace Talvabex
 				{
 					// The phase display check boxes are only shown for 3-wire delta, and only
 					// changed while no test is running.
-					panelDispPhaseCheckBoxBase.Visible = (gWiringMethod == ConnectMethod.TRIPHASE_3W_DELTA);
+					panelDispPhaseCheckBoxBase.Visible = (gWiringMethod == meth_3P);
 				}
 
 				string outMode = getOutMode();
@@ -547,7 +547,7 @@ namespace Talvabex
 				LargeBtn429.Enabled = bDOM ? true : bAODOM;
 				LargeBtn434.Enabled = bAOM ? true : bAODOM;
 
-				if(gWiringMethod == ConnectMethod.TRIPHASE_3W_DELTA)
+				if(gWiringMethod == meth_3P)
 				{
 					LargeBtn411.Enabled = bAOM;
 					LargeBtn413.Enabled = bAOM;
@@ -572,12 +572,12 @@ namespace Talvabex
 				// uses bntIndex, tabIndex, and gWiringMethod
 				switch(bntIndex)
 				{
-					case PageIEC.STD411:
+					case IEC61000411:
 						// tabIndex selects the sequence row; only 411 and 434 carry a line/phase
 						// method, all other standards show per-phase labels.
 						phaseCheckBoxes = TTestCond.VoltDips[tabIndex].pMethod.bLine;
 						break;
-					case PageIEC.STD434:
+					case IEC61000434:
 						phaseCheckBoxes = TTestCond.VoltDips16A[tabIndex].pMethod.bLine;
 						break;
 					default:
@@ -603,16 +603,16 @@ namespace Talvabex
 				}
 
 				// Display T1/T2 and T3 when the method is 3W-Delta.
-				if (gWiringMethod == ConnectMethod.TRIPHASE_3W_DELTA)
+				if (gWiringMethod == meth_3P)
 				{
 					// Same lookup repeated because the line-voltage labels follow it only for
 					// delta wiring; wye always shows line voltage and single phase never does.
 					switch(bntIndex)
 					{
-						case PageIEC.STD411:
+						case IEC61000411:
 							phaseCheckBoxes = TTestCond.VoltDips[tabIndex].pMethod.bLine;
 							break;
-						case PageIEC.STD434:
+						case IEC61000434:
 							phaseCheckBoxes = TTestCond.VoltDips16A[tabIndex].pMethod.bLine;
 							break;
 						default:
@@ -633,7 +633,7 @@ namespace Talvabex
 					label434ShortAngleAB_Line.Visible = phaseCheckBoxes;
 
 				}
-				else if (gWiringMethod == ConnectMethod.TRIPHASE_4W_WYE)
+				else if (gWiringMethod == meth_1P3W)
 				{
 					label411DipsUt_LineVolt.Visible = true;
 					label411ShortUt_LineVolt.Visible = true;
@@ -666,13 +666,13 @@ namespace Talvabex
 				int imgIndex = 0;
 				switch(gWiringMethod)
 				{
-					case ConnectMethod.SINGLEPHASE_2W:
+					case meth_1P2W:
 						imgIndex = 0;
 						break;
-					case ConnectMethod.TRIPHASE_4W_WYE:
+					case meth_1P3W:
 						imgIndex = 1;
 						break;
-					case ConnectMethod.TRIPHASE_3W_DELTA:
+					case meth_3P:
 						imgIndex = 2;
 						break;
 				}
@@ -780,7 +780,7 @@ namespace Talvabex
 
 				//遮断				Blocking
 
-				if(gWiringMethod == ConnectMethod.TRIPHASE_3W_DELTA)
+				if(gWiringMethod == meth_3P)
 				{
 					// Delta wiring does not allow DC or ACDC, and wye does not allow ACDC; a
 					// source already left in such a mode cannot be run or output.
@@ -795,7 +795,7 @@ namespace Talvabex
 						if(this.menuInstrumentOutput.Enabled) this.menuInstrumentOutput.Enabled = false;
 					}
 				}
-				else if(gWiringMethod == ConnectMethod.TRIPHASE_4W_WYE)
+				else if(gWiringMethod == meth_1P3W)
 				{
 					menuInstrumentAcDcMode.Enabled = false;
 

@@ -2,9 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Ivi.Visa.Interop;
-using Talvabex.DevIec;
 using Microsoft.Win32;
-using Talvabex.DevSeq;
 
 namespace Talvabex
 {

@@ -16,12 +16,12 @@ namespace Talvabex
         public void SetDataGrid413OddNonValue()
         {
             this.dataGrid413OddNonMultiple.RowHeadersVisible = false;
-            this.dataGrid413OddNonMultiple.Columns[0].HeaderText = DravanixMessageStr.Trigger;
-            this.dataGrid413OddNonMultiple.Columns[1].HeaderText = DravanixMessageStr.Harm;
-            this.dataGrid413OddNonMultiple.Columns[2].HeaderText = DravanixMessageStr.Level;
-            this.dataGrid413OddNonMultiple.Columns[3].HeaderText = DravanixMessageStr.Angle;
-            this.dataGrid413OddNonMultiple.Columns[4].HeaderText = DravanixMessageStr.Duration;
-            this.dataGrid413OddNonMultiple.Columns[5].HeaderText = DravanixMessageStr.Interval;
+            this.dataGrid413OddNonMultiple.Columns[0].HeaderText = uni.Trigger;
+            this.dataGrid413OddNonMultiple.Columns[1].HeaderText = uni.Harm;
+            this.dataGrid413OddNonMultiple.Columns[2].HeaderText = uni.Level;
+            this.dataGrid413OddNonMultiple.Columns[3].HeaderText = uni.Angle;
+            this.dataGrid413OddNonMultiple.Columns[4].HeaderText = uni.Duration;
+            this.dataGrid413OddNonMultiple.Columns[5].HeaderText = uni.Interval;
             // The style is applied after the headers are set and before rows are added, so the new
             // rows are created with this style in place.
             SetDataGridStyle(this.dataGrid413OddNonMultiple);
@@ -324,12 +324,12 @@ namespace Talvabex
         public void SetDataGrid413OddValue()
         {
             this.dataGrid413OddMultiple.RowHeadersVisible = false;
-            this.dataGrid413OddMultiple.Columns[0].HeaderText = DravanixMessageStr.Trigger;
-            this.dataGrid413OddMultiple.Columns[1].HeaderText = DravanixMessageStr.Harm;
-            this.dataGrid413OddMultiple.Columns[2].HeaderText = DravanixMessageStr.Level;
-            this.dataGrid413OddMultiple.Columns[3].HeaderText = DravanixMessageStr.Angle;
-            this.dataGrid413OddMultiple.Columns[4].HeaderText = DravanixMessageStr.Duration;
-            this.dataGrid413OddMultiple.Columns[5].HeaderText = DravanixMessageStr.Interval;
+            this.dataGrid413OddMultiple.Columns[0].HeaderText = uni.Trigger;
+            this.dataGrid413OddMultiple.Columns[1].HeaderText = uni.Harm;
+            this.dataGrid413OddMultiple.Columns[2].HeaderText = uni.Level;
+            this.dataGrid413OddMultiple.Columns[3].HeaderText = uni.Angle;
+            this.dataGrid413OddMultiple.Columns[4].HeaderText = uni.Duration;
+            this.dataGrid413OddMultiple.Columns[5].HeaderText = uni.Interval;
             SetDataGridStyle(this.dataGrid413OddMultiple);
             // This must equal the number of row blocks below (indices 0 to 8). If it is lower,
             // indexing a later row throws; if it is higher, the trailing rows stay empty and have

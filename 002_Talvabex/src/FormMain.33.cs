@@ -17,14 +17,14 @@ public partial class FormMain : Form
       // Hide the default RowHeaders
       dataGrid413EvenHarmonics.RowHeadersVisible = false;
       //set column header, not RowHeader
-      dataGrid413EvenHarmonics.Columns[0].HeaderText = UiStrings.Trigger;
+      dataGrid413EvenHarmonics.Columns[0].HeaderText = uni.Trigger;
       // Columns 1 to 5 are the ones given input histories below, so reordering these headings
       // needs the same change in every AddInputHistory call.
-      dataGrid413EvenHarmonics.Columns[1].HeaderText = UiStrings.Harm;
-      dataGrid413EvenHarmonics.Columns[2].HeaderText = UiStrings.Level;
-      dataGrid413EvenHarmonics.Columns[3].HeaderText = UiStrings.Angle;
-      dataGrid413EvenHarmonics.Columns[4].HeaderText = UiStrings.Duration;
-      dataGrid413EvenHarmonics.Columns[5].HeaderText = UiStrings.Interval;
+      dataGrid413EvenHarmonics.Columns[1].HeaderText = uni.Harm;
+      dataGrid413EvenHarmonics.Columns[2].HeaderText = uni.Level;
+      dataGrid413EvenHarmonics.Columns[3].HeaderText = uni.Angle;
+      dataGrid413EvenHarmonics.Columns[4].HeaderText = uni.Duration;
+      dataGrid413EvenHarmonics.Columns[5].HeaderText = uni.Interval;
       // SetDataGridStyle is applied to this grid before any rows exist.
       SetDataGridStyle(dataGrid413EvenHarmonics);
       //set the table row count. if set previous ,will trigger grid cell change event.

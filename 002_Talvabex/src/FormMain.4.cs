@@ -635,16 +635,16 @@ namespace Talvabex
 						// Bank i takes the i-staBank'th block of 1024 samples. UserUa must hold at
 						// least bankNum*1024 samples.
 						staSample = (i-staBank)*1024;
-						IoConfig.setBankData(realBank, boolA, 0, staSample);
-						IoConfig.err();
+						io.setBankData(realBank, boolA, 0, staSample);
+						io.err();
 						if (backgroundNext.CancellationPending)
 							return;
-						IoConfig.setBankData(realBank, boolB, 1, staSample); 
-						IoConfig.err();
+						io.setBankData(realBank, boolB, 1, staSample); 
+						io.err();
 						if (backgroundNext.CancellationPending)
 							return;
-						IoConfig.setBankData(realBank, boolC, 2, staSample); 
-						IoConfig.err();
+						io.setBankData(realBank, boolC, 2, staSample); 
+						io.err();
 						if (backgroundNext.CancellationPending)
 							return;
 					}
@@ -666,8 +666,8 @@ namespace Talvabex
 								return;
 							bankVol[seq%1024] = UserUa[seq];
 						}
-						IoConfig.setBankData(realBank,bankVol);
-						IoConfig.err();
+						io.setBankData(realBank,bankVol);
+						io.err();
 					}
 				}
 				// A final progress step marks the upload as finished. Any exception ends the

@@ -215,13 +215,13 @@ namespace Talvabex
                             // STATIC and VARI rows are played by the dip simulator itself.
                             // VARI1CYCLE rows are uploaded to the source as a program, and the
                             // simulator is left out of standby.
-                            if (TTestCond.VoltDips[s].nOption == DIPS.STATIC || TTestCond.VoltDips[s].nOption == DIPS.VARI)
+                            if (TTestCond.VoltDips[s].nOption == (int)e411.Dips || TTestCond.VoltDips[s].nOption == (int)e411.Short)
                             {
                                 io.wtDsiStandby(true);
                                 io.dsiLineVoltControl(s);
                                 io.wtDsiStart(s);
                             }
-                            if (TTestCond.VoltDips[s].nOption == DIPS.VARI1CYCLE)
+                            if (TTestCond.VoltDips[s].nOption == (int)e411.Variation)
                             {
                                 io.wtDsiStandby(false);
                                 variRun(s);
@@ -243,17 +243,17 @@ namespace Talvabex
                         state = io.stbIt01();
                         if ((state & ((short)IT01_SYS.COND | (short)IT01_SYS.PREPARE)) > 0)
                         {
-                            exec.State = (int)IT_STATUS.BEFORE;
+                            exec.State = (int)eProg.SeqRun;
                         }
                         // 0x44 is compared as a whole value, not tested as a bit mask, so any
                         // extra bit set stops it from counting as program end.
                         if (state == 0x44)
                         {
-                            exec.State = (int)IT_STATUS.PROGEND;
+                            exec.State = (int)eProg.WaitNext;
                         }
                         if ((state & ((short)IT01_SYS.COMMERR | (short)IT01_SYS.HANDERR | (short)IT01_SYS.SYNERR)) > 0)
                         {
-                            exec.State = (int)IT_STATUS.COMMERR;
+                            exec.State = (int)eProg.CableErr;
                         }
                         // A zero status within 3 s of the last start is still counted as Before,
                         // so the device's start-up delay is not taken as Finish.
@@ -261,11 +261,11 @@ namespace Talvabex
                         {
                             if (getElapse(DsiItReStartTime) < 3000)
                             {
-                                exec.State = (int)IT_STATUS.BEFORE;
+                                exec.State = (int)eProg.SeqRun;
                             }
                             else
                             {
-                                exec.State = (int)IT_STATUS.FINISH;
+                                exec.State = (int)eProg.Abort;
                             }
                         }
 
@@ -275,11 +275,11 @@ namespace Talvabex
                             bOut = bOutp();
                         }
 
-                        if (exec.State == (int)IT_STATUS.PROGEND)
+                        if (exec.State == (int)eProg.WaitNext)
                         {
                             if (bStopClicked || bAbortClicked)
                             {
-                                exec.State = (int)IT_STATUS.FINISH;
+                                exec.State = (int)eProg.Abort;
                                 procTestEnd();
                                 return;
                             }
@@ -360,26 +360,26 @@ namespace Talvabex
                     }
                     if (sBuf[0].IndexOf("RUN") >= 0)
                     {
-                        exec.State = (int)IT_STATUS.PROG1;
+                        exec.State = (int)eProg.SeqRun;
                     }
                     if (sBuf[0].IndexOf("STOP") >= 0)
                     {
-                        exec.State = (int)IT_STATUS.PROGEND;
+                        exec.State = (int)eProg.WaitNext;
                     }
                     if (sBuf[0].IndexOf("PAUSE") >= 0)
                     {
-                        exec.State = (int)IT_STATUS.FINISH;
+                        exec.State = (int)eProg.Abort;
                     }
 
                     // A STOP seen straight after Standby is the idle state before the program has
                     // run, so it is recorded without ending the test.
-                    if (last.State == (int)IT_STATUS.STANDBY && exec.State == (int)IT_STATUS.PROGEND)
+                    if (last.State == (int)eProg.Ready && exec.State == (int)eProg.WaitNext)
                     {
                         last.State = exec.State;
                         return;
                     }
 
-                    if (exec.State == (int)IT_STATUS.PROG1)
+                    if (exec.State == (int)eProg.SeqRun)
                     {
                         if (!bOut)
                         {
@@ -425,7 +425,7 @@ namespace Talvabex
                         // The next interharmonic block is uploaded on the background worker once
                         // the current program stops. The 100 ms wait after nRunTime keeps a STOP
                         // left over from the previous run from triggering it.
-                        if (bRunInterHarm && exec.State == (int)IT_STATUS.PROGEND && getElapse(nRunTime) > 100)
+                        if (bRunInterHarm && exec.State == (int)eProg.WaitNext && getElapse(nRunTime) > 100)
                         {
                             bNextInter = true;
                             //*2014/04/18 Talvabex.1.8
@@ -443,7 +443,7 @@ namespace Talvabex
                     {
                         if (last.State != exec.State)
                         {
-                            if (last.State == (int)IT_STATUS.PROG1 && exec.State == (int)IT_STATUS.PROGEND)
+                            if (last.State == (int)eProg.SeqRun && exec.State == (int)eProg.WaitNext)
                             {
                                 last.State = exec.State;
                                 bOut = bOutp();
@@ -456,7 +456,7 @@ namespace Talvabex
                                 bOut = bOutp();
                             }
                         }
-                        if (exec.State == (int)IT_STATUS.PROG1)
+                        if (exec.State == (int)eProg.SeqRun)
                         {
                             if (last.Step != exec.Step)
                             {
@@ -517,7 +517,7 @@ namespace Talvabex
                     {
                         if (last.State != exec.State)
                         {
-                            if (last.State == (int)IT_STATUS.PROG1 && exec.State == (int)IT_STATUS.PROGEND)
+                            if (last.State == (int)eProg.SeqRun && exec.State == (int)eProg.WaitNext)
                             {
                                 last.State = exec.State;
                                 bOut = bOutp();
@@ -531,7 +531,7 @@ namespace Talvabex
                             }
                         }
 
-                        if (exec.State == (int)IT_STATUS.PROG1)
+                        if (exec.State == (int)eProg.SeqRun)
                         {
                             if (last.Step != exec.Step)
                             {
@@ -552,7 +552,7 @@ namespace Talvabex
                     {
                         if (last.State != exec.State)
                         {
-                            if (last.State == (int)IT_STATUS.PROG1 && exec.State == (int)IT_STATUS.PROGEND)
+                            if (last.State == (int)eProg.SeqRun && exec.State == (int)eProg.WaitNext)
                             {
 
                                 // When a variation program ends, the test does not end here.
@@ -593,7 +593,7 @@ namespace Talvabex
                             }
                         }
 
-                        if (exec.State == (int)IT_STATUS.PROG1 || last.State == (int)IT_STATUS.PROG1)
+                        if (exec.State == (int)eProg.SeqRun || last.State == (int)eProg.SeqRun)
                         {
                             exec.Seq = getRealSeq(exec.Step);
 
@@ -648,7 +648,7 @@ namespace Talvabex
                     // A program shorter than 1 s can finish before the send flag clears, so the
                     // send is treated as done once its total time has passed with the program
                     // stopped.
-                    if (totalSec > 0 && totalSec < 1 && nRunTime > startRunTime && Elap > totalSec && exec.State == (int)IT_STATUS.PROGEND)
+                    if (totalSec > 0 && totalSec < 1 && nRunTime > startRunTime && Elap > totalSec && exec.State == (int)eProg.WaitNext)
                     {
                         //送信のタイムラグがあって、実行時間を超えても終わらないことがあるので、終わったとみなす
                         bSend = false;
@@ -678,7 +678,7 @@ namespace Talvabex
 
                 // The bank query is skipped while the dip simulator is running or in standby, and
                 // -1 means the bank is unknown.
-                if (exec.State == (int)IT_STATUS.RUN || exec.State == (int)IT_STATUS.DSIBEFORE || bDsiStandby)
+                if (exec.State == (int)eProg.SeqRun || exec.State == (int)eProg.Ready || bDsiStandby)
                 {
                     outpBank = -1;
                 }
@@ -725,7 +725,7 @@ namespace Talvabex
             bool b81 = false;
             // A half-ladder wiring with a line-to-line condition uses line editing and per-step
             // phase commands split on ';'. All other cases edit the program per phase.
-            if (gWiringMethod == (int)MODE.LedderHalf && TTestCond.VoltDips[seq].pMethod.bLine)
+            if (gWiringMethod == meth_3P && TTestCond.VoltDips[seq].pMethod.bLine)
             {
                 b81 = true;
                 progEditVariLine(0, seq, 0, ref j, ref k);
@@ -752,7 +752,7 @@ namespace Talvabex
                 io.wtPcr(sCmd);
 
                 //MODEタグをみて12相、3相ならば位相ほか追加
-                if (gWiringMethod == (int)MODE.LedderHalf)
+                if (gWiringMethod == meth_3P)
                 {
                     if (b81)
                     {
@@ -899,13 +899,13 @@ namespace Talvabex
                 int ix = 0;
                 switch (gWiringMethod)
                 {
-                    case (int)MODE.ONE:
+                    case meth_1P2W:
                         ix = 0;
                         break;
-                    case (int)MODE.LedderAll:
+                    case meth_1P3W:
                         ix = 1;
                         break;
-                    case (int)MODE.LedderHalf:
+                    case meth_3P:
                         ix = 2;
                         break;
                 }
@@ -922,23 +922,23 @@ namespace Talvabex
                     double dRange = io.dWrPcr("VOLT:RANG?");
                     if (dRange > 152.5)
                     {
-                        indicatorRange.ImageIndex = (int)INDICATOR.HIGH;
+                        indicatorRange.ImageIndex = indiRangeH;
                         gVoltageRange = RANGE.HIGH;
                     }
                     else
                     {
-                        indicatorRange.ImageIndex = (int)INDICATOR.LOW;
+                        indicatorRange.ImageIndex = indiRangeL;
                         gVoltageRange = RANGE.LOW;
                     }
                 }
 
-                if (gVoltageRange == RANGE.LOW && indicatorRange.ImageIndex != (int)INDICATOR.LOW)
+                if (gVoltageRange == RANGE.LOW && indicatorRange.ImageIndex != indiRangeL)
                 {
-                    indicatorRange.ImageIndex = (int)INDICATOR.LOW;
+                    indicatorRange.ImageIndex = indiRangeL;
                 }
-                if (gVoltageRange == RANGE.HIGH && indicatorRange.ImageIndex != (int)INDICATOR.HIGH)
+                if (gVoltageRange == RANGE.HIGH && indicatorRange.ImageIndex != indiRangeH)
                 {
-                    indicatorRange.ImageIndex = (int)INDICATOR.HIGH;
+                    indicatorRange.ImageIndex = indiRangeH;
                 }
 
                 // gPcrResponse below zero means not yet read. If the reply contains none of the
@@ -948,15 +948,15 @@ namespace Talvabex
                     string response = io.sWrPcr("SYST:CONF:RESP?");
                     if (response.Contains("SLOW"))
                     {
-                        gPcrResponse = (int)RESPONSE.SLOW;
+                        gPcrResponse = PcrResponseVal.SLOW;
                     }
                     if (response.Contains("MED"))
                     {
-                        gPcrResponse = (int)RESPONSE.MID;
+                        gPcrResponse = PcrResponseVal.MED;
                     }
                     if (response.Contains("FAST"))
                     {
-                        gPcrResponse = (int)RESPONSE.FAST;
+                        gPcrResponse = PcrResponseVal.FAST;
                     }
                 }
 
@@ -1027,7 +1027,7 @@ namespace Talvabex
 
                 // Half-ladder wiring gets the fundamental on all three phases at 0, 240 and 120
                 // degrees, with the interharmonic added to each phase at 0 degrees.
-                if (gWiringMethod == (int)MODE.LedderHalf)
+                if (gWiringMethod == meth_3P)
                 {
                     addHarm(0, 1, 100, 0);
                     addHarm(0, order, dPer, 0);
@@ -1080,7 +1080,7 @@ namespace Talvabex
 
             io.wtPcr("PROG:STAT RUN");
             io.err();
-            last.State = (int)IT_STATUS.PROG1;
+            last.State = (int)eProg.SeqRun;
             nRunTime = getNowTime();
             lossRunTime += getElapse(startTime);
             // lossRunTime is recomputed so that the wall-clock time since the start, minus the

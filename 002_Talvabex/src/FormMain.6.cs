@@ -12,43 +12,6 @@ namespace Talvabex
 	public partial class FormMain : Form
 	{
 
-		double lastPos;
-		bool bTurn = false;
-
-		public FormIoConfiguration io;
-		public bool bOut;
-		public double exPer;
-		public int gVoltageRange;
-		public int startRunTime;
-		public int lossRunTime;
-		public int gRunSeqDsiIt;
-		public structTTestCond TTestCond;
-		public bool[] aCheckSeq = new bool[10];
-
-		public progExec exec;
-
-		public bool bDsiUsed = false;
-		public bool bIt01Used = false;
-
-		public cmdErr err;
-		public bool bBusy;
-		public bool bSend;
-		// Control--------------------
-		public RadioButton LargeBtn411;
-		public RadioButton LargeBtn434;
-		public RadioButton LargeBtn417;
-		public RadioButton LargeBtn429;
-
-		public RadioButton LargeBtn428;
-		public RadioButton LargeBtn427;
-		public RadioButton LargeBtn414;
-		public RadioButton LargeBtn413;
-		// ---------------------------
-		ToolStripMenuItem menuInstrumentVoltRangeHigh;
-		ToolStripMenuItem menuInstrumentVoltRangeLow;
-		public Label labelRemain;
-		public PictureBox pictureRunWave;
-		PictureBox pictureExecProgress;
 
 		//Wiring
 		public int gWiringMethod;

@@ -296,7 +296,7 @@ namespace Talvabex
 		{
 			// Running means an inter-harmonic run, a wait for the next step, or the exec object in
 			// RUNNING; with DSI on tab 411, status bit 0x0002 also counts.
-			bool bcheck = (bRunInterHarm || bWaitNext || (Int32)exec.State == (Int32)ExecObj.Exec.RUNNING);
+			bool bcheck = (bRunInterHarm || bWaitNext || (Int32)exec.State == (Int32)eProg.SeqRun);
 			if ((LargeBtn411.Checked) && (bDsiUsed) && (DsiStb & 0x0002) > 0)
 			{
 				bcheck = true;
@@ -415,9 +415,9 @@ namespace Talvabex
 			{
 				if (bDsiUsed || bIt01Used) // DSI62A Control dll code
 				{
-					if (exec.State == ExecObj.Exec.STOPED_NMALLY)
+					if (exec.State == (int)eProg.Abort)
 						labelRemain.Text = uni.stateStop;
-					if (exec.State == ExecObj.Exec.TEST_FINISHED)
+					if (exec.State == (int)eProg.SeqEnd)
 						labelRemain.Text = uni.stateFinish;
 				}
 			}
@@ -639,9 +639,9 @@ namespace Talvabex
 			{
 				if (bDsiUsed || bIt01Used)
 				{
-					if (exec.State == ExecObj.Exec.DSI62A_ERROR_Cable ||
-						exec.State == ExecObj.Exec.DSI62A_ERROR_OTHER ||
-						exec.State == ExecObj.Exec.DSI62A_ERROR_OHP)
+					if (exec.State == (int)eProg.CableErr ||
+						exec.State == (int)eProg.OtherErr ||
+						exec.State == (int)eProg.OhpErr)
 					{
 						// While running or with a DSI alarm pending, only the alarm code is stored
 						// and the DSI aborted; procTestEnd reports it later.
@@ -653,15 +653,15 @@ namespace Talvabex
 						}
 
 						labelRemain.Text = uni.stateStop;
-						if (exec.State == ExecObj.Exec.DSI62A_ERROR_Cable)
+						if (exec.State == (int)eProg.CableErr)
 						{
 							s = string.Format(uni.ErrorDsiCable, modelNameDsi);
 						}
-						if (exec.State == ExecObj.Exec.DSI62A_ERROR_OTHER)
+						if (exec.State == (int)eProg.OtherErr)
 						{
 							s = string.Format(uni.ErrorDsiOther, modelNameDsi);
 						}
-						if (exec.State == ExecObj.Exec.DSI62A_ERROR_OHP)
+						if (exec.State == (int)eProg.OhpErr)
 						{
 							s = string.Format(uni.ErrorDsiOHP, modelNameDsi);
 						}

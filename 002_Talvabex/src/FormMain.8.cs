@@ -439,7 +439,7 @@ namespace Talvabex
                 {
                     this.formStart.Close();
                     string warnMsg = uni.infoSensingModeOff;
-                    using (dlg = new FormDialog("Information", warnMsg, FormDialog.MsgType.OK, getCenter()))
+                    using (dlg = new FormDialog("Information", warnMsg, FormDialog.dlgBtn.OK, getCenter()))
                     {
                         dlg.ShowDialog();
                     }
@@ -614,7 +614,7 @@ namespace Talvabex
                         if (this.dispOption.bWarnAppStart == true)
                         {
                             string warnMsg = String.Format(uni.warnOutputOn, "\r\n") + "     ";
-                            using (dlg = new FormDialog("Warning", warnMsg, FormDialog.MsgType.YesNo, getCenter()))
+                            using (dlg = new FormDialog("Warning", warnMsg, FormDialog.dlgBtn.YesNo, getCenter()))
                             {
                                 DialogResult r = dlg.ShowDialog();
                                 if ( r == DialogResult.Yes)
@@ -734,7 +734,7 @@ namespace Talvabex
                 if( this.exec.State == 2 || bSend == true || bSendInter == true || getElapse(this.DsiItReStartTime) < 3000 )
                 {
                     warnMsg = uni.warnStopSequence + "     ";
-                    using (this.dlg = new FormDialog("Warning", warnMsg, FormDialog.MsgType.OKCancel, getCenter()))
+                    using (this.dlg = new FormDialog("Warning", warnMsg, FormDialog.dlgBtn.OKCancel, getCenter()))
                     {
                         result = this.dlg.ShowDialog();
                         this.Refresh();
@@ -781,7 +781,7 @@ namespace Talvabex
                 if (this.bOut == true && this.dispOption.bWarnAppClose == true)
                 {
                     warnMsg = String.Format(uni.warnOutputOn, "\r\n") + "     ";
-                    using (this.dlg = new FormDialog("Warning", warnMsg, FormDialog.MsgType.YesNo, getCenter()))
+                    using (this.dlg = new FormDialog("Warning", warnMsg, FormDialog.dlgBtn.YesNo, getCenter()))
                     {
                         result = this.dlg.ShowDialog();
                         if (result == DialogResult.Yes)
@@ -808,7 +808,7 @@ namespace Talvabex
                 if (this.dispOption.bResultFileShowMsg == true && st.Length > 0)
                 {
                     warnMsg = uni.quesSaveResultFile;
-                    using (this.dlg = new FormDialog("Question", warnMsg, FormDialog.MsgType.YesNo, getCenter()))
+                    using (this.dlg = new FormDialog("Question", warnMsg, FormDialog.dlgBtn.YesNo, getCenter()))
                     {
                         result = this.dlg.ShowDialog();
                         this.Refresh();
@@ -879,7 +879,7 @@ namespace Talvabex
                         if (bOut == true)
                         {
                             warnMsg = uni.infoReturnLastSensing;
-                            using(FormDialog dlg = new FormDialog("Information", warnMsg, FormDialog.MsgType.OK, getCenter()))
+                            using(FormDialog dlg = new FormDialog("Information", warnMsg, FormDialog.dlgBtn.OK, getCenter()))
                             {
                                 dlg.ShowDialog();
                             }
@@ -917,7 +917,7 @@ namespace Talvabex
                         if (bOut == true)
                         {
                             warnMsg = uni.infoReturnLastSensing;
-                            using (FormDialog dlg = new FormDialog("Information", warnMsg, FormDialog.MsgType.OK, getCenter()))
+                            using (FormDialog dlg = new FormDialog("Information", warnMsg, FormDialog.dlgBtn.OK, getCenter()))
                             {
                                 dlg.ShowDialog();
                             }

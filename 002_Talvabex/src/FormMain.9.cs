@@ -58,7 +58,7 @@ namespace Talvabex
 				int num = this.getCheckSeq();
 				if (num < 1)
 				{
-					text = this.uni.warnChooseSeqTabs + "     ";
+					text = uni.warnChooseSeqTabs + "     ";
 					using (FormDialog formDialog = new FormDialog("Warning", text, 0, this.getCenter()))
 					{
 						formDialog.ShowDialog();
@@ -76,7 +76,7 @@ namespace Talvabex
 				}
 				if (!this.bSavedResult && this.dispOption.bResultFileShowMsg && text2.Length > 0)
 				{
-					using (this.dlg = new FormDialog("Question", this.uni.quesSaveResultFile, 2, this.getCenter()))
+					using (this.dlg = new FormDialog("Question", uni.quesSaveResultFile, 2, this.getCenter()))
 					{
 						DialogResult dialogResult = this.dlg.ShowDialog();
 						base.Refresh();
@@ -116,11 +116,11 @@ namespace Talvabex
 						{
 							arg = "UT";
 						}
-						text = string.Format(this.uni.warnNomiVoltOver, "\r\n\t", arg, num2.ToString("f1"));
+						text = string.Format(uni.warnNomiVoltOver, "\r\n\t", arg, num2.ToString("f1"));
 					}
 					else
 					{
-						text = string.Format(this.uni.warnSeqVoltOver, "\r\n\t", num3 + 1, num2.ToString("f1"));
+						text = string.Format(uni.warnSeqVoltOver, "\r\n\t", num3 + 1, num2.ToString("f1"));
 					}
 					using (FormDialog formDialog2 = new FormDialog("Warning", text, 0, this.getCenter()))
 					{
@@ -136,7 +136,7 @@ namespace Talvabex
 				flag = this.chkLineVolt(ref num4, out num3);
 				if (flag)
 				{
-					text = string.Format(this.uni.warnLineVoltage, "\r\n\t", num3 + 1, num4.ToString("f1"));
+					text = string.Format(uni.warnLineVoltage, "\r\n\t", num3 + 1, num4.ToString("f1"));
 					using (FormDialog formDialog3 = new FormDialog("Warning", text, 0, this.getCenter()))
 					{
 						formDialog3.ShowDialog();
@@ -177,7 +177,7 @@ namespace Talvabex
 				{
 					if (!this.bSimulation && !this.bOut)
 					{
-						text = string.Format(this.uni.infoTurnOnOutput, "\r\n");
+						text = string.Format(uni.infoTurnOnOutput, "\r\n");
 						using (FormDialog formDialog5 = new FormDialog("Info", text, 1, this.getCenter()))
 						{
 							DialogResult dialogResult2 = formDialog5.ShowDialog();
@@ -215,7 +215,7 @@ namespace Talvabex
 				if (this.pcrAlm > 0)
 				{
 					this.bOut = false;
-					using (FormDialog formDialog6 = new FormDialog("Error", this.uni.errPcrAlarm, 0, this.getCenter()))
+					using (FormDialog formDialog6 = new FormDialog("Error", uni.errPcrAlarm, 0, this.getCenter()))
 					{
 						formDialog6.ShowDialog();
 					}
@@ -231,7 +231,7 @@ namespace Talvabex
 				{
 					if (this.LargeBtn411.Checked || this.LargeBtn413.Checked || this.LargeBtn414.Checked || this.LargeBtn427.Checked || this.LargeBtn428.Checked || this.LargeBtn434.Checked)
 					{
-						text = this.uni.warnMustAcMode + "     ";
+						text = uni.warnMustAcMode + "     ";
 						using (FormDialog formDialog7 = new FormDialog("Warning", text, 0, this.getCenter()))
 						{
 							formDialog7.ShowDialog();
@@ -242,7 +242,7 @@ namespace Talvabex
 					}
 					if (this.LargeBtn417.Checked)
 					{
-						text = this.uni.warnMustAcDcMode + "     ";
+						text = uni.warnMustAcDcMode + "     ";
 						using (FormDialog formDialog8 = new FormDialog("Warning", text, 0, this.getCenter()))
 						{
 							formDialog8.ShowDialog();
@@ -256,7 +256,7 @@ namespace Talvabex
 				{
 					if (this.LargeBtn417.Checked)
 					{
-						text = this.uni.warnMustAcDcMode + "     ";
+						text = uni.warnMustAcDcMode + "     ";
 						using (FormDialog formDialog9 = new FormDialog("Warning", text, 0, this.getCenter()))
 						{
 							formDialog9.ShowDialog();
@@ -267,7 +267,7 @@ namespace Talvabex
 					}
 					if (this.LargeBtn429.Checked)
 					{
-						text = this.uni.warnMustDcMode + "     ";
+						text = uni.warnMustDcMode + "     ";
 						using (FormDialog formDialog10 = new FormDialog("Warning", text, 0, this.getCenter()))
 						{
 							formDialog10.ShowDialog();
@@ -289,7 +289,7 @@ namespace Talvabex
 				// pick at least one phase. In line mode that means Uab, Ubc or Uca; otherwise Ua,
 				// Ub or Uc. The first sequence breaking this is reported one-based. The fixed
 				// bound of 10 assumes aCheckSeq and both dip tables hold at least 10 entries.
-				if (this.gWiringMethod == DefWiring.Triangle)
+				if (this.gWiringMethod == meth_3P)
 				{
 					if (this.LargeBtn411.Checked)
 					{
@@ -344,7 +344,7 @@ namespace Talvabex
 				}
 				if (bSeq)
 				{
-					text = string.Format(this.uni.warnCheckAnyPhase, num5) + "     ";
+					text = string.Format(uni.warnCheckAnyPhase, num5) + "     ";
 					using (FormDialog formDialog11 = new FormDialog("Warning", text, 0, this.getCenter()))
 					{
 						formDialog11.ShowDialog();
@@ -354,7 +354,7 @@ namespace Talvabex
 				}
 				if (this.dispOption.bWarnTestStart)
 				{
-					text = this.uni.warnSeqStart;
+					text = uni.warnSeqStart;
 					using (FormDialog formDialog12 = new FormDialog("Warning", text, 1, this.getCenter()))
 					{
 						DialogResult dialogResult3 = formDialog12.ShowDialog();
@@ -369,7 +369,7 @@ namespace Talvabex
 				// makes the later bSimulation branch unreachable.
 				if (this.bSimulation)
 				{
-					using (FormDialog formDialog13 = new FormDialog("Warning", this.uni.warnSimulation, 0, this.getCenter()))
+					using (FormDialog formDialog13 = new FormDialog("Warning", uni.warnSimulation, 0, this.getCenter()))
 					{
 						formDialog13.ShowDialog();
 					}
@@ -399,7 +399,7 @@ namespace Talvabex
 				this.showWaveProgress();
 				if (this.bSimulation)
 				{
-					this.labelRemain.Text = this.uni.stateSimTest;
+					this.labelRemain.Text = uni.stateSimTest;
 					return;
 				}
 				this.startRunTime = this.getNowTime();
@@ -415,7 +415,7 @@ namespace Talvabex
 				// frequency are written.
 				this.io.wtPcr("SYST:CONF:TRIG:OUTP:POL NEG");
 				this.bBusy = true;
-				this.last.State = DefSeq.Changing;
+				this.last.State = (int)eProg.Ready;
 				// The state is set to Changing, then the 600 ms pause gives the source time before
 				// the first settings are written.
 				Thread.Sleep(600);
@@ -450,7 +450,7 @@ namespace Talvabex
 		{
 			if (this.bSimulation)
 			{
-				using (FormDialog formDialog = new FormDialog("Warning", this.uni.warnSimulation, 0, this.getCenter()))
+				using (FormDialog formDialog = new FormDialog("Warning", uni.warnSimulation, 0, this.getCenter()))
 				{
 					formDialog.ShowDialog();
 				}
@@ -468,7 +468,7 @@ namespace Talvabex
 		{
 			if (this.bSimulation)
 			{
-				using (FormDialog formDialog = new FormDialog("Warning", this.uni.warnSimulation, 0, this.getCenter()))
+				using (FormDialog formDialog = new FormDialog("Warning", uni.warnSimulation, 0, this.getCenter()))
 				{
 					formDialog.ShowDialog();
 				}
@@ -483,7 +483,7 @@ namespace Talvabex
 		{
 			if (this.bSimulation)
 			{
-				using (FormDialog formDialog = new FormDialog("Warning", this.uni.warnSimulation, 0, this.getCenter()))
+				using (FormDialog formDialog = new FormDialog("Warning", uni.warnSimulation, 0, this.getCenter()))
 				{
 					formDialog.ShowDialog();
 				}
@@ -509,7 +509,7 @@ namespace Talvabex
 			{
 				if (this.LargeBtn411.Checked || this.LargeBtn413.Checked || this.LargeBtn414.Checked || this.LargeBtn427.Checked || this.LargeBtn428.Checked || this.LargeBtn434.Checked)
 				{
-					text = this.uni.warnMustAcMode + "     ";
+					text = uni.warnMustAcMode + "     ";
 					using (FormDialog formDialog = new FormDialog("Warning", text, 0, this.getCenter()))
 					{
 						formDialog.ShowDialog();
@@ -519,7 +519,7 @@ namespace Talvabex
 				}
 				if (this.LargeBtn417.Checked)
 				{
-					text = this.uni.warnMustAcDcMode + "     ";
+					text = uni.warnMustAcDcMode + "     ";
 					using (FormDialog formDialog2 = new FormDialog("Warning", text, 0, this.getCenter()))
 					{
 						formDialog2.ShowDialog();
@@ -534,7 +534,7 @@ namespace Talvabex
 				this.io.wtPcr("SYST:CONF:SENS:MODE OFF");
 				if (this.LargeBtn417.Checked)
 				{
-					text = this.uni.warnMustAcDcMode + "     ";
+					text = uni.warnMustAcDcMode + "     ";
 					using (FormDialog formDialog3 = new FormDialog("Warning", text, 0, this.getCenter()))
 					{
 						formDialog3.ShowDialog();
@@ -544,7 +544,7 @@ namespace Talvabex
 				}
 				if (this.LargeBtn429.Checked)
 				{
-					text = this.uni.warnMustDcMode + "     ";
+					text = uni.warnMustDcMode + "     ";
 					using (FormDialog formDialog4 = new FormDialog("Warning", text, 0, this.getCenter()))
 					{
 						formDialog4.ShowDialog();
@@ -557,7 +557,7 @@ namespace Talvabex
 			int firstSeq = this.getFirstSeq();
 			if (firstSeq < 0)
 			{
-				text = this.uni.warnChooseSeqTabs + "     ";
+				text = uni.warnChooseSeqTabs + "     ";
 				using (FormDialog formDialog5 = new FormDialog("Warning", text, 0, this.getCenter()))
 				{
 					formDialog5.ShowDialog();
@@ -567,7 +567,7 @@ namespace Talvabex
 			}
 			if (this.dispOption.bWarnOutputOn)
 			{
-				text = this.uni.warnOutputOffToOn + "     ";
+				text = uni.warnOutputOffToOn + "     ";
 				using (FormDialog formDialog6 = new FormDialog("Warning", text, 1, this.getCenter()))
 				{
 					DialogResult dialogResult = formDialog6.ShowDialog();
@@ -580,7 +580,7 @@ namespace Talvabex
 			}
 			// Line mode is taken from dip sequence 0 only, whichever sequences are ticked. The DSI
 			// is told LINEVOLT before output on, with a 50 ms pause so it can settle.
-			bool bLine = this.gWiringMethod == DefWiring.Triangle && TTestCond.VoltDips[0].pMethod.bLine;
+			bool bLine = this.gWiringMethod == meth_3P && TTestCond.VoltDips[0].pMethod.bLine;
 			if (this.bDsiUsed && this.LargeBtn411.Checked)
 			{
 				if (bLine)
@@ -599,7 +599,7 @@ namespace Talvabex
 		{
 			if (this.bSimulation)
 			{
-				using (FormDialog formDialog = new FormDialog("Warning", this.uni.warnSimulation, 0, this.getCenter()))
+				using (FormDialog formDialog = new FormDialog("Warning", uni.warnSimulation, 0, this.getCenter()))
 				{
 					formDialog.ShowDialog();
 				}
@@ -620,7 +620,7 @@ namespace Talvabex
 		{
 			if (this.bSimulation)
 			{
-				using (FormDialog formDialog = new FormDialog("Warning", this.uni.warnSimulation, 0, this.getCenter()))
+				using (FormDialog formDialog = new FormDialog("Warning", uni.warnSimulation, 0, this.getCenter()))
 				{
 					formDialog.ShowDialog();
 				}
@@ -642,7 +642,7 @@ namespace Talvabex
 		{
 			if (this.bSimulation)
 			{
-				using (FormDialog formDialog = new FormDialog("Warning", this.uni.warnSimulation, 0, this.getCenter()))
+				using (FormDialog formDialog = new FormDialog("Warning", uni.warnSimulation, 0, this.getCenter()))
 				{
 					formDialog.ShowDialog();
 				}
@@ -662,7 +662,7 @@ namespace Talvabex
 		{
 			if (this.bSimulation)
 			{
-				using (FormDialog formDialog = new FormDialog("Warning", this.uni.warnSimulation, 0, this.getCenter()))
+				using (FormDialog formDialog = new FormDialog("Warning", uni.warnSimulation, 0, this.getCenter()))
 				{
 					formDialog.ShowDialog();
 				}
@@ -683,7 +683,7 @@ namespace Talvabex
 		{
 			if (this.bSimulation)
 			{
-				using (FormDialog formDialog = new FormDialog("Warning", this.uni.warnSimulation, 0, this.getCenter()))
+				using (FormDialog formDialog = new FormDialog("Warning", uni.warnSimulation, 0, this.getCenter()))
 				{
 					formDialog.ShowDialog();
 				}
@@ -702,7 +702,7 @@ namespace Talvabex
 		{
 			if (this.bSimulation)
 			{
-				using (FormDialog formDialog = new FormDialog("Warning", this.uni.warnSimulation, 0, this.getCenter()))
+				using (FormDialog formDialog = new FormDialog("Warning", uni.warnSimulation, 0, this.getCenter()))
 				{
 					formDialog.ShowDialog();
 				}
@@ -721,7 +721,7 @@ namespace Talvabex
 		{
 			if (this.bSimulation)
 			{
-				using (FormDialog formDialog = new FormDialog("Warning", this.uni.warnSimulation, 0, this.getCenter()))
+				using (FormDialog formDialog = new FormDialog("Warning", uni.warnSimulation, 0, this.getCenter()))
 				{
 					formDialog.ShowDialog();
 				}

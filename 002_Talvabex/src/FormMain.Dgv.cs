@@ -11,7 +11,7 @@ namespace Talvabex
 		/// one line per data row. Returns No when the grid holds no result, otherwise whatever the
 		/// save dialog returned.
 		/// </summary>
-		public System.DialogResult saveTestResult()
+		public DialogResult saveTestResult()
 		{
 			string		szInit, szName;
 			int	resultOptionSep = 3, resultOptionCode = 0, resultOptionExt = 0;

@@ -30,10 +30,10 @@ namespace Talvabex
             switch (multiPattern)
             {
                 case 1:
-                    msg = string.Format(UiStrings.WarnMultiInstance1, "\r\n", "\"Quick Immunity Sequencer 2\"");
+                    msg = string.Format(uni.WarnMultiInstance1, "\r\n", "\"Quick Immunity Sequencer 2\"");
                     break;
                 case 2:
-                    msg = string.Format(UiStrings.WarnMultiInstance2, "\r\n", "\"Quick Immunity Sequencer 2\"", "\"Wave Bank Memory\"");
+                    msg = string.Format(uni.WarnMultiInstance2, "\r\n", "\"Quick Immunity Sequencer 2\"", "\"Wave Bank Memory\"");
                     break;
                 default:
                     break;

@@ -13,7 +13,7 @@ namespace Talvabex
 			int nCategory = -1;
 			switch (std)
 			{
-				case (int)FormMain.Standerd.STD_IEC61000434:
+				case FormMain.IEC61000411:
 					// Slot count is fixed at 10; lastSeq 9 or more skips the loop.
 					for (int ix = (lastSeq + 1);ix < 10;ix++)
 					{
@@ -24,7 +24,7 @@ namespace Talvabex
 						}
 					}
 					break;
-				case (int)FormMain.Standerd.STD_SPOT16A:
+				case FormMain.IEC61000434:
 					for (int ix = (lastSeq + 1);ix < 10;ix++)
 					{
 						if (mm.aCheckSeq[ix] == true)

@@ -22,14 +22,14 @@ namespace Talvabex
 				int idx = mm.tabSeq.SelectedIndex; // 手続き毎に操作する条件を保持
 				switch (std)
 				{
-					case (int)mPubConst.PROCID.F049:
+					case FormMain.IEC61000411:
 						// A nRepeat of zero or less is treated as "nothing stored" for this
 						// sequence, so the form keeps whatever it already shows and none of the
 						// values below are loaded.
 						if (mm.TTestCond.VoltDips[idx].nRepeat > 0)
 						{
-							mm.inputHistory.SetValue(mm.comboBaseFreq, mm.TTestCond.dNomFreq[(int)mPubConst.PROCID.F049]);
-							mm.inputHistory.SetValue(mm.comboRepeatAll, mm.TTestCond.nRepeatAll[(int)mPubConst.PROCID.F049]);
+							mm.inputHistory.SetValue(mm.comboBaseFreq, mm.TTestCond.dNomFreq[FormMain.IEC61000411]);
+							mm.inputHistory.SetValue(mm.comboRepeatAll, mm.TTestCond.nRepeatAll[FormMain.IEC61000411]);
 
 							mm.inputHistory.SetValue(mm.combo411Repeat, mm.TTestCond.VoltDips[idx].nRepeat);
 							// Clears any text highlight that setting the value may leave in the
@@ -83,7 +83,7 @@ namespace Talvabex
 								// button as they were.
 								switch (mm.TTestCond.VoltDips[idx].nOption)
 								{
-									case (int)mPubConst.PROCID.F049DIPS:
+									case (int)e411.Dips:
 										// bTrg must hold at least four entries for this case. The
 										// same holds in the other two cases of this switch.
 										mm.check411Trigger1Seq1.Checked = mm.TTestCond.VoltDips[idx].bTrg[0];
@@ -96,7 +96,7 @@ namespace Talvabex
 										mm.radioDips1.Checked = true;
 										mm.DrawTabControl();
 										break;
-									case (int)mPubConst.PROCID.F049SHORT:
+									case (int)e411.Short:
 										mm.check411Trigger1Seq1.Checked = mm.TTestCond.VoltDips[idx].bTrg[0];
 										mm.check411Trigger2Seq1.Checked = mm.TTestCond.VoltDips[idx].bTrg[1];
 										mm.check411Trigger3Seq1.Checked = mm.TTestCond.VoltDips[idx].bTrg[2];
@@ -104,7 +104,7 @@ namespace Talvabex
 										mm.radioShort1.Checked = true;
 										mm.DrawTabControl();
 										break;
-									case (int)mPubConst.PROCID.F049VARI:
+									case (int)e411.Variation:
 										mm.check411Trigger1Seq1.Checked = mm.TTestCond.VoltDips[idx].bTrg[0];
 										mm.check411Trigger2Seq1.Checked = mm.TTestCond.VoltDips[idx].bTrg[1];
 										mm.check411Trigger3Seq1.Checked = mm.TTestCond.VoltDips[idx].bTrg[2];
@@ -117,14 +117,14 @@ namespace Talvabex
 							catch { }
 						}
 						break;
-					case (int)mPubConst.PROCID.F050:
+					case FormMain.IEC61000413:
 						// As in the dips case, only a positive repeat count marks a stored
 						// condition worth loading.
 						if (mm.TTestCond.FlatCurve[idx].nRepeat > 0)
 						{
-							mm.inputHistory.SetValue(mm.comboBaseUT, mm.TTestCond.dNomVolt[(int)mPubConst.PROCID.F050]);
-							mm.inputHistory.SetValue(mm.comboBaseFreq, mm.TTestCond.dNomFreq[(int)mPubConst.PROCID.F050]);
-							mm.inputHistory.SetValue(mm.comboRepeatAll, mm.TTestCond.nRepeatAll[(int)mPubConst.PROCID.F050]);
+							mm.inputHistory.SetValue(mm.comboBaseUT, mm.TTestCond.dNomVolt[FormMain.IEC61000413]);
+							mm.inputHistory.SetValue(mm.comboBaseFreq, mm.TTestCond.dNomFreq[FormMain.IEC61000413]);
+							mm.inputHistory.SetValue(mm.comboRepeatAll, mm.TTestCond.nRepeatAll[FormMain.IEC61000413]);
 
 							mm.inputHistory.SetValue(mm.combo413Repeat, mm.TTestCond.FlatCurve[idx].nRepeat);
 							mm.combo413Repeat.SelectionLength = 0;
@@ -133,7 +133,7 @@ namespace Talvabex
 							{
 								switch (mm.TTestCond.FlatCurve[idx].nOption)
 								{
-									case (int)mPubConst.PROCID.F050FLAT:
+									case (int)e413.FlatCurve:
 										mm.inputHistory.SetValue(mm.combo413FlatUT, mm.TTestCond.FlatCurve[idx].dFlat);
 										mm.inputHistory.SetValue(mm.combo413FlatDuration, mm.TTestCond.FlatCurve[idx].dDuration);
 										mm.inputHistory.SetValue(mm.combo413FlatInterval, mm.TTestCond.FlatCurve[idx].dInterval);
@@ -152,7 +152,7 @@ namespace Talvabex
 										mm.radio413FlatCurve1.Checked = true;
 										mm.DrawTabControl();
 										break;
-									case (int)mPubConst.PROCID.F050SWING:
+									case (int)e413.OverSwing:
 										mm.inputHistory.SetValue(mm.combo413SwingDuration, mm.TTestCond.FlatCurve[idx].dDuration);
 										mm.inputHistory.SetValue(mm.combo413SwingInterval, mm.TTestCond.FlatCurve[idx].dInterval);
 										mm.inputHistory.SetValue(mm.combo413FlatDuration, mm.TTestCond.FlatCurve[idx].dDuration);
@@ -172,7 +172,7 @@ namespace Talvabex
 										mm.radio413OverSwing1.Checked = true;
 										mm.DrawTabControl();
 										break;
-									case (int)mPubConst.PROCID.F050FREQSWEEP:
+									case (int)e413.FreqSweep:
 										// A row is written only when compValue reports a change,
 										// so unchanged cells are not passed to inputHistory again.
 										// Every condition array must hold at least ON_50_FSTEP_MAX
@@ -214,7 +214,7 @@ namespace Talvabex
 										mm.radio413FreqSweep1.Checked = true;
 										mm.DrawTabControl();
 										break;
-									case (int)mPubConst.PROCID.F050ODD:
+									case (int)e413.OddNon3x:
 										// The same row-by-row, write-only-on-change load is used
 										// for the odd harmonics that are not multiples of three.
 										// It runs over ON_50_ODD_NONMULT_MAX rows.
@@ -257,7 +257,7 @@ namespace Talvabex
 										mm.radio413OddNonMultiple31.Checked = true;
 										mm.DrawTabControl();
 										break;
-									case (int)mPubConst.PROCID.F050ODD3:
+									case (int)e413.Odd3xHarm:
 										// The same load is used for the odd harmonics that are
 										// multiples of three. It runs over ON_50_ODD_3XMULT_MAX
 										// rows.
@@ -300,7 +300,7 @@ namespace Talvabex
 										mm.radio413OddMultiple31.Checked = true;
 										mm.DrawTabControl();
 										break;
-									case (int)mPubConst.PROCID.F050EVEN:
+									case (int)e413.EvenHarm:
 										// The even-harmonic grid also stores the harmonic order
 										// per row in nHarm. It is loaded in the same
 										// write-only-on-change way.
@@ -349,7 +349,7 @@ namespace Talvabex
 										mm.radio413EvenHarmonics1.Checked = true;
 										mm.DrawTabControl();
 										break;
-									case (int)mPubConst.PROCID.F050INTER:
+									case (int)e413.InterHarm:
 										// The interharmonic grid adds an interval column to the
 										// sweep-style frequency, level and time-step columns.
 										for (j = 0; j < (int)mPubConst.NUMPARA.ON_50_INTERHARM_MAX; j++)
@@ -391,7 +391,7 @@ namespace Talvabex
 										mm.radio413Interharmonics1.Checked = true;
 										mm.DrawTabControl();
 										break;
-									case (int)mPubConst.PROCID.F050M:
+									case (int)e413.Meister:
 										// This grid has no interval column. Only frequency, level,
 										// time step and trigger are loaded per row.
 										for (j = 0; j < (int)mPubConst.NUMPARA.ON_50_MEISTER_MAX; j++)
@@ -434,11 +434,11 @@ namespace Talvabex
 						break;
 					// Unlike the dips and flat-curve cases, no repeat-count guard is used here.
 					// The stored values are always written, even for an empty sequence.
-					case (int)mPubConst.PROCID.F051:
+					case FormMain.IEC61000414:
 						//VoltageFluctuation
-						mm.inputHistory.SetValue(mm.comboBaseUT, mm.TTestCond.dNomVolt[(int)mPubConst.PROCID.F051]);
-						mm.inputHistory.SetValue(mm.comboBaseFreq, mm.TTestCond.dNomFreq[(int)mPubConst.PROCID.F051]);
-						mm.inputHistory.SetValue(mm.comboRepeatAll, mm.TTestCond.nRepeatAll[(int)mPubConst.PROCID.F051]);
+						mm.inputHistory.SetValue(mm.comboBaseUT, mm.TTestCond.dNomVolt[FormMain.IEC61000414]);
+						mm.inputHistory.SetValue(mm.comboBaseFreq, mm.TTestCond.dNomFreq[FormMain.IEC61000414]);
+						mm.inputHistory.SetValue(mm.comboRepeatAll, mm.TTestCond.nRepeatAll[FormMain.IEC61000414]);
 						// The highlight is cleared once before the value is set and once again
 						// after the trigger block, so it stays cleared whichever step leaves a
 						// selection behind.
@@ -469,14 +469,14 @@ namespace Talvabex
 						{
 							switch (mm.TTestCond.VoltFluct[idx].nOption)
 							{
-								case (int)mPubConst.PROCID.F051VOLT:
+								case (int)e414.Volt:
 									mm.check414Trigger1Seq1.Checked = mm.TTestCond.VoltFluct[idx].bTrg[0];
 									mm.check414Trigger2Seq1.Checked = mm.TTestCond.VoltFluct[idx].bTrg[1];
 									mm.check414Trigger3Seq1.Checked = mm.TTestCond.VoltFluct[idx].bTrg[2];
 									mm.radio414VoltageFluctuation1.Checked = true;
 									mm.DrawTabControl();
 									break;
-								case (int)mPubConst.PROCID.F051INTVL:
+								case (int)e414.Interval:
 									mm.check414Trigger1Seq1.Checked = mm.TTestCond.VoltFluct[idx].bTrg[0];
 									mm.check414Trigger2Seq1.Checked = mm.TTestCond.VoltFluct[idx].bTrg[1];
 									mm.check414Trigger3Seq1.Checked = mm.TTestCond.VoltFluct[idx].bTrg[2];
@@ -491,9 +491,9 @@ namespace Talvabex
 						break;
 					// There is no repeat guard. The 1-phase and 3-phase rectifier tabs both
 					// receive the same dUT, level, duration and interval.
-					case (int)mPubConst.PROCID.F052:
-						mm.inputHistory.SetValue(mm.comboBaseFreq, mm.TTestCond.dNomFreq[(int)mPubConst.PROCID.F052]);
-						mm.inputHistory.SetValue(mm.comboRepeatAll, mm.TTestCond.nRepeatAll[(int)mPubConst.PROCID.F052]);
+					case FormMain.IEC61000417:
+						mm.inputHistory.SetValue(mm.comboBaseFreq, mm.TTestCond.dNomFreq[FormMain.IEC61000417]);
+						mm.inputHistory.SetValue(mm.comboRepeatAll, mm.TTestCond.nRepeatAll[FormMain.IEC61000417]);
 						mm.inputHistory.SetValue(mm.combo417Repeat, mm.TTestCond.Ripple[idx].nRepeat);
 						mm.combo417Repeat.SelectionLength = 0;
 
@@ -511,7 +511,7 @@ namespace Talvabex
 						{
 							switch (mm.TTestCond.Ripple[idx].nOption)
 							{
-								case (int)mPubConst.PROCID.F052RECTIFIER1P:
+								case (int)e417.rec1P:
 									mm.check417Trigger1Seq1.Checked = mm.TTestCond.Ripple[idx].bTrg[0];
 									mm.check417Trigger2Seq1.Checked = mm.TTestCond.Ripple[idx].bTrg[1];
 									// Only two triggers apply to either rectifier mode, so boxes 3
@@ -521,7 +521,7 @@ namespace Talvabex
 									mm.radio417Rectifier1P.Checked = true;
 									mm.DrawTabControl();
 									break;
-								case (int)mPubConst.PROCID.F052RECTIFIER3P:
+								case (int)e417.rec3P:
 									mm.check417Trigger1Seq1.Checked = mm.TTestCond.Ripple[idx].bTrg[0];
 									mm.check417Trigger2Seq1.Checked = mm.TTestCond.Ripple[idx].bTrg[1];
 									mm.check417Trigger3Seq1.Checked = false;
@@ -535,11 +535,11 @@ namespace Talvabex
 						break;
 					// The unbalance load has no mode switch and no inner try. Indexing bTrg[0] and
 					// bTrg[1] needs at least two entries, or the outer catch stops the load here.
-					case (int)mPubConst.PROCID.F054:
+					case FormMain.IEC61000427:
 						//UnbalanceImmunity
-						mm.inputHistory.SetValue(mm.comboBaseUT, mm.TTestCond.dNomVolt[(int)mPubConst.PROCID.F054]);
-						mm.inputHistory.SetValue(mm.comboBaseFreq, mm.TTestCond.dNomFreq[(int)mPubConst.PROCID.F054]);
-						mm.inputHistory.SetValue(mm.comboRepeatAll, mm.TTestCond.nRepeatAll[(int)mPubConst.PROCID.F054]);
+						mm.inputHistory.SetValue(mm.comboBaseUT, mm.TTestCond.dNomVolt[FormMain.IEC61000427]);
+						mm.inputHistory.SetValue(mm.comboBaseFreq, mm.TTestCond.dNomFreq[FormMain.IEC61000427]);
+						mm.inputHistory.SetValue(mm.comboRepeatAll, mm.TTestCond.nRepeatAll[FormMain.IEC61000427]);
 						mm.inputHistory.SetValue(mm.combo427Ua, mm.TTestCond.Unbalance[idx].dUa);
 						mm.inputHistory.SetValue(mm.combo427Ub, mm.TTestCond.Unbalance[idx].dUb);
 						mm.inputHistory.SetValue(mm.combo427Uc, mm.TTestCond.Unbalance[idx].dUc);
@@ -564,10 +564,10 @@ namespace Talvabex
 						break;
 					// The frequency-variation procedure loads no base frequency. Its five trigger
 					// boxes need bTrg to hold at least five entries.
-					case (int)mPubConst.PROCID.F055:
+					case FormMain.IEC61000428:
 						//FrequencyVariation
-						mm.inputHistory.SetValue(mm.comboBaseUT, mm.TTestCond.dNomVolt[(int)mPubConst.PROCID.F055]);
-						mm.inputHistory.SetValue(mm.comboRepeatAll, mm.TTestCond.nRepeatAll[(int)mPubConst.PROCID.F055]);
+						mm.inputHistory.SetValue(mm.comboBaseUT, mm.TTestCond.dNomVolt[FormMain.IEC61000428]);
+						mm.inputHistory.SetValue(mm.comboRepeatAll, mm.TTestCond.nRepeatAll[FormMain.IEC61000428]);
 						mm.inputHistory.SetValue(mm.combo428f11, mm.TTestCond.FreqVari[idx].dFreq1);
 						mm.inputHistory.SetValue(mm.combo428df1, mm.TTestCond.FreqVari[idx].dDeltaF);
 						mm.inputHistory.SetValue(mm.combo428f21, mm.TTestCond.FreqVari[idx].dFreq2);
@@ -590,9 +590,9 @@ namespace Talvabex
 					// The DC dip procedure loads neither base voltage nor base frequency. All
 					// three mode tabs share dUT, dReduced and dInterval, so the dip duration,
 					// short duration and reduced time show the same value.
-					case (int)mPubConst.PROCID.F056:
+					case FormMain.IEC61000429:
 						//DC Voltage Dips
-						mm.inputHistory.SetValue(mm.comboRepeatAll, mm.TTestCond.nRepeatAll[(int)mPubConst.PROCID.F056]);
+						mm.inputHistory.SetValue(mm.comboRepeatAll, mm.TTestCond.nRepeatAll[FormMain.IEC61000429]);
 
 						mm.inputHistory.SetValue(mm.combo429Repeat, mm.TTestCond.DcVoltDips[idx].nRepeat);
 						mm.combo429Repeat.SelectionLength = 0;
@@ -617,7 +617,7 @@ namespace Talvabex
 						{
 							switch (mm.TTestCond.DcVoltDips[idx].nOption)
 							{
-								case (int)mPubConst.PROCID.F056DIPS:
+								case (int)e429.Dips:
 									mm.check429Trigger1Seq1.Checked = mm.TTestCond.DcVoltDips[idx].bTrg[0];
 									mm.check429Trigger2Seq1.Checked = mm.TTestCond.DcVoltDips[idx].bTrg[1];
 									// The dip and short modes use two triggers, so boxes 3 and 4
@@ -627,7 +627,7 @@ namespace Talvabex
 									mm.radio429Dips.Checked = true;
 									mm.DrawTabControl();
 									break;
-								case (int)mPubConst.PROCID.F056SHORT:
+								case (int)e429.Short:
 									mm.check429Trigger1Seq1.Checked = mm.TTestCond.DcVoltDips[idx].bTrg[0];
 									mm.check429Trigger2Seq1.Checked = mm.TTestCond.DcVoltDips[idx].bTrg[1];
 									mm.check429Trigger3Seq1.Checked = false;
@@ -635,7 +635,7 @@ namespace Talvabex
 									mm.radio429Short.Checked = true;
 									mm.DrawTabControl();
 									break;
-								case (int)mPubConst.PROCID.F056VARI:
+								case (int)e429.Variation:
 									mm.check429Trigger1Seq1.Checked = mm.TTestCond.DcVoltDips[idx].bTrg[0];
 									mm.check429Trigger2Seq1.Checked = mm.TTestCond.DcVoltDips[idx].bTrg[1];
 									mm.check429Trigger3Seq1.Checked = mm.TTestCond.DcVoltDips[idx].bTrg[2];
@@ -647,14 +647,14 @@ namespace Talvabex
 						}
 						catch { }
 						break;
-					case (int)mPubConst.PROCID.F065:
+					case FormMain.IEC61000434:
 						// This mirrors the dips procedure above with the 434 controls and the
 						// VoltDips16A array. A repeat count of zero or less again skips the whole
 						// load.
 						if (mm.TTestCond.VoltDips16A[idx].nRepeat > 0)
 						{
-							mm.inputHistory.SetValue(mm.comboBaseFreq, mm.TTestCond.dNomFreq[(int)mPubConst.PROCID.F065]);
-							mm.inputHistory.SetValue(mm.comboRepeatAll, mm.TTestCond.nRepeatAll[(int)mPubConst.PROCID.F065]);
+							mm.inputHistory.SetValue(mm.comboBaseFreq, mm.TTestCond.dNomFreq[FormMain.IEC61000434]);
+							mm.inputHistory.SetValue(mm.comboRepeatAll, mm.TTestCond.nRepeatAll[FormMain.IEC61000434]);
 
 							mm.inputHistory.SetValue(mm.combo434Repeat, mm.TTestCond.VoltDips16A[idx].nRepeat);
 							mm.combo434Repeat.SelectionLength = 0;
@@ -698,7 +698,7 @@ namespace Talvabex
 							{
 								switch (mm.TTestCond.VoltDips16A[idx].nOption)
 								{
-									case (int)mPubConst.PROCID.F065DIPS:
+									case (int)e434.Dips:
 										// All three modes of this procedure load four triggers, so
 										// bTrg must hold at least four entries.
 										mm.check434Trigger1Seq1.Checked = mm.TTestCond.VoltDips16A[idx].bTrg[0];
@@ -708,7 +708,7 @@ namespace Talvabex
 										mm.radio434Dips.Checked = true;
 										mm.DrawTabControl();
 										break;
-									case (int)mPubConst.PROCID.F065SHORT:
+									case (int)e434.Short:
 										mm.check434Trigger1Seq1.Checked = mm.TTestCond.VoltDips16A[idx].bTrg[0];
 										mm.check434Trigger2Seq1.Checked = mm.TTestCond.VoltDips16A[idx].bTrg[1];
 										mm.check434Trigger3Seq1.Checked = mm.TTestCond.VoltDips16A[idx].bTrg[2];
@@ -716,7 +716,7 @@ namespace Talvabex
 										mm.radio434Short.Checked = true;
 										mm.DrawTabControl();
 										break;
-									case (int)mPubConst.PROCID.F065VOLT:
+									case (int)e434.Variation:
 										mm.check434Trigger1Seq1.Checked = mm.TTestCond.VoltDips16A[idx].bTrg[0];
 										mm.check434Trigger2Seq1.Checked = mm.TTestCond.VoltDips16A[idx].bTrg[1];
 										mm.check434Trigger3Seq1.Checked = mm.TTestCond.VoltDips16A[idx].bTrg[2];

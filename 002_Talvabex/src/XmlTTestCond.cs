@@ -113,56 +113,56 @@ namespace Talvabex
             {
                 // The section methods take data by value, so changes reach the caller only through
                 // the arrays data holds.
-                Convert411(type, data, (int)muTesterChr.IEC61000_4_11, testConditionNode);
+                Convert411(type, data, FormMain.IEC61000411, testConditionNode);
             }
             catch { }
 
             // IEC61000-4-13
             try
             {
-                Convert413(type, data, (int)muTesterChr.IEC61000_4_13, testConditionNode);
+                Convert413(type, data, FormMain.IEC61000413, testConditionNode);
             }
             catch { }
 
             // IEC61000-4-14
             try
             {
-                Convert414(type, data, (int)muTesterChr.IEC61000_4_14, testConditionNode);
+                Convert414(type, data, FormMain.IEC61000414, testConditionNode);
             }
             catch { }
 
             // IEC61000-4-17
             try
             {
-                Convert417(type, data, (int)muTesterChr.IEC61000_4_17, testConditionNode);
+                Convert417(type, data, FormMain.IEC61000417, testConditionNode);
             }
             catch { }
 
             // IEC61000-4-27
             try
             {
-                Convert427(type, data, (int)muTesterChr.IEC61000_4_27, testConditionNode);
+                Convert427(type, data, FormMain.IEC61000427, testConditionNode);
             }
             catch { }
 
             // IEC61000-4-28
             try
             {
-                Convert428(type, data, (int)muTesterChr.IEC61000_4_28, testConditionNode);
+                Convert428(type, data, FormMain.IEC61000428, testConditionNode);
             }
             catch { }
 
             // IEC61000-4-29
             try 
             {
-                Convert429(type, data, (int)muTesterChr.IEC61000_4_29, testConditionNode);
+                Convert429(type, data, FormMain.IEC61000429, testConditionNode);
             }
             catch { }
 
             // IEC61000-4-34
             try
             {
-                Convert434(type, data, (int)muTesterChr.IEC61000_4_34, testConditionNode);
+                Convert434(type, data, FormMain.IEC61000434, testConditionNode);
             }
             catch { }
 
