@@ -28,6 +28,10 @@ namespace Talvabex
         private string sMsg = "";
         private int nCount = 0;
 
+		public FormDialog( string s_Image, string s_Msg, dlgBtn btn, Point pos ) : this( s_Image, s_Msg, (int)btn, pos )
+		{
+		}
+
 		/// <summary>
 		/// nButton: 0 is OK, 1 is OK/Cancel, 2 is Yes/No, 3 is Yes/No/Cancel. Any other value shows
 		/// no buttons and closes by timer. pos is the centre point of the dialog.

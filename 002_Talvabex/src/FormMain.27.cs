@@ -9,7 +9,7 @@ namespace Talvabex
 	public partial class FormMain : Form
 	{
 
-		public string modelNameDsi;
+		public string modelNameDsi = "";
 
 		/// <summary>
 		/// Handles an edited grid cell. Old and new values are compared after formatting both with

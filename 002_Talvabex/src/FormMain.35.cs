@@ -516,6 +516,67 @@ namespace Talvabex
 			OhpErr,
 		}
 
+		/// <summary>
+		/// Item number (nOption) of a sequence, by test: 4-11/4-34 Cyc, Cont, CycCont; 4-13 the
+		/// eight items of e413; 4-14 CyclicVarServey, FlickerSweep; 4-29 the three dip kinds.
+		/// </summary>
+		public enum DipOption
+		{
+			Cyc = 0, Cont = 1, CycCont = 2,
+			ConstantHarm = 0, ConstantHHi = 1, IHaEven = 2, Odd = 3, OddX3 = 4, Even = 5, IHaInt = 6, IHaCont = 7,
+			CyclicVarServey = 0, FlickerSweep = 1,
+			FallRiseCont = 0, ContinuousSteps = 1, Decre_ConReduce_Incre_Int_Repeat = 2,
+		}
+
+		/// <summary>
+		/// 4-13 items (FlatCurve[0].nOption). FREQ, INTER and MEISTER are the grid items of e413;
+		/// which of VA, VT, STER, TABLE and TIME takes 0, 1, 3, 4 or 5 is not known.
+		/// </summary>
+		public static class FLAT
+		{
+			public static class GRID
+			{
+				public const int VA = 0, VT = 1, FREQ = 2, STER = 3, TABLE = 4, TIME = 5, INTER = 6, MEISTER = 7;
+			}
+		}
+
+		/// <summary>
+		/// Output voltage range as gVoltageRange holds it.
+		/// </summary>
+		public static class RANGE
+		{
+			public const int LOW = 100, HIGH = 200;
+		}
+
+		/// <summary>
+		/// PCR response, in the order of the imageIndicateResponse images.
+		/// </summary>
+		public static class PcrResponseVal
+		{
+			public const int SLOW = 0, MED = 1, FAST = 2;
+		}
+
+		public enum PROGRESS
+		{
+			UPDOWN = 1,
+		}
+
+		/// <summary>
+		/// DSI status bits (STB?). BEFORE (0x02) is the "running" bit bRun() tests.
+		/// </summary>
+		public enum DS_STATUS
+		{
+			STANDBY = 0x01, BEFORE = 0x02, READY = 0x04, ENDALARM = 0x08, COMMERR = 0x10, HANDERR = 0x20, SYNERR = 0x40,
+		}
+
+		/// <summary>
+		/// IT01 status byte (ReadSTB of unit U). Program end reads 0x44 as a whole, idle 0.
+		/// </summary>
+		public enum IT01_SYS
+		{
+			COND = 0x01, PREPARE = 0x02, COMMERR = 0x08, HANDERR = 0x10, SYNERR = 0x20,
+		}
+
 		public enum eType
 		{
 			TXT,

@@ -22,7 +22,7 @@ namespace Talvabex
 		public string outMode;
 
 		//WavePen
-		public Pen[] penWaveUa = new Pen[3];
+		public Pen[] penWaveUa = new Pen[11];
 		public Pen penWavePr;
 
 		public void interProgEdit413Interval(double dOrder, ref int endStep)
@@ -191,7 +191,7 @@ namespace Talvabex
 		public int gLastSeq = -1;
 
 		#region getset totaltime, remain
-		public seqProg[] mTab = new seqProg[2];
+		public seqProg[] mTab = new seqProg[10];
 		public interHa[] inter = new interHa[100];
 
 		/// <summary>

@@ -1,10 +1,15 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Globalization;
 using System.ComponentModel;
 using System.Drawing.Drawing2D;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 using System.Threading;
+using Ivi.Visa.Interop;
+using Microsoft.Win32;
 
 namespace Talvabex
 {
@@ -118,10 +123,10 @@ namespace Talvabex
         public bool SPEC20887 = true;
         public bool SPEC70656 = true;
 #region フォーム表示系関数
-        private DrawTools dt = new DrawTools();   // プレビュー表示用クラス
-        private WaveImage wi = new WaveImage();   // 実行中の波形表示用クラス
-        private FormDispOption op = new FormDispOption();
-		private Utils utl = new Utils();
+        private DrawTools dt;   // プレビュー表示用クラス
+        private WaveImage wi;   // 実行中の波形表示用クラス
+        private FormDispOption op;
+		private Utils utl;
         private bool disp411 = false;
         private bool disp413 = false;
         private bool disp414 = false;
@@ -132,10 +137,10 @@ namespace Talvabex
         private bool disp434 = false;
 
         public System.Windows.Forms.RadioButton[] largeBtn;
-        public  FormIoConfiguration io = new FormIoConfiguration();
-        public  FormStart formStart = new FormStart();
-        public  FormSettingLimits lim = new FormSettingLimits();
-        public FormResponse respon = new FormResponse();
+        public  FormIoConfiguration io;
+        public  FormStart formStart;
+        public  FormSettingLimits lim;
+        public FormResponse respon;
 
         private FormColor clDialog;
         private FormDispOption msDialog;
@@ -332,6 +337,178 @@ namespace Talvabex
 		private float seqNum;
 		private float seqCmp;
 		private float bankCmp;
+
+        /// <summary>
+        /// Registry key of the program's settings; the other forms read it through mm.
+        /// </summary>
+        public string g_sRegKey = "Software\\Dorvatix\\Quick Immunity Sequencer 2";
+        public string g_sCultureInfo = "";
+        public InputHistoryManager inputHistory;
+        public CultureInfo usCulture = new CultureInfo("en-US");
+        public CultureInfo invCulture = CultureInfo.InvariantCulture;
+        /// <summary>
+        /// Set by FormMain_Load while the start-up sequence runs.
+        /// </summary>
+        public bool bLoad;
+
+        // Instruments: VISA addresses, resource managers and sessions (pcr and dsi are above).
+        // The IT01 arrays are indexed by unit U, V, W.
+        public IResourceManager rm = new ResourceManagerClass();
+        public IResourceManager rmDsi = new ResourceManagerClass();
+        public IResourceManager rmIt_U = new ResourceManagerClass();
+        public IResourceManager rmIt_V = new ResourceManagerClass();
+        public IResourceManager rmIt_W = new ResourceManagerClass();
+        public string pcrVisaAdrs = "";
+        public string dsiVisaAdrs = "";
+        public string[] it01VisaAdrs = new string[] { "", "", "" };
+        public IMessage[] it01 = new IMessage[3];
+        public bool[] bConnectIt01 = new bool[3];
+        public string pcrName = "";
+        public string pcrVer = "";
+        public string modelNameIt01U = "";
+        public string modelNameIt01V = "";
+        public string modelNameIt01W = "";
+        public string lastCmd = "";
+        /// <summary>
+        /// Sensing mode and response read from the PCR at start, put back when the program closes.
+        /// </summary>
+        public string bupSensing = "";
+        public string bupResponse = "";
+        /// <summary>
+        /// Last frequency, voltage and harmonic arguments sent to the PCR.
+        /// </summary>
+        public string pcrFreq = "";
+        public string pcrVolt = "";
+        public string lastHarm = "";
+        /// <summary>
+        /// Below zero until the PCR response has been read.
+        /// </summary>
+        public int gPcrResponse = -1;
+        /// <summary>
+        /// Last selected large button; below zero before the first selection.
+        /// </summary>
+        public int lastStd = -1;
+        public int nShowEndMsg;
+        public bool isTestStoped = true;
+        public bool bWavePaintEnable = true;
+        public double dLimitUppAC;
+        public double dLimitUppDC;
+        public double dLimitLowDC;
+
+        // Sequence program, jump list, harmonic tables and results (elements made in the constructor).
+        public Jump[] jump = new Jump[100];
+        public interHa[] interWave = new interHa[100];
+        public result[] result413inter = new result[100];
+        public preReadCond[] preCond = new preReadCond[8];
+        public string[] execList = new string[100];
+        public string[] cmdSpy = new string[100];
+        public List<float> TriggerPos = new List<float>();
+        /// <summary>
+        /// User wave banks per phase: up to ten 1024-sample banks.
+        /// </summary>
+        public int[] UserUa = new int[10240];
+        public int[] UserUb = new int[10240];
+        public int[] UserUc = new int[10240];
+        /// <summary>
+        /// Reference sine, 1024 samples per cycle over six cycles.
+        /// </summary>
+        public double[] dSinRef = new double[6144];
+        public Pen[] penWaveUb = new Pen[11];
+        public Pen[] penWaveUc = new Pen[11];
+
+        /// <summary>
+        /// Number of result columns per test, as changeGridResult sets the headers (4-11 and 4-34
+        /// get one more in three-phase wiring).
+        /// </summary>
+        public int resultItemsCount4_11 = 11;
+        public int resultItemsCount4_13 = 12;
+        public int resultItemsCount4_14 = 16;
+        public int resultItemsCount4_17 = 8;
+        public int resultItemsCount4_27 = 15;
+        public int resultItemsCount4_28 = 13;
+        public int resultItemsCount4_29 = 10;
+        public int resultItemsCount4_34 = 11;
+
+        public FormMain()
+        {
+            // The UI culture must be set before InitializeComponent so the resources load in the
+            // chosen language; an empty value keeps the system culture.
+            getRegistryCulture();
+            if (!String.IsNullOrEmpty(g_sCultureInfo))
+            {
+                Thread.CurrentThread.CurrentUICulture = new CultureInfo(g_sCultureInfo, false);
+            }
+
+            InitializeComponent();
+
+            dt = new DrawTools(this);
+            wi = new WaveImage(this);
+            io = new FormIoConfiguration(this);
+            utl = new Utils(this);
+            lim = new FormSettingLimits(this);
+            respon = new FormResponse(this);
+            op = new FormDispOption(this);
+            inputHistory = new InputHistoryManager();
+
+            int i;
+            for (i = 0; i < mTab.Length; i++)
+            {
+                mTab[i] = new seqProg();
+                for (int j = 0; j < mTab[i].prog.Length; j++)
+                {
+                    mTab[i].prog[j] = new Prog();
+                }
+            }
+            firstStep = new Prog();
+            for (i = 0; i < jump.Length; i++) jump[i] = new Jump();
+            for (i = 0; i < inter.Length; i++) inter[i] = new interHa();
+            for (i = 0; i < interWave.Length; i++) interWave[i] = new interHa();
+            for (i = 0; i < result413inter.Length; i++) result413inter[i] = new result();
+            for (i = 0; i < preCond.Length; i++) preCond[i] = new preReadCond();
+            for (i = 0; i < dSinRef.Length; i++) dSinRef[i] = Math.Sin(i * 2.0 * Math.PI / 1024.0);
+            initInterHarm(ref inter);
+            initInterHarm(ref interWave);
+            initResult413inter();
+            initExecList();
+            initCmdSpy();
+
+            // The input histories are registered (and the 4-13 grids given their rows) before the
+            // conditions are shown in the controls.
+            setComboBoxValue();
+            setCheckBoxEvent();
+
+            TTestCond = new structTTestCond();
+            refCond = new structTTestCond();
+            initTestCond();
+            initRefCond();
+            ClipCondInit();
+        }
+
+        /// <summary>
+        /// Reads the UI culture name from the registry, as FormMultiInstance does; creates the key
+        /// with an empty value on the first run.
+        /// </summary>
+        public void getRegistryCulture()
+        {
+            RegistryKey regSubKey = Registry.CurrentUser.OpenSubKey(g_sRegKey);
+            if (regSubKey == null)
+            {
+                regSubKey = Registry.CurrentUser.CreateSubKey(g_sRegKey);
+                regSubKey.SetValue("Culture", "");
+                regSubKey.Close();
+            }
+            else
+            {
+                try
+                {
+                    g_sCultureInfo = (string)regSubKey.GetValue("Culture", "");
+                }
+                catch
+                {
+                }
+                regSubKey.Close();
+            }
+        }
 
         #region  Designer Generated Code
         private System.ComponentModel.IContainer components;

@@ -28,7 +28,7 @@ namespace Talvabex
 		protected List<string> factoryValues = new List<string>();
 		protected List<string> defaultValues = new List<string>();
 
-		public InputHistoryData(int arraycount, string format, string regkey, int defindex)
+		public InputHistoryData(int arraycount, string format, string regkey, int defindex = 0)
 		{
 			inputArrayCount = arraycount;
 			InputValuesArray = new List<string>[inputArrayCount];

@@ -6,6 +6,43 @@ namespace Talvabex
 {
     partial class WaveImage
     {
+        FormMain mm;
+        DrawTools dt;
+        System.Globalization.CultureInfo invCulture = System.Globalization.CultureInfo.InvariantCulture;
+        const double sqrt2 = 1.41421356;
+        const double sqrt3 = 1.73205081;
+
+        /// <summary>
+        /// Harmonic and interharmonic steps of the 4-13 grids, filled by getHarmWave and
+        /// FormMain.getInterWave; an entry with a negative order ends each table.
+        /// </summary>
+        public interHa[] harmWave = new interHa[100];
+        public interHa[] interWave = new interHa[100];
+
+        /// <summary>
+        /// Set once the "value changed" confirmation has been shown for that kind of input, so it
+        /// is not shown again until FormMain clears them.
+        /// </summary>
+        public bool bShowChgDialogAffOutput = false;
+        public bool bShowChgDialogSeqTabVal = false;
+        public bool bShowChgDialogRepeatAll = false;
+        public bool bShowChgDialogGrid = false;
+        public bool bShowChgDialogCombo = false;
+
+        public WaveImage(Form fmMain)
+        {
+            mm = (FormMain)fmMain;
+            dt = new DrawTools(fmMain);
+            for (int i = 0; i < harmWave.Length; i++)
+            {
+                harmWave[i] = new interHa();
+            }
+            for (int i = 0; i < interWave.Length; i++)
+            {
+                interWave[i] = new interHa();
+            }
+        }
+
         /// <summary>
         /// Paints the run-time waveform for test type std. Each step is drawn as a run of segments
         /// through dt, which carries the pen position between segments in dt.lastdPos. Levels are
