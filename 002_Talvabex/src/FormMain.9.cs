@@ -28,6 +28,7 @@ namespace Talvabex
 			}
 			if (this.bNotEnter)
 			{
+				this.bNotEnter = false;
 				return;
 			}
 			// bOverRange is consumed by a single click: this click is dropped and the flag reset,
