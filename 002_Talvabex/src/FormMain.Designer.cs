@@ -914,6 +914,7 @@ namespace Talvabex
             resources.ApplyResources(this.pictureWave, "pictureWave");
             this.pictureWave.Name = "pictureWave";
             this.pictureWave.TabStop = false;
+            this.pictureWave.ContextMenuStrip = this.contextMenuPrevWave;
             this.pictureWave.Click += new System.EventHandler(this.pictureWave_Click);
             this.pictureWave.Paint += new System.Windows.Forms.PaintEventHandler(this.pictureWave_Paint2);
             // 
