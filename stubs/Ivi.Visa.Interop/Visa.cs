@@ -1,6 +1,7 @@
 // Stand-in for the VISA COM interop library Ivi.Visa.Interop (not part of the product; no registry
 // serves the real one). Only the members that WaveBank and Talvabex call. Failures raise COMException
-// with the VISA HRESULTs that the programs map.
+// with the VISA HRESULTs that the programs map. The resources it finds and opens are the simulated
+// instruments listed in SimBus's settings file.
 namespace Ivi.Visa.Interop
 {
     using System;
@@ -58,6 +59,7 @@ namespace Ivi.Visa.Interop
         public const int Timeout = unchecked((int)0x80040015);
         public const int IoError = unchecked((int)0x8004003E);
         public const int ConnectionLost = unchecked((int)0x800400A6);
+        public const int InvalidObject = unchecked((int)0x8004000E);
 
         public static COMException Raise(int code, string text) { return new COMException(text, code); }
     }
@@ -66,12 +68,23 @@ namespace Ivi.Visa.Interop
     {
         public string[] FindRsrc(string expression)
         {
-            throw VisaError.Raise(VisaError.RsrcNotFound, "No resource matches " + expression);
+            System.Text.RegularExpressions.Regex pattern = SimBus.Pattern(expression);
+            string[] found = SimBus.Instruments().ConvertAll(d => d.Address).FindAll(a => pattern.IsMatch(a)).ToArray();
+            if (found.Length == 0)
+            {
+                throw VisaError.Raise(VisaError.RsrcNotFound, "No resource matches " + expression);
+            }
+            return found;
         }
 
         public IVisaSession Open(string resourceName, AccessMode mode = AccessMode.NO_LOCK, int openTimeout = 2000, string optionString = "")
         {
-            throw VisaError.Raise(VisaError.RsrcNotFound, "Resource not found: " + resourceName);
+            SimInstrument device = SimBus.Find(resourceName);
+            if (device == null)
+            {
+                throw VisaError.Raise(VisaError.RsrcNotFound, "Resource not found: " + resourceName);
+            }
+            return new SimSession(device);
         }
     }
 }
