@@ -226,10 +226,11 @@ namespace WaveBank
             for (int i = 0; i < 3; i++)
             {
                 io.connectPcr();
-                // bOldVer leads to Close; the loop and the rest of Load still run after this call.
+                // bOldVer leads to Close, and Load ends there.
                 if (bOldVer) 
                 {
                     this.Close();
+                    return;
                 }
 
                 if (!bConnect && io.bIoConfShow)
@@ -253,6 +254,7 @@ namespace WaveBank
                 Application.DoEvents();
 
                 this.Close();
+                return;
             }
 
             // -------- 接続方法で表示の有無を変える 
