@@ -1160,7 +1160,7 @@ namespace WaveBank
 
             try
             {
-                System.Diagnostics.Process.Start(sPath + "\\" + sChm);
+                System.Diagnostics.Process.Start(Path.Combine(sPath, sChm));
             }
             catch
             {
@@ -1202,7 +1202,7 @@ namespace WaveBank
 
             try
             {
-                System.Diagnostics.Process.Start(sPath + "\\" + sChm);
+                System.Diagnostics.Process.Start(Path.Combine(sPath, sChm));
             }
             catch
             {
