@@ -506,7 +506,6 @@ namespace WaveBank
         {
             Close();
             Refresh();
-            Application.DoEvents();
         }
 
         // ------------------------------------------------

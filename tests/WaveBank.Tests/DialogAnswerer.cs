@@ -76,7 +76,11 @@ namespace WaveBank.Tests
             return main;
         }
 
-        /// <summary>Clicks a menu or toolbar item of the main window, found by its designer name.</summary>
+        /// <summary>
+        /// Clicks a menu or toolbar item of the main window, found by its designer name, then lets
+        /// the queued messages run (not for a click that should end Application.Run: Mono's
+        /// DoEvents would take its quit message).
+        /// </summary>
         public static void Click(Form main, string itemName)
         {
             Item(main, itemName).PerformClick();

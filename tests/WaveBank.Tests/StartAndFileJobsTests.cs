@@ -202,11 +202,29 @@ namespace WaveBank.Tests
             string a = BankFile("a.txt", 5, i => i);
             Ui.Run(() =>
             {
+                // Run as Program.Main runs it, so that Exit has to end the message loop itself.
                 using (var answers = new DialogAnswerer())
+                using (var work = new Timer { Interval = 50 })
+                using (var guard = new Timer { Interval = 5000 })
                 {
-                    FormMain main = Ui.Start();
-                    Open(main, answers, a);
-                    Ui.Click(main, "menuFileExit");
+                    var main = new FormMain();
+                    var context = new ApplicationContext(main);
+                    bool ended = true;
+                    work.Tick += (s, e) => { work.Stop(); Open(main, answers, a); Ui.Item(main, "menuFileExit").PerformClick(); };
+                    guard.Tick += (s, e) =>
+                    {
+                        // A loop that missed its end is ended by closing a stand-in main form.
+                        guard.Stop();
+                        ended = false;
+                        var other = new Form();
+                        context.MainForm = other;
+                        other.Show();
+                        other.Close();
+                    };
+                    main.Shown += (s, e) => work.Start();
+                    guard.Start();
+                    Application.Run(context);
+                    Assert.True(ended, "the program was still running after Exit");
                     Assert.True(main.IsDisposed);
                 }
             });
