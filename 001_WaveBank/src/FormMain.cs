@@ -226,10 +226,11 @@ namespace WaveBank
             for (int i = 0; i < 3; i++)
             {
                 io.connectPcr();
-                // bOldVer leads to Close; the loop and the rest of Load still run after this call.
+                // bOldVer leads to Close, and Load ends there.
                 if (bOldVer) 
                 {
                     this.Close();
+                    return;
                 }
 
                 if (!bConnect && io.bIoConfShow)
@@ -253,6 +254,7 @@ namespace WaveBank
                 Application.DoEvents();
 
                 this.Close();
+                return;
             }
 
             // -------- 接続方法で表示の有無を変える 
@@ -504,7 +506,6 @@ namespace WaveBank
         {
             Close();
             Refresh();
-            Application.DoEvents();
         }
 
         // ------------------------------------------------
@@ -1158,7 +1159,7 @@ namespace WaveBank
 
             try
             {
-                System.Diagnostics.Process.Start(sPath + "\\" + sChm);
+                System.Diagnostics.Process.Start(Path.Combine(sPath, sChm));
             }
             catch
             {
@@ -1200,7 +1201,7 @@ namespace WaveBank
 
             try
             {
-                System.Diagnostics.Process.Start(sPath + "\\" + sChm);
+                System.Diagnostics.Process.Start(Path.Combine(sPath, sChm));
             }
             catch
             {
