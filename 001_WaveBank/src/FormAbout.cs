@@ -133,7 +133,7 @@ namespace WaveBank
         private void linkDorvatix_Click(object sender, System.EventArgs e)
         {
             this.linkDorvatix.LinkVisited = true;
-            System.Diagnostics.Process.Start("http://www.instrument-maker.example");
+            Program.startDocument("http://www.instrument-maker.example");
         }
     }
 }

@@ -1159,7 +1159,7 @@ namespace WaveBank
 
             try
             {
-                System.Diagnostics.Process.Start(Path.Combine(sPath, sChm));
+                Program.startDocument(Path.Combine(sPath, sChm));
             }
             catch
             {
@@ -1201,7 +1201,7 @@ namespace WaveBank
 
             try
             {
-                System.Diagnostics.Process.Start(Path.Combine(sPath, sChm));
+                Program.startDocument(Path.Combine(sPath, sChm));
             }
             catch
             {

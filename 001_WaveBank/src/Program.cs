@@ -36,5 +36,21 @@ namespace WaveBank
 
             Application.Run(new FormMain());
         }
+
+        /// <summary>
+        /// Hands a document or web address to the desktop. Mono on Linux does not pass documents
+        /// on to xdg-open itself, so there the program starts xdg-open with it.
+        /// </summary>
+        internal static void startDocument(string path)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix && (System.IO.File.Exists(path) || path.StartsWith("http")))
+            {
+                System.Diagnostics.Process.Start("xdg-open", "\"" + path + "\"");
+            }
+            else
+            {
+                System.Diagnostics.Process.Start(path);
+            }
+        }
     }
 }
