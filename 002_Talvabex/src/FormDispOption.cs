@@ -41,7 +41,7 @@ namespace Talvabex
             {
                 string sChgValAffectOutput = (string)regSubKey.GetValue("OptionChgValAffectOutput", "");
                 string sChgValSeqTab = (string)regSubKey.GetValue("OptionChgValSeqTab", "");
-                string sChgValRepeatAll = (string)regSubKey.GetValue("OptionChgValRepeatAll", "");
+                string sChgValRepeatAll = (string)regSubKey.GetValue("OptionChgValRepeatAll", "False");
                 string sCondFileShowMsg = (string)regSubKey.GetValue("OptionChgCondFileShowMsg", "0");
                 string sCondFileOpenMsg = (string)regSubKey.GetValue("OptionOpnCondFileShowMsg", "False");
                 string sResultFileShowMsg = (string)regSubKey.GetValue("OptionResultFileShowMsg", "True");

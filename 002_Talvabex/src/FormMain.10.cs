@@ -469,7 +469,7 @@ namespace Talvabex
 			}
 			try
 			{
-				System.Diagnostics.Process.Start(locationPath+"\\"+executeChmName);
+				openDocument(Path.Combine(locationPath, executeChmName));
 			}
 			catch
 			{
@@ -495,7 +495,7 @@ namespace Talvabex
 			}
 			try
 			{
-				System.Diagnostics.Process.Start(locationPath+"\\"+executeChmName);
+				openDocument(Path.Combine(locationPath, executeChmName));
 			}
 			catch
 			{
@@ -525,7 +525,7 @@ namespace Talvabex
 			}
 			try
 			{
-				System.Diagnostics.Process.Start(locationPath+"\\"+executePdfName);
+				openDocument(Path.Combine(locationPath, executePdfName));
 			}
 			catch
 			{
@@ -552,7 +552,7 @@ namespace Talvabex
 			}
 			try
 			{
-				System.Diagnostics.Process.Start(locationPath+"\\"+executePdfName);
+				openDocument(Path.Combine(locationPath, executePdfName));
 			}
 			catch
 			{
@@ -562,6 +562,25 @@ namespace Talvabex
 					dlg.ShowDialog();
 				}
 			}
+		}
+
+		// Opens a help file with the program the desktop gives its type. On Unix, Mono's shell
+		// execute never reaches the desktop's opener, so xdg-open is started for it; a missing file
+		// throws there as the shell does.
+		private static void openDocument(string path)
+		{
+			if (Environment.OSVersion.Platform != PlatformID.Unix)
+			{
+				System.Diagnostics.Process.Start(path);
+				return;
+			}
+			if (!File.Exists(path))
+			{
+				throw new FileNotFoundException(path);
+			}
+			System.Diagnostics.ProcessStartInfo info = new System.Diagnostics.ProcessStartInfo("xdg-open", "\"" + path + "\"");
+			info.UseShellExecute = false;
+			System.Diagnostics.Process.Start(info);
 		}
 
 		private void buttonCheckAll_Click(object sender, System.EventArgs e)

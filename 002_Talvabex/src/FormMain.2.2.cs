@@ -620,9 +620,14 @@ namespace Talvabex
                 str += uni.kome0isSkip;
             }
 
+            // The preview is not painted while the question is open: its paint puts the stored
+            // conditions back into the boxes (wi.setTestCond), and the answer reads the edited box.
+            bool bPaint = bWavePaintEnable;
+            bWavePaintEnable = false;
             using (FormDialog chg = new FormDialog("Infomation", str, (int)FormDialog.dlgBtn.OKCancel, getCenter()))
             {
                 DialogResult answer = chg.ShowDialog();
+                bWavePaintEnable = bPaint;
                 return answer;
             }
         }

@@ -56,10 +56,14 @@ namespace Talvabex
         }
 
         /// <summary>
-        /// Marks the conditions as edited since the last save or load.
+        /// After an edit: compCond takes the edited values into TTestCond (getTestCond, with the
+        /// program's change confirmations) and tells whether they now differ from the conditions
+        /// last saved or loaded (refCond).
         /// </summary>
         public void setValueChanged()
         {
+            isChanged = compCond();
+            setTitle();
         }
     }
 }
