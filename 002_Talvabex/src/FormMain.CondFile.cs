@@ -4,8 +4,8 @@ namespace Talvabex
 {
     /// <summary>
     /// The test-condition file layer (New, Open, Recent, Save, Save As, window title, changed
-    /// flag). Declared with the signatures their callers need; the bodies are still to be
-    /// written (issue 9) and do nothing yet.
+    /// flag). Declared with the signatures their callers need; apart from setValueChanged, the
+    /// bodies are still to be written (issue 9) and do nothing yet.
     /// </summary>
     partial class FormMain
     {
