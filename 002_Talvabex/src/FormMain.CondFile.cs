@@ -4,8 +4,8 @@ namespace Talvabex
 {
     /// <summary>
     /// The test-condition file layer (New, Open, Recent, Save, Save As, window title, changed
-    /// flag). Declared with the signatures their callers need; the bodies are still to be
-    /// written (issue 9) and do nothing yet.
+    /// flag). Declared with the signatures their callers need; apart from setValueChanged, the
+    /// bodies are still to be written (issue 9) and do nothing yet.
     /// </summary>
     partial class FormMain
     {
@@ -56,10 +56,14 @@ namespace Talvabex
         }
 
         /// <summary>
-        /// Marks the conditions as edited since the last save or load.
+        /// After an edit: compCond takes the edited values into TTestCond (getTestCond, with the
+        /// program's change confirmations) and tells whether they now differ from the conditions
+        /// last saved or loaded (refCond).
         /// </summary>
         public void setValueChanged()
         {
+            isChanged = compCond();
+            setTitle();
         }
     }
 }
