@@ -249,10 +249,12 @@ namespace Talvabex
 
         private void dataGrid413_Paint(object sender, PaintEventArgs e)
         {
+            // The grid paints its rows itself (RowPrePaint above); nothing is drawn on top.
         }
 
         private void indicatorAlarm_Paint(object sender, PaintEventArgs e)
         {
+            // The label paints the alarm image and the alarm name that getAlarm sets on it.
         }
     }
 }
