@@ -51,8 +51,14 @@ namespace Ivi.Visa.Interop
             Query("OUTP", c => Output ? "1" : "0");
             On("OUTP:COUP", c => Coupling = c.Choice(0, "AC", "ACDC", "DC"));
             Query("OUTP:COUP", c => Coupling);
-            // A range value up to 152.5 selects the low (150 V) range, above it the high (300 V).
-            On("VOLT:RANG", c => LowRange = c.Number(0, 0, 305.0) < 152.5);
+            // A range value below 152.5 selects the low (150 V) range, else the high (300 V); the
+            // settings are held within the range chosen.
+            On("VOLT:RANG", c =>
+            {
+                LowRange = c.Number(0, 0, 305.0) < 152.5;
+                Volt = Math.Min(Volt, LowRange ? 152.5 : 305.0);
+                Offset = Math.Max(Math.Min(Offset, LowRange ? 215.5 : 431.0), LowRange ? -215.5 : -431.0);
+            });
             Query("VOLT:RANG", c => LowRange ? "150" : "300");
             On("VOLT", c => Volt = c.Number(0, 0, LowRange ? 152.5 : 305.0));
             Query("VOLT", c => Volt.ToString("0.0###", Inv));

@@ -40,7 +40,7 @@ namespace WaveBank.Tests
         }
 
         // Blue pixels of the Ua plot, where the waveform is drawn.
-        private static int WavePixels(FormMain main)
+        internal static int WavePixels(FormMain main)
         {
             using (var bmp = new Bitmap(main.pictureBankUa.Width, main.pictureBankUa.Height))
             {
