@@ -477,7 +477,7 @@ namespace Talvabex {
             return mm.chgValDialog(msg, befor, after);
         }
         public DialogResult chgValDialog(string msg, double dBefor, double dAfter, int effKeta) {
-            return chgValDialog(msg, dBefor, dAfter, effKeta);
+            return mm.chgValDialog(msg, dBefor, dAfter, effKeta);
         }
     }
 }
