@@ -12,8 +12,8 @@ namespace Talvabex
         /// wave, then each repeat of each sequence with the DrawTools primitive of its item. The
         /// pen position is carried from segment to segment in dt.lastdPos and the phase of phase A
         /// (a position of the 1024-sample cycle) in ofs. The x of each trigger drawn is kept in
-        /// mm.TriggerPos for the context menu's next/previous trigger. tItem is not read here:
-        /// each sequence draws the item stored in its condition.
+        /// mm.TriggerPos for the context menu's next/previous trigger. Each sequence draws the
+        /// item stored in its condition; std and tItem go to getTestCond.
         /// </summary>
         public void drawWave(PictureBox pic, PaintEventArgs e, int std, int tItem)
         {
@@ -27,6 +27,10 @@ namespace Talvabex
 
             //各試験の説明表示中
             foreach (Form fm in Application.OpenForms) if (fm.Name.IndexOf("FormDialog") >= 0) return;
+
+            // The conditions shown in the controls are taken into TTestCond first, so the preview
+            // draws what is shown (the paint then writes them back to the controls).
+            mm.getTestCond(std, tItem);
 
             // チェック情報インデックスを取得する
             mm.getCheckSeq();
