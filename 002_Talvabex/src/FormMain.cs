@@ -397,7 +397,7 @@ namespace Talvabex
 
         // Sequence program, jump list, harmonic tables and results (elements made in the constructor).
         public Jump[] jump = new Jump[100];
-        public interHa[] interWave = new interHa[100];
+        public interHa[] interWave = new interHa[400];
         public result[] result413inter = new result[100];
         public preReadCond[] preCond = new preReadCond[8];
         public string[] execList = new string[100];

@@ -14,10 +14,11 @@ namespace Talvabex
 
         /// <summary>
         /// Harmonic and interharmonic steps of the 4-13 grids, filled by getHarmWave and
-        /// FormMain.getInterWave; an entry with a negative order ends each table.
+        /// FormMain.getInterWave; an entry with a negative order ends each table. The
+        /// interharmonic steps run in 0.1 orders up to order 40, as the 400-row detail tables.
         /// </summary>
         public interHa[] harmWave = new interHa[100];
-        public interHa[] interWave = new interHa[100];
+        public interHa[] interWave = new interHa[400];
 
         /// <summary>
         /// Set once the "value changed" confirmation has been shown for that kind of input, so it
