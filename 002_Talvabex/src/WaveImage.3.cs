@@ -468,7 +468,7 @@ namespace Talvabex
 
 							// Column 0 is a checkbox column. EditedFormattedValue includes a tick
 							// the user has not yet committed.
-							if ((bool)mm.dataGrid413Sweep [0, k].EditedFormattedValue == true) {
+							if (isTrgChecked (mm.dataGrid413Sweep [0, k])) {
 								mm.TTestCond.FreqSweepGrid [i].bTrg [k] = true;	//TRG1
 							} else {
 								mm.TTestCond.FreqSweepGrid [i].bTrg [k] = false;	//TRG1
@@ -568,7 +568,7 @@ namespace Talvabex
 								mm.chgProcGridValue (ref mm.TTestCond.OddNon3xHarm [i].dInterval [k], mm.dataGrid413OddNonMultiple [5, k], k, "{0:f3}", uni.Interval, 0, UtMax);	//interval
 							}
 
-							if ((bool)mm.dataGrid413OddNonMultiple [0, k].EditedFormattedValue == true) {
+							if (isTrgChecked (mm.dataGrid413OddNonMultiple [0, k])) {
 								mm.TTestCond.OddNon3xHarm [i].bTrg [k] = true;	//TRG1
 							} else {
 								mm.TTestCond.OddNon3xHarm [i].bTrg [k] = false;	//TRG1
@@ -596,7 +596,7 @@ namespace Talvabex
 								mm.chgProcGridValue (ref mm.TTestCond.Odd3xHarm [i].dInterval [k], mm.dataGrid413OddMultiple [5, k], k, "{0:f3}", uni.Interval, 0, UtMax);	//interval
 							}
 
-							if ((bool)mm.dataGrid413OddMultiple [0, k].EditedFormattedValue == true) {
+							if (isTrgChecked (mm.dataGrid413OddMultiple [0, k])) {
 								mm.TTestCond.Odd3xHarm [i].bTrg [k] = true;	//TRG1
 							} else {
 								mm.TTestCond.Odd3xHarm [i].bTrg [k] = false;	//TRG1
@@ -627,7 +627,7 @@ namespace Talvabex
 								mm.chgProcGridValue (ref mm.TTestCond.EvenHarm [i].dInterval [k], mm.dataGrid413EvenHarmonics [5, k], k, "{0:f3}", uni.Interval, 0, UtMax);	//interval
 							}
 
-							if ((bool)mm.dataGrid413EvenHarmonics [0, k].EditedFormattedValue == true) {
+							if (isTrgChecked (mm.dataGrid413EvenHarmonics [0, k])) {
 								mm.TTestCond.EvenHarm [i].bTrg [k] = true;	//TRG1
 							} else {
 								mm.TTestCond.EvenHarm [i].bTrg [k] = false;	//TRG1
@@ -691,7 +691,7 @@ namespace Talvabex
 								mm.chgProcGridValue (ref mm.TTestCond.InterHarmGrid [i].dInterval [k], mm.dataGrid413InterHarm [5, k], k, "{0:f3}", uni.Interval2, dt, freq);
 							}
 
-							if ((bool)mm.dataGrid413InterHarm [0, k].EditedFormattedValue == true) {
+							if (isTrgChecked (mm.dataGrid413InterHarm [0, k])) {
 								mm.TTestCond.InterHarmGrid [i].bTrg [k] = true;	//TRG1
 							} else {
 								mm.TTestCond.InterHarmGrid [i].bTrg [k] = false;	//TRG1
@@ -803,7 +803,7 @@ namespace Talvabex
 							if (mm.bCellEditing == false) {
 								mm.chgProcGridValue (ref mm.TTestCond.MeisterGrid [i].dTimeStep [k], mm.dataGrid413MeisterCurve [4, k], k, "{0:f3}", uni.TimeBlock, dt, freq);
 							}
-							if ((bool)mm.dataGrid413MeisterCurve [0, k].EditedFormattedValue == true) {
+							if (isTrgChecked (mm.dataGrid413MeisterCurve [0, k])) {
 								mm.TTestCond.MeisterGrid [i].bTrg [k] = true;	//TRG1
 							} else {
 								mm.TTestCond.MeisterGrid [i].bTrg [k] = false;	//TRG1
@@ -1517,6 +1517,16 @@ namespace Talvabex
 				mm.bOutRangeMessage = false;
 				mm.Refresh ();
 			}
+		}
+
+		/// <summary>
+		/// Whether a trigger check box cell of the 4-13 grids is ticked, edit included: .NET
+		/// formats the column's TrueValue ("1") as true, Mono hands back the value itself.
+		/// </summary>
+		bool isTrgChecked (DataGridViewCell cell)
+		{
+			object v = cell.EditedFormattedValue;
+			return (v is bool) ? (bool)v : Equals (v, ((DataGridViewCheckBoxCell)cell).TrueValue);
 		}
 
 	}
