@@ -1036,6 +1036,16 @@ namespace Talvabex
 			else
 				this.pictureWave.Refresh();
 		}
+		/// <summary>
+		/// The callers of Refresh expect the preview repainted too; under Mono the form's
+		/// Invalidate reaches only its direct children, and the preview lies deeper.
+		/// </summary>
+		protected override void OnInvalidated(InvalidateEventArgs e)
+		{
+			base.OnInvalidated(e);
+			this.pictureWave.Invalidate();
+			this.pictureRunWave.Invalidate();
+		}
 
 		private void dataGrid413_CellClick(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
 		{
