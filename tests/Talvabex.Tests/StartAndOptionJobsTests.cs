@@ -149,8 +149,13 @@ namespace Talvabex.Tests
                 {
                     FormMain main = Ui.Start();
                     TabControl tabs = Ui.Control<TabControl>(main, "tabSeq");
-                    main.TTestCond.VoltDips[0].dLevel = 40;
-                    main.TTestCond.VoltDips[0].nRepeat = 7;
+                    // Entered as the user does: the preview's paint takes the values shown into
+                    // the conditions.
+                    ComboBox level = Ui.Control<ComboBox>(main, "combo411DipsLevel1"), repeat = Ui.Control<ComboBox>(main, "combo411Repeat");
+                    level.Text = "40";
+                    PressEnter(level);
+                    repeat.Text = "7";
+                    PressEnter(repeat);
                     Ui.Click(main, "menuEditCopy");
 
                     tabs.SelectedIndex = 3;
