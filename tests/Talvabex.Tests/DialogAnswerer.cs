@@ -171,6 +171,10 @@ namespace Talvabex.Tests
                 .LastOrDefault(f => f.Visible && f.IsHandleCreated && !(f is FormMain) && !(f is FormStart) && !answered.Contains(f));
             if (top == null) return;
             answered.Add(top);
+            // A dialog shown again soon after it closed (the same form object) is answered again.
+            EventHandler gone = null;
+            gone = (s, a) => { if (!top.Visible) { answered.Remove(top); top.VisibleChanged -= gone; } };
+            top.VisibleChanged += gone;
             Forms.Add(top.GetType().Name);
             // The answer runs from the message loop, not inside the tick, so a dialog it opens is
             // answered by later ticks.
