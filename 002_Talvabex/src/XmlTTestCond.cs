@@ -246,7 +246,7 @@ namespace Talvabex
                 // Five trigger flags are stored as Trg0 to Trg4 inside the sequence element.
                 for (int j = 0; j < 5; j++)
                 {
-                   Convert(type, node2, "Trg" + j, ref data.VoltDips[i].bTrg[j]);
+                   Convert(type, node2, "Trg" + j, ref data.VoltDips[seqno].bTrg[j]);
                 }
             }
         }
@@ -422,7 +422,7 @@ namespace Talvabex
                 Convert(type, node2, "Repeat", ref data.VoltFluct[seqno].nRepeat);
                 for (int j = 0; j < 5; j++)
                 {
-                    Convert(type, node2, "Trg" + j, ref data.VoltFluct[i].bTrg[j]);
+                    Convert(type, node2, "Trg" + j, ref data.VoltFluct[seqno].bTrg[j]);
                 }
             }
         }
@@ -457,7 +457,7 @@ namespace Talvabex
                 Convert(type, node2, "Repeat", ref data.Ripple[seqno].nRepeat);
                 for (int j = 0; j < 5; j++)
                 {
-                    Convert(type, node2, "Trg" + j, ref data.Ripple[i].bTrg[j]);
+                    Convert(type, node2, "Trg" + j, ref data.Ripple[seqno].bTrg[j]);
                 }
             }
         }
@@ -509,7 +509,7 @@ namespace Talvabex
                 Convert(type, node2, "RefEndPhaseCmb", ref data.Unbalance[seqno].combo427RefEndPhase);
                 for (int j = 0; j < 5; j++)
                 {
-                    Convert(type, node2, "Trg" + j, ref data.Unbalance[i].bTrg[j]);
+                    Convert(type, node2, "Trg" + j, ref data.Unbalance[seqno].bTrg[j]);
                 }
             }
         }
@@ -549,7 +549,7 @@ namespace Talvabex
 				Convert(type, node2, "Repeat", ref data.FreqVari[seqno].nRepeat);
                 for (int j = 0; j < 5; j++)
                 {
-                    Convert(type, node2, "Trg" + j, ref data.FreqVari[i].bTrg[j]);
+                    Convert(type, node2, "Trg" + j, ref data.FreqVari[seqno].bTrg[j]);
                 }
             }
         }
@@ -586,7 +586,7 @@ namespace Talvabex
                 Convert(type, node2, "Repeat", ref data.DcVoltDips[seqno].nRepeat);
                 for (int j = 0; j < 5; j++)
                 {
-                    Convert(type, node2, "Trg" + j, ref data.DcVoltDips[i].bTrg[j]);
+                    Convert(type, node2, "Trg" + j, ref data.DcVoltDips[seqno].bTrg[j]);
                 }
             }
         }
@@ -631,7 +631,7 @@ namespace Talvabex
                 Convert(type, node2, "Uca", ref data.VoltDips16A[seqno].pMethod.bUca);
                 for (int j = 0; j < 5; j++)
                 {
-                    Convert(type, node2, "Trg" + j, ref data.VoltDips16A[i].bTrg[j]);
+                    Convert(type, node2, "Trg" + j, ref data.VoltDips16A[seqno].bTrg[j]);
                 }
             }
         }

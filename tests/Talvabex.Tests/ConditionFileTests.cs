@@ -8,7 +8,8 @@ namespace Talvabex.Tests
 {
     /// <summary>
     /// XmlTTestCond: a condition set written to a file reads back the same; a file of another
-    /// type is refused and leaves the conditions as they were.
+    /// type is refused and leaves the conditions as they were; each sequence, triggers included,
+    /// lands in the slot its SeqNo names.
     /// </summary>
     public class ConditionFileTests : IDisposable
     {
@@ -74,6 +75,44 @@ namespace Talvabex.Tests
             Assert.Equal(-2, new XmlTTestCond().Read(path, ref other, ref otherKind));
             Assert.Equal(-1, otherKind);
             Assert.Equal(0.0, other.dNomVolt[FormMain.IEC61000411]);
+        }
+            [Fact]
+        public void TriggersFollowTheSequenceNumberTheFileGives()
+        {
+            structTTestCond cond = NewCond();
+            cond.VoltDips[0].bTrg[1] = true;
+            cond.VoltFluct[0].bTrg[1] = true;
+            cond.Ripple[0].bTrg[1] = true;
+            cond.Unbalance[0].bTrg[1] = true;
+            cond.FreqVari[0].bTrg[1] = true;
+            cond.DcVoltDips[0].bTrg[1] = true;
+            cond.VoltDips16A[0].bTrg[1] = true;
+            int kind = 0;
+            Assert.Equal(0, new XmlTTestCond().Write(path, ref cond, ref kind));
+
+            // The first element of each section says it is sequence 5, the sixth that it is 0.
+            string[] sections = { "VoltDips", "VoltFluct", "Ripple", "Unbalance", "FreqVari", "DcVoltDips", "VoltDips16A" };
+            XmlDocument doc = new XmlDocument();
+            doc.Load(path);
+            foreach (string name in sections)
+            {
+                XmlNodeList seqs = doc.SelectNodes("//" + name);
+                ((XmlElement)seqs[0]).SetAttribute("SeqNo", "5");
+                ((XmlElement)seqs[5]).SetAttribute("SeqNo", "0");
+            }
+            doc.Save(path);
+
+            structTTestCond back = NewCond();
+            Assert.Equal(0, new XmlTTestCond().Read(path, ref back, ref kind));
+            bool[][] trg5 = { back.VoltDips[5].bTrg, back.VoltFluct[5].bTrg, back.Ripple[5].bTrg, back.Unbalance[5].bTrg,
+                              back.FreqVari[5].bTrg, back.DcVoltDips[5].bTrg, back.VoltDips16A[5].bTrg };
+            bool[][] trg0 = { back.VoltDips[0].bTrg, back.VoltFluct[0].bTrg, back.Ripple[0].bTrg, back.Unbalance[0].bTrg,
+                              back.FreqVari[0].bTrg, back.DcVoltDips[0].bTrg, back.VoltDips16A[0].bTrg };
+            for (int k = 0; k < sections.Length; k++)
+            {
+                Assert.True(trg5[k][1], sections[k]);
+                Assert.False(trg0[k][1], sections[k]);
+            }
         }
     }
 }
