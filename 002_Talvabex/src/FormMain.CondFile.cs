@@ -26,7 +26,7 @@ namespace Talvabex
         /// </summary>
         public DialogResult checkTestCondSave()
         {
-            if (!isChanged) isChanged = compCond();
+            isChanged = compCond() || isChanged;
             // Unchanged conditions need no saving, whatever the option says.
             if (!isChanged) return DialogResult.No;
 
@@ -308,7 +308,9 @@ namespace Talvabex
 
         public void setTitle()
         {
-            if (!isChanged) isChanged = compCond();
+            // compCond also takes the values shown in the controls into TTestCond, so it runs on
+            // every call, even when the conditions are already marked as changed.
+            isChanged = compCond() || isChanged;
 
             string name = uni.Untitled;
             if (!string.IsNullOrEmpty(fileNameSaveTestCond) && fileNameSaveTestCond != uni.Untitled)
