@@ -321,7 +321,9 @@ namespace Talvabex
         }
 
         /// <summary>
-        /// Marks the conditions as edited since the last save or load.
+        /// After an edit: marks the conditions as edited since the last save or load; setTitle's
+        /// compCond takes the edited values into TTestCond (getTestCond, with the program's change
+        /// confirmations).
         /// </summary>
         public void setValueChanged()
         {
