@@ -26,19 +26,6 @@ namespace Talvabex.Tests
             Directory.Delete(dir, true);
         }
 
-        // A click as the user gives it: Click handlers run and check boxes and radios toggle.
-        private static void ClickOn(Control c)
-        {
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
-            Application.DoEvents();
-        }
-
-        private static void PressEnter(Control c)
-        {
-            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { new KeyEventArgs(Keys.Return) });
-            Application.DoEvents();
-        }
-
         [Fact]
         public void Start_WithoutInstrument_AsksForTheResourceThenSimulationOpensTheMainWindow()
         {
@@ -99,6 +86,8 @@ namespace Talvabex.Tests
                         Assert.Equal(5, grid.RowCount);
                         Assert.False(Ui.Control<PictureBox>(main, "picture413Flat").Visible);
                     }
+                    // Another standard selected is a change of the conditions; close without saving.
+                    main.dispOption.nCondFileShowMsg = FormMain.notSave;
                     main.Close();
                 }
             });
@@ -120,16 +109,17 @@ namespace Talvabex.Tests
                     // Cancel keeps the stored level and puts it back into the box.
                     answers.Accept = text => false;
                     level.Text = "40";
-                    PressEnter(level);
+                    Ui.PressEnter(level);
                     Assert.Equal(70.0, main.TTestCond.VoltDips[0].dLevel);
 
                     answers.Accept = text => true;
                     level.Text = "40";
-                    PressEnter(level);
+                    Ui.PressEnter(level);
                     message = answers.Messages.Last();
                     Assert.Equal(40.0, main.TTestCond.VoltDips[0].dLevel);
                     Assert.Equal("40.0", main.inputHistory.ComboInput[level].GetCurrentInputValues()[0]);
                     Assert.True(main.isChanged);
+                    main.dispOption.nCondFileShowMsg = FormMain.notSave;
                     main.Close();
                 }
             });
@@ -149,13 +139,12 @@ namespace Talvabex.Tests
                 {
                     FormMain main = Ui.Start();
                     TabControl tabs = Ui.Control<TabControl>(main, "tabSeq");
-                    // Entered as the user does: the preview's paint takes the values shown into
-                    // the conditions.
+                    // Edited in the boxes: the program takes what they show into TTestCond.
                     ComboBox level = Ui.Control<ComboBox>(main, "combo411DipsLevel1"), repeat = Ui.Control<ComboBox>(main, "combo411Repeat");
                     level.Text = "40";
-                    PressEnter(level);
+                    Ui.PressEnter(level);
                     repeat.Text = "7";
-                    PressEnter(repeat);
+                    Ui.PressEnter(repeat);
                     Ui.Click(main, "menuEditCopy");
 
                     tabs.SelectedIndex = 3;
@@ -170,6 +159,7 @@ namespace Talvabex.Tests
                     Assert.Equal("40.0", Ui.Control<ComboBox>(main, "combo411DipsLevel1").Text);
                     // The other tabs keep their own conditions.
                     Assert.Equal(70.0, main.TTestCond.VoltDips[2].dLevel);
+                    main.dispOption.nCondFileShowMsg = FormMain.notSave;
                     main.Close();
                 }
             });
@@ -221,8 +211,8 @@ namespace Talvabex.Tests
                     {
                         shownAsStored = Ui.Control<RadioButton>(f, "radioResultFileSaveMsg").Checked
                             && Ui.Control<CheckBox>(f, "checkWarnAppStart").Checked;
-                        ClickOn(Ui.Control<CheckBox>(f, "checkChgValSeqTab"));
-                        ClickOn(Ui.Control<CheckBox>(f, "checkWarnAppClose"));
+                        Ui.ClickOn(Ui.Control<CheckBox>(f, "checkChgValSeqTab"));
+                        Ui.ClickOn(Ui.Control<CheckBox>(f, "checkWarnAppClose"));
                         Ui.Control<Button>(f, "buttonOK").PerformClick();
                     };
                     Ui.Click(main, "menuOptionMessageShow");
@@ -277,7 +267,7 @@ namespace Talvabex.Tests
                     {
                         Ui.Control<RadioButton>(f, "radioExcSlow").PerformClick();
                         Ui.Control<RadioButton>(f, "radio429Med").PerformClick();
-                        ClickOn(Ui.Control<CheckBox>(f, "checkKeepSensing"));
+                        Ui.ClickOn(Ui.Control<CheckBox>(f, "checkKeepSensing"));
                         Ui.Control<Button>(f, "buttonOK").PerformClick();
                     };
                     Ui.Click(main, "menuOptionResponse");
