@@ -2,8 +2,8 @@
 // VISA addresses. They are listed in a settings file, the one named by the environment variable
 // VISA_SIM_CONFIG or else visa-sim.conf beside the program, one per line:
 //     <address> <kind> [setting=value ...]        e.g.  TCPIP0::localhost::inst0::INSTR PCR wiring=1P2W
-// '#' starts a comment. Kinds: PCR (SimPcr). An instrument keeps its state while its line stays
-// the same; Reset powers every instrument off and on.
+// '#' starts a comment. Kinds: PCR (SimPcr), DSI (SimDsi), IT01 (SimIt01). An instrument keeps its
+// state while its line stays the same; Reset powers every instrument off and on.
 namespace Ivi.Visa.Interop
 {
     using System;
@@ -83,6 +83,10 @@ namespace Ivi.Visa.Interop
             {
                 case "PCR":
                     return new SimPcr(settings);
+                case "DSI":
+                    return new SimDsi();
+                case "IT01":
+                    return new SimIt01();
                 default:
                     return null;
             }

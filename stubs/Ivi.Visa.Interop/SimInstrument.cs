@@ -2,7 +2,8 @@
 // behind the VISA stand-in. It splits the bytes a session writes into messages (lines ended by
 // "\n", with IEEE 488.2 definite-length blocks "#<n><length><data>" taken whole, so the data may
 // hold newline bytes), matches each header to a registered command or query (case-insensitive,
-// long or short SCPI form, numeric suffix as in "WAVE2:"), and keeps the SCPI error queue.
+// long or short SCPI form, numeric suffix as in "WAVE2:"), and keeps the SCPI error queue. Replies
+// end in "\n", or "\r\n" at a serial (ASRL) address; a block reply always ends in "\n".
 // A kind of instrument derives from it and registers its commands with On and Query.
 namespace Ivi.Visa.Interop
 {
@@ -30,7 +31,7 @@ namespace Ivi.Visa.Interop
             handlers[Key(header)] = c => { set(c); return null; };
         }
 
-        /// <summary>A query: the handler's text goes back with "\n" appended.</summary>
+        /// <summary>A query: the handler's text goes back with the terminator appended.</summary>
         protected void Query(string header, Func<Command, string> get)
         {
             handlers[Key(header) + "?"] = get;
@@ -122,7 +123,8 @@ namespace Ivi.Visa.Interop
                 string reply = handler(c);
                 if (reply != null)
                 {
-                    session.Reply(SimSession.Bytes.GetBytes(reply + "\n"));
+                    bool serial = Address != null && Address.IndexOf("ASRL", StringComparison.OrdinalIgnoreCase) >= 0 && !reply.StartsWith("#");
+                    session.Reply(SimSession.Bytes.GetBytes(reply + (serial ? "\r\n" : "\n")));
                 }
             }
             catch (Error e)

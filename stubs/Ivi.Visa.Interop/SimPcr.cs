@@ -1,6 +1,9 @@
 // Stand-in for a device (not part of the product): a simulated PCR-LE programmable AC power
 // source. It keeps its settings and 64 waveform banks per phase and answers every query from that
 // state. Setting "wiring" (1P2W, 1P3W or 3P4W) gives the wiring method and the number of phases.
+// The firmware version (4.50) passes every version gate of both programs. The limit and protection
+// settings answer "? MAX"/"? MIN" with their range. No sequence program runs: PROG:EXEC? reports
+// the stopped state it keeps.
 namespace Ivi.Visa.Interop
 {
     using System;
@@ -22,6 +25,23 @@ namespace Ivi.Visa.Interop
         public double Offset;
         public double Freq = 50.0;
         public int Bank;
+        /// <summary>STAT:QUES:COND bits (e.g. 0x02 OC), latched until OUTP:PROT:CLE.</summary>
+        public int Alarm;
+        public bool Running;
+        public int Loop;
+        public int Step;
+        public int Trace;
+        public bool CurrentProtection;
+        public string TriggerPolarity = "POS";
+        public int WatchdogDelay;
+        public bool PhaseOn;
+        public bool Impedance;
+        public bool SoftStart;
+        public string Sensing = "OFF";
+        public string Response = "FAST";
+        public double PhaseUOffset, PhaseV = 120.0, PhaseW = 240.0;
+        /// <summary>Limit and protection settings by their full header, e.g. "VOLT:LIM:UPP".</summary>
+        public readonly Dictionary<string, double> Limits = new Dictionary<string, double>();
         /// <summary>[phase, bank, sample], each sample -8192..8191; all start as a sine.</summary>
         public readonly int[,,] Banks = new int[3, BankCount, Samples];
 
@@ -30,15 +50,9 @@ namespace Ivi.Visa.Interop
             string wiring;
             Wiring = settings.TryGetValue("wiring", out wiring) ? wiring.ToUpperInvariant() : "1P2W";
             Phases = Wiring.IndexOf("3P") >= 0 ? 3 : Wiring.IndexOf("3W") >= 0 ? 2 : 1;
-            for (int p = 0; p < 3; p++)
+            for (int b = 0; b < BankCount; b++)
             {
-                for (int b = 0; b < BankCount; b++)
-                {
-                    for (int i = 0; i < Samples; i++)
-                    {
-                        Banks[p, b, i] = (int)Math.Round(8191 * Math.Sin(2 * Math.PI * i / Samples));
-                    }
-                }
+                Sine(b);
             }
 
             Query("*IDN", c => "SIMULATED,PCR-LE-SIM,SN000001,4.50");
@@ -63,6 +77,78 @@ namespace Ivi.Visa.Interop
             On("WAVE:BANK", c => Bank = c.Integer(0, 0, BankCount - 1));
             On("WAVE:GEN:USER:DATA", Upload);
             Query("WAVE:GEN:USER:DATA", Download);
+
+            Query("WAVE:BANK", c => Bank.ToString(Inv));
+            On("WAVE:GEN:SIN", c => Sine(c.Integer(0, 0, BankCount - 1)));
+            On("SYST:CONF:TRAC", c => Trace = c.Integer(0, 0, 1));
+            Query("SYST:CONF:TRAC", c => Trace.ToString(Inv));
+            On("CURR:PROT:STAT", c => CurrentProtection = c.Bool(0));
+            Query("CURR:PROT:STAT", c => CurrentProtection ? "1" : "0");
+            On("SYST:CONF:TRIG:OUTP:POL", c => TriggerPolarity = c.Choice(0, "POS", "NEG"));
+            Query("SYST:CONF:TRIG:OUTP:POL", c => TriggerPolarity);
+            On("OUTP:PROT:WDOG:DEL", c => WatchdogDelay = c.Integer(0, 1, 3600));
+            Query("OUTP:PROT:WDOG:DEL", c => WatchdogDelay.ToString(Inv));
+            On("OUTP:PHAS:ON", c => PhaseOn = c.Bool(0));
+            Query("OUTP:PHAS:ON", c => PhaseOn ? "1" : "0");
+            On("OUTP:IMP", c => Impedance = c.Bool(0));
+            Query("OUTP:IMP", c => Impedance ? "1" : "0");
+            On("OUTP:SST", c => SoftStart = c.Bool(0));
+            Query("OUTP:SST", c => SoftStart ? "1" : "0");
+            On("OUTP:PROT:CLE", c => Alarm = 0);
+            Query("STAT:QUES:COND", c => Alarm.ToString(Inv));
+            On("SYST:CONF:SENS:MODE", c => Sensing = c.Choice(0, "OFF", "SENS1", "SENS2", "RADJ"));
+            Query("SYST:CONF:SENS:MODE", c => Sensing);
+            On("SYST:CONF:RESP", c => Response = c.Choice(0, "SLOW", "MED", "FAST"));
+            Query("SYST:CONF:RESP", c => Response);
+            On("SYST:CONF:PHAS:UOFF:INIT", c => PhaseUOffset = 0);
+            On("SYST:CONF:PHAS:UV", c => PhaseV = c.Number(0, 0, 359.9));
+            On("SYST:CONF:PHAS:UW", c => PhaseW = c.Number(0, 0, 359.9));
+            // The output's present value: the AC part unless coupled DC, the DC part unless coupled AC.
+            Query("READ:VOLT:AC", c => (Output && Coupling != "DC" ? Volt : 0.0).ToString("0.0##", Inv));
+            Query("READ:VOLT", c => (Output && Coupling != "AC" ? Offset : 0.0).ToString("0.0##", Inv));
+            On("PROG:STAT", c => Running = c.Choice(0, "STOP") != "STOP");
+            Query("PROG:EXEC", c => string.Format(Inv, "{0},{1:0.0000},{2},{3}", Running ? "RUN" : "STOP", 0.0, Loop, Step));
+
+            Setting("0.0", 305.0, 0.0, 305.0, "VOLT:LIM:UPP", "VOLT:LIM");
+            Setting("0.0", 0.0, 0.0, 305.0, "VOLT:LIM:LOW");
+            Setting("0.0", 431.0, -431.0, 431.0, "VOLT:OFFS:LIM:UPP", "VOLT:OFFS:LIM");
+            Setting("0.0", -431.0, -431.0, 431.0, "VOLT:OFFS:LIM:LOW");
+            Setting("0.00", 20.0, 1.0, 21.0, "CURR");
+            Setting("0.00", 20.0, 1.0, 21.0, "CURR:OFFS");
+            Setting("0.00", 80.0, 1.0, 84.0, "CURR:PEAK:UPP", "CURR:PEAK");
+            Setting("0.00", -80.0, -84.0, -1.0, "CURR:PEAK:LOW");
+            Setting("0", 0, 0, 10, "CURR:PROT:TRIP:TIME");
+            Setting("0.0", 320.0, 0.0, 320.0, "VOLT:PROT:LEV:UPP", "VOLT:PROT:LEV");
+            Setting("0.0", 0.0, 0.0, 320.0, "VOLT:PROT:LEV:LOW");
+            Setting("0.0", 450.0, -450.0, 450.0, "VOLT:OFFS:PROT:LEV:UPP", "VOLT:OFFS:PROT:LEV");
+            Setting("0.0", -450.0, -450.0, 450.0, "VOLT:OFFS:PROT:LEV:LOW");
+        }
+
+        /// <summary>
+        /// A numeric setting within min..max, under each header given (the first names it in
+        /// Limits); its query answers the value, or with parameter MAX or MIN the range end.
+        /// </summary>
+        private void Setting(string format, double initial, double min, double max, params string[] headers)
+        {
+            string name = headers[0];
+            Limits[name] = initial;
+            foreach (string header in headers)
+            {
+                On(header, c => Limits[name] = format == "0" ? c.Integer(0, (int)min, (int)max) : c.Number(0, min, max));
+                Query(header, c => (c.Args.Length == 0 ? Limits[name] : c.Choice(0, "MAX", "MIN") == "MAX" ? max : min).ToString(format, Inv));
+            }
+        }
+
+        /// <summary>Bank b of every phase as one sine period of full amplitude.</summary>
+        private void Sine(int b)
+        {
+            for (int p = 0; p < 3; p++)
+            {
+                for (int i = 0; i < Samples; i++)
+                {
+                    Banks[p, b, i] = (int)Math.Round(8191 * Math.Sin(2 * Math.PI * i / Samples));
+                }
+            }
         }
 
         private int Phase(Command c)
