@@ -236,8 +236,8 @@ namespace Talvabex
         }
 
         /// <summary>
-        /// buttonOK has DialogResult.OK, so the form closes after this handler unless bSameResource
-        /// makes FormClosing cancel it.
+        /// buttonOK_Closes runs next and sets DialogResult.OK, so the form closes after this handler
+        /// unless bSameResource makes FormClosing cancel it.
         /// </summary>
         private void buttonOK_Click(object sender, EventArgs e)
         {
@@ -498,6 +498,16 @@ namespace Talvabex
                 enableControlIoConf();
             }
             mm.bComboRefresh = true;
+        }
+
+        /// <summary>
+        /// Closes the dialog with OK after buttonOK_Click, so that FormClosing and FormClosed see
+        /// what it set. (A button's own DialogResult closes the form before its Click handlers
+        /// run under Mono.)
+        /// </summary>
+        private void buttonOK_Closes(object sender, EventArgs e)
+        {
+            this.DialogResult = DialogResult.OK;
         }
 
         private void comboResourcePCR_DropDown(object sender, EventArgs e)
@@ -1970,11 +1980,11 @@ namespace Talvabex
             // 
             // buttonOK
             // 
-            this.buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             resources.ApplyResources(this.buttonOK, "buttonOK");
             this.buttonOK.Name = "buttonOK";
             this.buttonOK.UseVisualStyleBackColor = true;
             this.buttonOK.Click += new System.EventHandler(this.buttonOK_Click);
+            this.buttonOK.Click += new System.EventHandler(this.buttonOK_Closes);
             // 
             // buttonCancel
             // 
