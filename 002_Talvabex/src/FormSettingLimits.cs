@@ -438,6 +438,7 @@ namespace Talvabex
 		{
 			for (int i = 0; i <= 2; i++)
 			{
+				this.lmt[i] = new FormSettingLimits.climit();
 				this.lmt[i].dVoltAcUpp = (double)this.numAcVoltLimitUpp[i].Value;
 				this.lmt[i].dVoltAcLow = (double)this.numAcVoltLimitLow[i].Value;
 				this.lmt[i].dVoltDcUpp = (double)this.numDcVoltLimitUpp[i].Value;
