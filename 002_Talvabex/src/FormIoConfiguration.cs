@@ -1219,10 +1219,12 @@ namespace Talvabex
                         {
                             bConItAll = mm.bConnectIt01[U];
                         }
-                        setRegIt01VisaAdrs(bConItAll);
                         mm.bConnectItAll = bConItAll;
+                        // Use is stored once every unit is connected: stored as off earlier, it
+                        // would make the next unit's connectIt01 return before opening it.
                         if (bConItAll)
                         {
+                            setRegIt01VisaAdrs(bConItAll);
                             bool ret = bWrPcr("OUTP?");
                             if (ret)
                             {
