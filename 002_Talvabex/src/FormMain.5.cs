@@ -301,7 +301,8 @@ namespace Talvabex
                             }
                             else
                             {
-                                ResultDisp(last.Step);
+                                // The execution list holds each sequence under its own index.
+                                ResultDisp(gRunSeqDsiIt);
                                 s = getNextSeq(gRunSeqDsiIt);
                                 gRepeatDsiIt = 3;
                                 chCnt = false;

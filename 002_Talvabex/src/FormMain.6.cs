@@ -192,7 +192,7 @@ namespace Talvabex
 
 		#region getset totaltime, remain
 		public seqProg[] mTab = new seqProg[10];
-		public interHa[] inter = new interHa[100];
+		public interHa[] inter = new interHa[400];
 
 		/// <summary>
 		/// Returns the estimated run time in seconds for whichever test button is checked, summed

@@ -2,10 +2,13 @@
 // Talvabex drives it with line commands ended by "\n". It keeps standby, line-voltage mode,
 // frequency selection and the dip entries it is given, and answers STB? (and ReadSTB) with its
 // status bits: 0x01 standby, 0x02 running, 0x04 entry done, 0x08 stopped (end alarm), 0x10, 0x20,
-// 0x40 cable, other and overheat errors. No dip entry runs here; a test sets Status to show one.
+// 0x40 cable, other and overheat errors. ISTART n runs dip entry n in real time, its repeat count
+// times (dip cycles at the selected frequency plus the interval), then shows it done; IABORT stops
+// it. The error bits show only when a test sets them in Status.
 namespace Ivi.Visa.Interop
 {
     using System.Collections.Generic;
+    using System.Diagnostics;
 
     public class SimDsi : SimInstrument
     {
@@ -19,6 +22,8 @@ namespace Ivi.Visa.Interop
         public int Entry;
         /// <summary>DINT entries by number: their parameters as sent.</summary>
         public readonly Dictionary<int, string[]> Entries = new Dictionary<int, string[]>();
+        private readonly Stopwatch clock = Stopwatch.StartNew();
+        private double runEnd;
 
         public SimDsi()
         {
@@ -34,13 +39,40 @@ namespace Ivi.Visa.Interop
             On("IABORT", c => Status = (Status & Before) != 0 ? EndAlarm : (short)0);
             On("DCLR", c => Entries.Clear());
             On("DINT", c => Entries[c.Integer(0, 1, 10)] = c.Args);
+            On("ISTART", c => Start(c.Integer(0, 1, 10)));
             Query("STB", c => ReadStb().ToString(Inv));
             Query("STA", c => Entry.ToString(Inv));
             Query("ERR", c => NextError().Split(',')[0]);
         }
 
+        /// <summary>DINT n,mem,percent,dip cycles,angle,trigger out,trigger in,interval s,repeat.</summary>
+        private void Start(int n)
+        {
+            string[] e;
+            if (!Entries.TryGetValue(n, out e))
+            {
+                throw new Error(-221, "Settings conflict");
+            }
+            Command c = new Command(string.Join(",", e), null);
+            Entry = n;
+            Status = Before;
+            runEnd = clock.Elapsed.TotalSeconds + c.Integer(8, 1, 9999) * (c.Number(3, 0, 9999) / (Hz60 ? 60 : 50) + c.Number(7, 0, 99999));
+        }
+
+        protected override void Advance()
+        {
+            if ((Status & Before) != 0 && clock.Elapsed.TotalSeconds >= runEnd)
+            {
+                Status = (short)((Status & ~Before) | Ready);
+            }
+        }
+
         public override short ReadStb()
         {
+            lock (this)
+            {
+                Advance();
+            }
             return (short)(Status | (InStandby ? Standby : 0));
         }
     }

@@ -4,7 +4,8 @@
 // hold newline bytes), matches each header to a registered command or query (case-insensitive,
 // long or short SCPI form, numeric suffix as in "WAVE2:"), and keeps the SCPI error queue. Replies
 // end in "\n", or "\r\n" at a serial (ASRL) address; a block reply always ends in "\n".
-// A kind of instrument derives from it and registers its commands with On and Query.
+// A kind of instrument derives from it, registers its commands with On and Query, and brings what
+// runs in time up to date in Advance, which is called before each message.
 namespace Ivi.Visa.Interop
 {
     using System;
@@ -40,6 +41,11 @@ namespace Ivi.Visa.Interop
         public virtual short ReadStb()
         {
             return 0;
+        }
+
+        /// <summary>Brings what runs in time (a program, a dip entry) up to now; called before each message.</summary>
+        protected virtual void Advance()
+        {
         }
 
         protected void ClearErrors()
@@ -108,6 +114,7 @@ namespace Ivi.Visa.Interop
                 return;
             }
             Received.Add(line);
+            Advance();
             int space = line.IndexOfAny(new[] { ' ', '\t' });
             string header = space < 0 ? line : line.Substring(0, space);
             string args = space < 0 ? "" : line.Substring(space + 1).Trim();
