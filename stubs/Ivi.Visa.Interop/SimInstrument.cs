@@ -2,8 +2,10 @@
 // behind the VISA stand-in. It splits the bytes a session writes into messages (lines ended by
 // "\n", with IEEE 488.2 definite-length blocks "#<n><length><data>" taken whole, so the data may
 // hold newline bytes), matches each header to a registered command or query (case-insensitive,
-// long or short SCPI form, numeric suffix as in "WAVE2:"), and keeps the SCPI error queue.
-// A kind of instrument derives from it and registers its commands with On and Query.
+// long or short SCPI form, numeric suffix as in "WAVE2:"), and keeps the SCPI error queue. Replies
+// end in "\n", or "\r\n" at a serial (ASRL) address; a block reply always ends in "\n".
+// A kind of instrument derives from it, registers its commands with On and Query, and brings what
+// runs in time up to date in Advance, which is called before each message.
 namespace Ivi.Visa.Interop
 {
     using System;
@@ -30,7 +32,7 @@ namespace Ivi.Visa.Interop
             handlers[Key(header)] = c => { set(c); return null; };
         }
 
-        /// <summary>A query: the handler's text goes back with "\n" appended.</summary>
+        /// <summary>A query: the handler's text goes back with the terminator appended.</summary>
         protected void Query(string header, Func<Command, string> get)
         {
             handlers[Key(header) + "?"] = get;
@@ -39,6 +41,11 @@ namespace Ivi.Visa.Interop
         public virtual short ReadStb()
         {
             return 0;
+        }
+
+        /// <summary>Brings what runs in time (a program, a dip entry) up to now; called before each message.</summary>
+        protected virtual void Advance()
+        {
         }
 
         protected void ClearErrors()
@@ -107,6 +114,7 @@ namespace Ivi.Visa.Interop
                 return;
             }
             Received.Add(line);
+            Advance();
             int space = line.IndexOfAny(new[] { ' ', '\t' });
             string header = space < 0 ? line : line.Substring(0, space);
             string args = space < 0 ? "" : line.Substring(space + 1).Trim();
@@ -122,7 +130,8 @@ namespace Ivi.Visa.Interop
                 string reply = handler(c);
                 if (reply != null)
                 {
-                    session.Reply(SimSession.Bytes.GetBytes(reply + "\n"));
+                    bool serial = Address != null && Address.IndexOf("ASRL", StringComparison.OrdinalIgnoreCase) >= 0 && !reply.StartsWith("#");
+                    session.Reply(SimSession.Bytes.GetBytes(reply + (serial ? "\r\n" : "\n")));
                 }
             }
             catch (Error e)
