@@ -274,14 +274,8 @@ namespace Talvabex.Tests
                     Enter(main, "comboRepeatAll", "1");
                     Run(main, answers, 20000);
                     // The next Run offers to save them first: Yes saves, then the run goes on.
-                    SaveFileDialog save = Ui.Field<SaveFileDialog>(main, "saveResultFileDialog");
-                    string name = Path.Combine(dir, "offered");
                     // Mono's save dialog: the name typed without extension, then Save.
-                    answers.Other = f =>
-                    {
-                        Ui.Field<ComboBox>(save, "fileNameComboBox").Text = name;
-                        Ui.Field<Button>(save, "openSaveButton").PerformClick();
-                    };
+                    answers.File = Path.Combine(dir, "offered");
                     answers.Accept = text => true;
                     int before = answers.Messages.Count;
                     Run(main, answers, 20000);
@@ -299,7 +293,7 @@ namespace Talvabex.Tests
                             key.SetValue("ResultOptionCharCode", (sep % 2).ToString());
                             key.SetValue("ResultOptionExtension", (sep % 2).ToString());
                         }
-                        name = Path.Combine(dir, "result" + sep);
+                        answers.File = Path.Combine(dir, "result" + sep);
                         Ui.Click(main, "menuFileSaveAsTestResult");
                     }
                     main.Close();
