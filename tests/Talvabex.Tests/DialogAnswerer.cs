@@ -1,5 +1,5 @@
 // Test helper: runs Talvabex's forms on one UI thread and answers the modal dialogs the program
-// opens (FormDialog, FormIoConfiguration and the option dialogs, any other form).
+// opens (FormDialog, FormIoConfiguration, the file dialogs and the option dialogs, any other form).
 // The tests share the one UI thread and the registry, so they run one at a time.
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -69,6 +69,19 @@ namespace Talvabex.Tests
             main.Show();
             Application.DoEvents();
             return main;
+        }
+
+        /// <summary>A click as the user gives it: Click handlers run and check boxes and radios toggle.</summary>
+        public static void ClickOn(Control c)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
+            Application.DoEvents();
+        }
+
+        public static void PressEnter(Control c)
+        {
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { new KeyEventArgs(Keys.Return) });
+            Application.DoEvents();
         }
 
         /// <summary>Clicks a menu item of the main window, found by its designer name.</summary>
@@ -148,6 +161,9 @@ namespace Talvabex.Tests
         /// <summary>FormIoConfiguration: by default ticks Simulation with the wiring and presses OK.</summary>
         public Action<Form> IoConfig;
 
+        /// <summary>Mono's open and save file dialogs: the path typed in and accepted; null cancels.</summary>
+        public string File;
+
         /// <summary>Any other form (FormAbout, FormColor, FormMultiInstance...): by default presses its OK.</summary>
         public Action<Form> Other = f => Ui.Control<Button>(f, "buttonOK").PerformClick();
 
@@ -171,6 +187,10 @@ namespace Talvabex.Tests
                 .LastOrDefault(f => f.Visible && f.IsHandleCreated && !(f is FormMain) && !(f is FormStart) && !answered.Contains(f));
             if (top == null) return;
             answered.Add(top);
+            // A dialog shown again soon after it closed (the same form object) is answered again.
+            EventHandler gone = null;
+            gone = (s, a) => { if (!top.Visible) { answered.Remove(top); top.VisibleChanged -= gone; } };
+            top.VisibleChanged += gone;
             Forms.Add(top.GetType().Name);
             // The answer runs from the message loop, not inside the tick, so a dialog it opens is
             // answered by later ticks.
@@ -188,10 +208,32 @@ namespace Talvabex.Tests
                 else (no.Visible ? no : cancel).PerformClick();
             }
             else if (f is FormIoConfiguration) IoConfig(f);
+            else if (f.GetType().DeclaringType == typeof(CommonDialog))
+            {
+                if (File == null) ((Button)f.CancelButton).PerformClick();
+                else
+                {
+                    // The dialog refuses any name while the folder it remembers is gone (a removed
+                    // test folder), so it is first sent to the home folder ("Personal").
+                    Ui.ClickOn(Descendants(f).First(c => c.Text == "Personal"));
+                    // The file name box is the plain editable combo box of the dialog.
+                    f.Controls.OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = File;
+                    ((Button)f.AcceptButton).PerformClick();
+                }
+            }
             else
             {
                 if (f is FormMultiInstance) Messages.Add(Ui.Control<Label>(f, "labelMsg").Text);
                 Other(f);
+            }
+        }
+
+        private static IEnumerable<Control> Descendants(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in Descendants(c)) yield return d;
             }
         }
 
