@@ -97,7 +97,7 @@ namespace Talvabex.Tests
         }
 
         [Fact]
-        public void Preview411_DipToZeroForOneCycle_SineFlatLineSine_TriggersKept_ZoomRepaints()
+        public void Preview411_DipToZeroForOneCycle_SineFlatLineSine_TriggersKept_ZoomRepaints_NextTriggerScrolls()
         {
             Ui.Run(() =>
             {
@@ -129,6 +129,10 @@ namespace Talvabex.Tests
                     Ui.Click(main, "toolButtonZoomOut");
                     Assert.True(paints > 0);
                     Assert.Equal(X0 + Cycle(1), main.TriggerPos[0], 0);
+
+                    // The preview's context menu scrolls it on to the next trigger.
+                    main.pictureWave.ContextMenuStrip.Items["contextNextTrigger"].PerformClick();
+                    Assert.Equal(-(int)main.TriggerPos[1], main.splitWave.Panel1.AutoScrollPosition.X);
                     main.Close();
                 }
             });
