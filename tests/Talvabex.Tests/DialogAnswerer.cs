@@ -8,12 +8,14 @@ namespace Talvabex.Tests
     using System;
     using System.Collections.Concurrent;
     using System.Collections.Generic;
+    using System.IO;
     using System.Linq;
     using System.Reflection;
     using System.Resources;
     using System.Runtime.ExceptionServices;
     using System.Threading;
     using System.Windows.Forms;
+    using Ivi.Visa.Interop;
     using Microsoft.Win32;
 
     /// <summary>Every Windows Forms step of the tests runs on this one thread (Mono wants one UI thread).</summary>
@@ -48,6 +50,28 @@ namespace Talvabex.Tests
 
         /// <summary>The program's registry key, removed so that each test starts like a first run.</summary>
         public const string RegKey = @"Software\Dorvatix\Quick Immunity Sequencer 2";
+
+        public const string PcrAdrs = "TCPIP0::localhost::inst0::INSTR";
+
+        /// <summary>
+        /// The simulated PCR with the wiring and the other units given (lines of the simulator's
+        /// settings file conf); the registry holds the PCR's address and the name/value pairs given.
+        /// </summary>
+        public static SimPcr Instruments(string conf, string wiring, string units, params string[] registry)
+        {
+            File.WriteAllText(conf, PcrAdrs + " PCR wiring=" + wiring + "\n" + units);
+            Environment.SetEnvironmentVariable("VISA_SIM_CONFIG", conf);
+            SimBus.Reset();
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(RegKey))
+            {
+                key.SetValue("PcrVisaAdrs", PcrAdrs);
+                for (int i = 0; i + 1 < registry.Length; i += 2)
+                {
+                    key.SetValue(registry[i], registry[i + 1]);
+                }
+            }
+            return (SimPcr)SimBus.Find(PcrAdrs);
+        }
 
         public static void ClearRegistry()
         {

@@ -18,7 +18,6 @@ namespace Talvabex.Tests
     /// </summary>
     public class InstrumentJobsTests : IDisposable
     {
-        private const string PcrAdrs = "TCPIP0::localhost::inst0::INSTR";
         private const string DsiAdrs = "ASRL1::INSTR";
         private readonly string conf = Path.Combine(Path.GetTempPath(), "talvabex-sim-" + Guid.NewGuid().ToString("N") + ".conf");
 
@@ -40,19 +39,8 @@ namespace Talvabex.Tests
         /// </summary>
         private SimPcr Instruments(string wiring, params string[] registry)
         {
-            File.WriteAllText(conf, PcrAdrs + " PCR wiring=" + wiring + "\n" + DsiAdrs + " DSI\n"
-                + "GPIB0::11::INSTR IT01\nGPIB0::12::INSTR IT01\nGPIB0::13::INSTR IT01\n");
-            Environment.SetEnvironmentVariable("VISA_SIM_CONFIG", conf);
-            SimBus.Reset();
-            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(Ui.RegKey))
-            {
-                key.SetValue("PcrVisaAdrs", PcrAdrs);
-                for (int i = 0; i + 1 < registry.Length; i += 2)
-                {
-                    key.SetValue(registry[i], registry[i + 1]);
-                }
-            }
-            return (SimPcr)SimBus.Find(PcrAdrs);
+            return Ui.Instruments(conf, wiring, DsiAdrs + " DSI\n"
+                + "GPIB0::11::INSTR IT01\nGPIB0::12::INSTR IT01\nGPIB0::13::INSTR IT01\n", registry);
         }
 
         private static SimIt01 It01(int n)
@@ -123,7 +111,7 @@ namespace Talvabex.Tests
                 {
                     FormMain main = Ui.Start();
                     Assert.False(main.bIt01Used);
-                    string unit = PcrAdrs;
+                    string unit = Ui.PcrAdrs;
                     answers.IoConfig = io =>
                     {
                         if (!Ui.Control<CheckBox>(io, "checkUseDsiIt").Checked)

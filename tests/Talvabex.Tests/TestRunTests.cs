@@ -21,7 +21,6 @@ namespace Talvabex.Tests
     /// </summary>
     public class TestRunTests : IDisposable
     {
-        private const string PcrAdrs = "TCPIP0::localhost::inst0::INSTR";
         private readonly string dir = Path.Combine(Path.GetTempPath(), "talvabex-run-" + Guid.NewGuid().ToString("N"));
 
         public TestRunTests()
@@ -40,19 +39,7 @@ namespace Talvabex.Tests
         /// <summary>The simulated PCR with the wiring and the other units given; the registry names them.</summary>
         private SimPcr Instruments(string wiring, string units, params string[] registry)
         {
-            string conf = Path.Combine(dir, "sim.conf");
-            File.WriteAllText(conf, PcrAdrs + " PCR wiring=" + wiring + "\n" + units);
-            Environment.SetEnvironmentVariable("VISA_SIM_CONFIG", conf);
-            SimBus.Reset();
-            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(Ui.RegKey))
-            {
-                key.SetValue("PcrVisaAdrs", PcrAdrs);
-                for (int i = 0; i + 1 < registry.Length; i += 2)
-                {
-                    key.SetValue(registry[i], registry[i + 1]);
-                }
-            }
-            return (SimPcr)SimBus.Find(PcrAdrs);
+            return Ui.Instruments(Path.Combine(dir, "sim.conf"), wiring, units, registry);
         }
 
         /// <summary>Types the value into a condition box and presses Enter, as the user does.</summary>
