@@ -196,7 +196,7 @@ namespace Talvabex
         {
             // The link text is handed to the shell, so it must hold something Process.Start can
             // open.
-            Process.Start(linkLabelHP.Text);
+            FormMain.openDocument(linkLabelHP.Text);
         }
 
         // 2016/01/07 PCR場合通信対象が変わるのでPCRファームウェアVer表記追加

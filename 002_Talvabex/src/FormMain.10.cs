@@ -564,17 +564,17 @@ namespace Talvabex
 			}
 		}
 
-		// Opens a help file with the program the desktop gives its type. On Unix, Mono's shell
-		// execute never reaches the desktop's opener, so xdg-open is started for it; a missing file
-		// throws there as the shell does.
-		private static void openDocument(string path)
+		// Opens a help file or web address with the program the desktop gives its type. On Unix,
+		// Mono's shell execute never reaches the desktop's opener, so xdg-open is started for it; a
+		// missing file throws there as the shell does.
+		internal static void openDocument(string path)
 		{
 			if (Environment.OSVersion.Platform != PlatformID.Unix)
 			{
 				System.Diagnostics.Process.Start(path);
 				return;
 			}
-			if (!File.Exists(path))
+			if (!File.Exists(path) && !path.StartsWith("http"))
 			{
 				throw new FileNotFoundException(path);
 			}

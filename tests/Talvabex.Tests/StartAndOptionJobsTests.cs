@@ -287,9 +287,14 @@ namespace Talvabex.Tests
         }
 
         [Fact]
-        public void About_ShowsTitleVersionCopyrightAndSimulation()
+        public void About_ShowsTitleVersionCopyrightAndSimulation_LinkGoesToTheDesktop()
         {
-            string product = null, copyright = null, pcr = null;
+            string product = null, copyright = null, pcr = null, link = null;
+            // A stand-in xdg-open on the PATH notes what it was given.
+            File.WriteAllText(Path.Combine(dir, "xdg-open"), "#!/bin/sh\necho \"$1\" > \"" + Path.Combine(dir, "opened") + "\"\n");
+            Process.Start("chmod", "+x " + Path.Combine(dir, "xdg-open")).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
             Ui.Run(() =>
             {
                 using (var answers = new DialogAnswerer())
@@ -300,6 +305,17 @@ namespace Talvabex.Tests
                         product = Ui.Control<Label>(f, "labelProduct").Text;
                         copyright = Ui.Control<Label>(f, "labelCopyright").Text;
                         pcr = Ui.Control<Label>(f, "labelPcrLe").Text;
+                        LinkLabel hp = Ui.Control<LinkLabel>(f, "linkLabelHP");
+                        link = hp.Text;
+                        try
+                        {
+                            typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
+                                .Invoke(hp, new object[] { new LinkLabelLinkClickedEventArgs(hp.Links[0]) });
+                        }
+                        catch (TargetInvocationException)
+                        {
+                            // Nothing was handed on; the check below fails.
+                        }
                         Ui.Control<Button>(f, "buttonOK").PerformClick();
                     };
                     Ui.Click(main, "menuHelpAbout");
@@ -310,6 +326,10 @@ namespace Talvabex.Tests
             Assert.Equal("Quick Immunity Sequencer 2  Ver2.0.0", product);
             Assert.Equal("Copyright (C) Dorvatix", copyright);
             Assert.Equal(Ui.Text("PcrFirmwareVer") + " : " + Ui.Text("SimulationKakko"), pcr);
+            Environment.SetEnvironmentVariable("PATH", path);
+            string opened = Path.Combine(dir, "opened");
+            for (int i = 0; i < 50 && !File.Exists(opened); i++) System.Threading.Thread.Sleep(100);
+            Assert.Equal(link, File.ReadAllText(opened).Trim());
         }
 
         [Fact]
