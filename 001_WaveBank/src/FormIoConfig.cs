@@ -126,6 +126,7 @@ namespace WaveBank
 			}
 			catch
 			{
+				comboResourcePCR.Text = mm.pcrVisaAdrs;
 			}
 		}
 		public void connectPcr()
@@ -700,7 +701,7 @@ namespace WaveBank
 			}
 
 			// bErr stays true unless the reply parses. It then takes the result of the error
-			// query, which is true when that query returns a positive code.
+			// query, which is true when that query returns a nonzero code.
 			bErr = true;
 
 			string sBuf = "";
@@ -710,7 +711,7 @@ namespace WaveBank
 			try
 			{
 				int iVal = int.Parse(sBuf);
-				bErr = this.bWrPcr("SYST:ERR?");
+				bErr = this.err() != 0;
 				return iVal;
 			}
 			catch
