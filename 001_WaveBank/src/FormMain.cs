@@ -1060,10 +1060,10 @@ namespace WaveBank
         // ------------------------------------------------
         private void pictureBankUa_Paint(object sender, PaintEventArgs e)
         {
-            // The clip rectangle is used as the drawing size; pw and ph are shared fields also
+            // The picture box's client size is the drawing size; pw and ph are shared fields also
             // read by axisConvert, so each Paint handler must set them before drawing.
-            pw = e.ClipRectangle.Width - 1;
-            ph = e.ClipRectangle.Height - 2;
+            pw = this.pictureBankUa.ClientRectangle.Width - 1;
+            ph = this.pictureBankUa.ClientRectangle.Height - 2;
 
             drawWaveGrid(e);
 
@@ -1082,8 +1082,8 @@ namespace WaveBank
 
         private void pictureBankUb_Paint(object sender, PaintEventArgs e)
         {
-            pw = e.ClipRectangle.Width - 1;
-            ph = e.ClipRectangle.Height - 2;
+            pw = this.pictureBankUb.ClientRectangle.Width - 1;
+            ph = this.pictureBankUb.ClientRectangle.Height - 2;
 
             drawWaveGrid(e);
 
@@ -1098,8 +1098,8 @@ namespace WaveBank
 
         private void pictureBankUc_Paint(object sender, PaintEventArgs e)
         {
-            pw = e.ClipRectangle.Width - 1;
-            ph = e.ClipRectangle.Height - 2;
+            pw = this.pictureBankUc.ClientRectangle.Width - 1;
+            ph = this.pictureBankUc.ClientRectangle.Height - 2;
 
             drawWaveGrid(e);
 
@@ -1331,6 +1331,8 @@ namespace WaveBank
             }
             catch (Exception ex)
             {
+                // 画面の更新を再開する
+                enableUpdate();
                 dlg = new FormDialog("Warning", uni.WarnFileOpen, (int)dlgBtn.OK);
                 dlg.ShowDialog();
                 Refresh();
