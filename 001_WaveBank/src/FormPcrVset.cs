@@ -298,7 +298,7 @@ namespace WaveBank
                     if (this.radioOther.Checked)
                     {
                         val = double.Parse(this.comboFreq.Text, currentCulture);
-                        this.io.wtPcr("FREQ " + val.ToString("f1", usCulture));
+                        this.io.wtPcr("FREQ " + val.ToString((val < 100.0) ? "f2" : "f1", usCulture));
                     }
                 }
 
@@ -331,10 +331,8 @@ namespace WaveBank
             int iWidth, iHeight;
             System.Drawing.Graphics g = e.Graphics;
 
-            // The frame uses the clip rectangle, so a partial repaint draws a rectangle sized to
-            // that region at the control origin.
-            iWidth = e.ClipRectangle.Width - 1;
-            iHeight = e.ClipRectangle.Height - 1;
+            iWidth = this.pictureBase.ClientRectangle.Width - 1;
+            iHeight = this.pictureBase.ClientRectangle.Height - 1;
             g.DrawRectangle(pen, 0, 0, iWidth, iHeight);
         }
 
@@ -358,7 +356,7 @@ namespace WaveBank
         private void comboAcVolt_KeyDown(object sender, KeyEventArgs e)
         {
             double val = 0.0;
-            if (!double.TryParse(this.comboAcVolt.Text, out val))
+            if (e.KeyCode == Keys.Return && !double.TryParse(this.comboAcVolt.Text, out val))
             {
                 using (FormDialog dlg = new FormDialog("Information", uni.WarnInputAcVolt, (int)dlgBtn.none)) { dlg.ShowDialog(); this.Refresh(); }
             }
@@ -374,7 +372,7 @@ namespace WaveBank
         private void comboDcVolt_KeyDown(object sender, KeyEventArgs e)
         {
             double val = 0.0;
-            if (!double.TryParse(this.comboDcVolt.Text, out val))
+            if (e.KeyCode == Keys.Return && !double.TryParse(this.comboDcVolt.Text, out val))
             {
                 using (FormDialog dlg = new FormDialog("Information", uni.WarnInputDcVolt, (int)dlgBtn.none)) { dlg.ShowDialog(); this.Refresh(); }
             }
@@ -391,7 +389,7 @@ namespace WaveBank
         {
             string fmt = "{0:0.0}";
             double val = 0.0;
-            if (!double.TryParse(this.comboFreq.Text, out val))
+            if (e.KeyCode == Keys.Return && !double.TryParse(this.comboFreq.Text, out val))
             {
                 using (FormDialog dlg = new FormDialog("Information", uni.WarnInputFreq, (int)dlgBtn.none)) { dlg.ShowDialog(); this.Refresh(); }
             }

@@ -218,7 +218,7 @@ namespace WaveBank.Tests
             pcr.Volt = 120.5;
             pcr.Freq = 60.0;
             string shownVolt = null;
-            bool shown60 = false, openAfterWarning = false;
+            bool shown60 = false, openAfterWarning = false, warnedWhileTyping = true;
             Ui.Run(() =>
             {
                 using (var answers = new DialogAnswerer())
@@ -228,9 +228,15 @@ namespace WaveBank.Tests
                     {
                         shownVolt = Ui.Control<ComboBox>(f, "comboAcVolt").Text;
                         shown60 = Ui.Control<RadioButton>(f, "radio60Hz").Checked;
-                        Ui.Control<ComboBox>(f, "comboAcVolt").Text = 150.0.ToString("f1");
+                        // Typing a digit into the cleared box is no wrong entry yet.
+                        ComboBox volt = Ui.Control<ComboBox>(f, "comboAcVolt");
+                        int messages = answers.Messages.Count;
+                        volt.Text = "";
+                        typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(volt, new object[] { new KeyEventArgs(Keys.D1) });
+                        warnedWhileTyping = answers.Messages.Count > messages;
+                        volt.Text = 150.0.ToString("f1");
                         Ui.Control<RadioButton>(f, "radioOther").PerformClick();
-                        Ui.Control<ComboBox>(f, "comboFreq").Text = 45.5.ToString("f2");
+                        Ui.Control<ComboBox>(f, "comboFreq").Text = 45.25.ToString("f2");
                         Ui.Control<Button>(f, "buttonOK").PerformClick();
                     };
                     Ui.Click(main, "toolButtonPcrSetting");
@@ -251,8 +257,9 @@ namespace WaveBank.Tests
             Assert.Equal(120.5.ToString("f1", CultureInfo.CurrentCulture), shownVolt);
             Assert.True(shown60);
             Assert.True(openAfterWarning);
+            Assert.False(warnedWhileTyping);
             Assert.Equal(150.0, pcr.Volt);
-            Assert.Equal(45.5, pcr.Freq);
+            Assert.Equal(45.25, pcr.Freq);
             Assert.Contains("VOLT:RANG 200", pcr.Received);
             Assert.Contains("OUTP:COUP AC", pcr.Received);
         }
