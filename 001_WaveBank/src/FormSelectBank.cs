@@ -47,7 +47,7 @@ namespace WaveBank
 		{
 			Color colBase = Color.FromArgb(0, 70, 213);
 			Pen base00 = new Pen(colBase, 1.5f);
-			Rectangle rect = e.ClipRectangle;
+			Rectangle rect = pictureBase.ClientRectangle;
 			int ww;
 			int hh;
 			Graphics gg;
@@ -55,7 +55,7 @@ namespace WaveBank
 			// Width and height are reduced by one so that the right and bottom edges of the frame
 			// fall inside the drawn area.
 			ww = rect.Width - 1;
-			hh = e.ClipRectangle.Height - 1;
+			hh = rect.Height - 1;
 			gg = e.Graphics;
 			gg.DrawRectangle(base00, 0, 0, ww, hh);
 		}
