@@ -148,7 +148,7 @@ namespace Talvabex
 				for (var idx = startxa; idx < endxa; idx++)
 				{
 					// Drawing stops once the pen is more than 100 px past the right margin.
-					if (dPosA.ax > x + 100) break;
+					if (dPosA.ax > x + 100 || (mm.pictureRunWave.Visible && dPos.ax > mgn)) break;
 					if (cnt >= (int)dEnd)
 					{
 						// The sample index where the partial last cycle stops is handed back, so
@@ -206,7 +206,7 @@ namespace Talvabex
 					// Phases B and C are only drawn when the wiring flag is set; each check breaks
 					// out of one cycle's inner loop only.
 					if (!juppyFlag) break;
-					if (dPosA.bx > x + 100) break;
+					if (dPosA.bx > x + 100 || (mm.pictureRunWave.Visible && dPos.bx > mgn)) break;
 					if (cnt >= (int)dEnd)
 					{
 						endx = (int)((endxb - startxb) * (dEnd - (int)dEnd));
@@ -253,7 +253,7 @@ namespace Talvabex
 				for (var idx = startxc; idx < endxc; idx++)
 				{
 					if (!juppyFlag) break;
-					if (dPosA.cx > x + 100) break;
+					if (dPosA.cx > x + 100 || (mm.pictureRunWave.Visible && dPos.cx > mgn)) break;
 					if (cnt >= (int)dEnd)
 					{
 						endx = (int)((endxc - startxc) * (dEnd - (int)dEnd));
@@ -526,7 +526,7 @@ namespace Talvabex
 			{
 				for (var idx = startxa; idx < endxa; idx++)
 				{
-					if (dPosA.ax > x + 100) break;
+					if (dPosA.ax > x + 100 || (mm.pictureRunWave.Visible && dPos.ax > mgn)) break;
 					// Part 0 stays at sample 0 and part 2 at sample 1024; only part 1 follows the
 					// waveform.
 					double yy = sound[0] + xBase;
@@ -737,7 +737,7 @@ namespace Talvabex
 					}
 					for (var idx = startxa; idx < endxa; idx++)
 					{
-						if (dPosA.ax > x + 100) break;
+						if (dPosA.ax > x + 100 || (mm.pictureRunWave.Visible && dPos.ax > mgn)) break;
 						double yy = sound[idx] + xBase2;
 						if (part == 0)
 						{
@@ -798,7 +798,7 @@ namespace Talvabex
 					for (var idx = startxb; idx < endxb; idx++)
 					{
 						if (!juppyFlag) break;
-						if (dPosA.bx > x + 100) break;
+						if (dPosA.bx > x + 100 || (mm.pictureRunWave.Visible && dPos.bx > mgn)) break;
 						double yy = sound[idx] + xBase2;
 						if (part == 0)
 						{
@@ -857,7 +857,7 @@ namespace Talvabex
 					for (var idx = startxc; idx < endxc; idx++)
 					{
 						if (!juppyFlag) break;
-						if (dPosA.cx > x + 100) break;
+						if (dPosA.cx > x + 100 || (mm.pictureRunWave.Visible && dPos.cx > mgn)) break;
 						double yy = sound[idx] + xBase2;
 						if (part == 0)
 						{

@@ -1142,7 +1142,7 @@ namespace Talvabex
          // Ua
          for ( int out_loop = 0; out_loop < nEndLoopCut; out_loop++ )
          {
-            if ( stP1.ax > dxMax + 100.0 )
+            if ( ( stP1.ax > dxMax + 100.0 ) || ( ( mm.pictureRunWave.Visible == true ) && ( stP2.ax > dropVal ) ) )
             {
                break;
             }
@@ -1220,7 +1220,7 @@ namespace Talvabex
          for ( int out_loop = 0; out_loop < nEndLoopCut; out_loop ++ )
          {
             // B and C are drawn only for wiring method 2.
-            if (!(mm.gWiringMethod == 2) || ( stP1.bx > dxMax + 100.0 ))
+            if (!(mm.gWiringMethod == 2) || ( stP1.bx > dxMax + 100.0 ) || ( ( mm.pictureRunWave.Visible == true ) && ( stP2.bx > dropVal ) ))
             {
                break;
             }
@@ -1293,7 +1293,7 @@ namespace Talvabex
          // Uc 
          for ( int out_loop = 0; out_loop < nEndLoopCut; out_loop ++ )
          {
-            if (!(mm.gWiringMethod == 2) || ( stP1.cx > dxMax + 100.0 ))
+            if (!(mm.gWiringMethod == 2) || ( stP1.cx > dxMax + 100.0 ) || ( ( mm.pictureRunWave.Visible == true ) && ( stP2.cx > dropVal ) ))
             {
                break;
             }
