@@ -142,11 +142,11 @@ namespace Talvabex
 				ii1 ++;
 				ii2 ++;
 
-				dV50[ii0] = dWave[ii1] - dWave[ii2] ;
+				dV50[ii0] = (dWave[ii1] - dWave[ii2]) * dLevel / 100;
 			}
 
-			// The level scaling is applied after dV50 is built, so the line-to-line trace ignores
-			// dLevel.
+			// The level scaling of dWave is applied after dV50 is built, so dV50 is scaled by
+			// dLevel where it is filled.
 			for(ii0 = 0; ii0 < dWave.Length; ii0 ++){
 
 				dWave[ii0] = dWave[ii0] * dLevel / 100;
