@@ -128,6 +128,9 @@ namespace Talvabex
                 case 7:
                     pMeth = mm.TTestCond.VoltDips16A[seq].pMethod;
                     dLevel = mm.TTestCond.VoltDips16A[seq].dLevel;      // ディップ率
+                    dCycle = (mm.TTestCond.VoltDips16A[seq].dFall + mm.TTestCond.VoltDips16A[seq].dRise) * dFreq;
+                    if (dCycle < 6.0 && mm.gPreViewRatio > 5)
+                        dLevel = 100.0;
                     if (part == 0)
                         dKeep = mm.TTestCond.VoltDips16A[seq].dFall * dFreq;
                     if (part == 1)
@@ -914,8 +917,8 @@ namespace Talvabex
                 if (dst.ax > x + 100.0)
                     break;
 
-                // Every cycle reads the same 1024 samples from the offset, so each cycle repeats
-                // the same shape.
+                // Each cycle reads the next 1024 samples of the table from the offset, wrapping
+                // at the end of the table.
                 for (j = uOfs; j < uEnd; j++)
                 {
                     // On the last pass, only the fractional part of a cycle is drawn.
@@ -925,7 +928,7 @@ namespace Talvabex
                         if ((j - uOfs) > l) break;
                     }
 
-                    ch = uWaveTbl[j] + uy;
+                    ch = uWaveTbl[(j + k * 1024) % uWaveTbl.Length] + uy;
                     ddt.ax += xPit;
                     ddt.ay = ch;
 
@@ -966,7 +969,7 @@ namespace Talvabex
                         if ((j - vOfs) > l) break;
                     }
 
-                    ch = uWaveTbl[j] + uy;
+                    ch = uWaveTbl[(j + k * 1024) % uWaveTbl.Length] + uy;
                     ddt.bx += xPit;
                     ddt.by = ch;
 
@@ -1005,7 +1008,7 @@ namespace Talvabex
                         if ((j - wOfs) > l) break;
                     }
 
-                    ch = uWaveTbl[j] + uy;
+                    ch = uWaveTbl[(j + k * 1024) % uWaveTbl.Length] + uy;
                     ddt.cx += xPit;
                     ddt.cy = ch;
 
