@@ -251,6 +251,7 @@ namespace Talvabex
             if (mm.bSimulation)                                     // Simulation
             {
                 // Disconnect PCR-LE.dsi or it01
+                mm.bSimulation = false;
                 if (mm.bConnect)
                 {
                     pcr.Close();
@@ -268,10 +269,12 @@ namespace Talvabex
                 }
                 if (mm.bConnectIt01[0])
                 {
+                    mm.bIt01Used = true;
                     wtItAbort();
                     Thread.Sleep(500);
                     stbIt01();
                     wtItStandby(false);
+                    mm.bIt01Used = this.checkUseDsiIt.Checked && this.radioIt01.Checked;
                 }
                 if (mm.bConnectDsi)
                 {
@@ -293,6 +296,7 @@ namespace Talvabex
                     it01[W].Close();
                     mm.bConnectIt01[W] = false;
                 }
+                mm.bSimulation = true;
 
                 if (radioSimu1P2W.Checked)
                 {
@@ -579,6 +583,7 @@ namespace Talvabex
             }
             catch
             {
+                comboResourcePCR.Text = mm.pcrVisaAdrs;
             }
         }
         public void connectPcr()
@@ -1338,7 +1343,7 @@ namespace Talvabex
 
             // The source output is switched off only when the PCR itself is not the failing
             // device.
-            if (!bHead && mm.bConnect && mm.bConnectDsi)
+            if (!bHead && mm.bConnect && (mm.bConnectDsi || mm.bConnectIt01[U]))
             {
                 pcrWatchDog(false);
                 mm.OutpOff();
@@ -1486,12 +1491,27 @@ namespace Talvabex
         }
 
         /// <summary>
-        /// Every IT01 combo and the DSI combo use this handler, and each copies only U's combo
+        /// Every IT01 combo and the DSI combo use this handler, and each copies its own combo
         /// text.
         /// </summary>
         private void comboResourceIt01_TextChanged(object sender, EventArgs e)
         {
-            mm.it01VisaAdrs[0] = this.comboResourceIt01_U.Text;
+            if (sender == this.comboResourceDsi)
+            {
+                mm.dsiVisaAdrs = this.comboResourceDsi.Text;
+            }
+            else if (sender == this.comboResourceIt01_V)
+            {
+                mm.it01VisaAdrs[V] = this.comboResourceIt01_V.Text;
+            }
+            else if (sender == this.comboResourceIt01_W)
+            {
+                mm.it01VisaAdrs[W] = this.comboResourceIt01_W.Text;
+            }
+            else
+            {
+                mm.it01VisaAdrs[0] = this.comboResourceIt01_U.Text;
+            }
         }
 
         /// <summary>
@@ -2323,6 +2343,7 @@ namespace Talvabex
 
         public int iWrPcr(string cmd)
         {
+            bool bLocked = false;
             try
             {
                 if (!mm.bConnect)
@@ -2347,8 +2368,9 @@ namespace Talvabex
                 }
 
                 // An exclusive lock for up to 2000 ms keeps the write and the read paired. The
-                // finally block releases it, except in simulation, where no session is in use.
+                // finally block releases it only once it is held.
                 pcr.LockRsrc(AccessMode.EXCLUSIVE_LOCK, 2000);
+                bLocked = true;
                 pcr.WriteString(cmd + lf);
                 retVal = pcr.ReadString(32);
                 // The reply must be a bare integer after CR/LF are removed; anything else returns
@@ -2375,7 +2397,7 @@ namespace Talvabex
             }
             finally
             {
-                if (!mm.bSimulation)                                     // Simulation
+                if (!mm.bSimulation && bLocked)                                     // Simulation
                 {
                     pcr.UnlockRsrc();
                 }
@@ -2406,12 +2428,14 @@ namespace Talvabex
             {
                 lf = "\r\n";
             }
+            bool bLocked = false;
             try
             {
                 double ret;
                 double imin = double.MaxValue;
 
                 pcr.LockRsrc(AccessMode.EXCLUSIVE_LOCK, 2000);
+                bLocked = true;
                 pcr.WriteString(cmd + lf);
                 retInf = pcr.ReadString(128);
                 retVal = retInf.Trim(new char[] { '\n', '\r', '\"' });
@@ -2445,7 +2469,7 @@ namespace Talvabex
             }
             finally
             {
-                if (!mm.bSimulation)                                     // Simulation
+                if (!mm.bSimulation && bLocked)                                     // Simulation
                 {
                     pcr.UnlockRsrc();
                 }
@@ -2476,12 +2500,14 @@ namespace Talvabex
             {
                 lf = "\r\n";
             }
+            bool bLocked = false;
             try
             {
                 double ret;
                 double iret = double.MinValue;
 
                 pcr.LockRsrc(AccessMode.EXCLUSIVE_LOCK, 2000);
+                bLocked = true;
                 pcr.WriteString(cmd + lf);
                 retInf = pcr.ReadString(128);
                 retVal = retInf.Trim(new char[] { '\n', '\r', '\"' });
@@ -2543,7 +2569,7 @@ namespace Talvabex
             }
             finally
             {
-                if (!mm.bSimulation)                                     // Simulation
+                if (!mm.bSimulation && bLocked)                                     // Simulation
                 {
                     pcr.UnlockRsrc();
                 }
@@ -2574,9 +2600,11 @@ namespace Talvabex
                 lf = "\r\n";
             }
 
+            bool bLocked = false;
             try
             {
                 pcr.LockRsrc(AccessMode.EXCLUSIVE_LOCK, 2000);
+                bLocked = true;
                 pcr.WriteString(cmd + lf);
                 retVal = pcr.ReadString(32);
                 retVal = retVal.Replace("\r", "");
@@ -2595,7 +2623,7 @@ namespace Talvabex
             }
             finally
             {
-                if (!mm.bSimulation)                                     // Simulation
+                if (!mm.bSimulation && bLocked)                                     // Simulation
                 {
                     pcr.UnlockRsrc();
                 }
@@ -2627,9 +2655,11 @@ namespace Talvabex
                 lf = "\r\n";
             }
 
+            bool bLocked = false;
             try
             {
                 pcr.LockRsrc(AccessMode.EXCLUSIVE_LOCK, 2000);
+                bLocked = true;
                 pcr.WriteString(cmd + lf);
                 retInf = pcr.ReadString(64);
                 retVal = retInf.Trim(new char[] { '\n', '\r', '\"' });
@@ -2644,7 +2674,7 @@ namespace Talvabex
             }
             finally
             {
-                if (!mm.bSimulation)                                     // Simulation
+                if (!mm.bSimulation && bLocked)                                     // Simulation
                 {
                     pcr.UnlockRsrc();
                 }

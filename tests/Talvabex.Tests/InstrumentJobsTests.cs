@@ -105,6 +105,7 @@ namespace Talvabex.Tests
         {
             Instruments("1P2W");
             string[] units = null;
+            string keptV = null;
             Ui.Run(() =>
             {
                 using (var answers = new DialogAnswerer())
@@ -123,6 +124,11 @@ namespace Talvabex.Tests
                         DropDown(combo);
                         units = combo.Items.Cast<string>().ToArray();
                         combo.Text = unit;
+                        // The address typed for unit V stays when its list is opened again.
+                        ComboBox v = Ui.Control<ComboBox>(io, "comboResourceIt01_V");
+                        v.Text = "GPIB0::13::INSTR";
+                        DropDown(v);
+                        keptV = v.Text;
                         Ui.Control<Button>(io, "buttonOK").PerformClick();
                     };
                     // The duplicate-address warning keeps the dialog open; it is then cancelled.
@@ -150,6 +156,7 @@ namespace Talvabex.Tests
                 }
             });
             Assert.Equal(new[] { "GPIB0::11::INSTR", "GPIB0::12::INSTR", "GPIB0::13::INSTR" }, units);
+            Assert.Equal("GPIB0::13::INSTR", keptV);
             Assert.Equal(new[] { "IDN?", "*IDN?", "STANDBY 1" }, It01(2).Received.Take(3));
             Assert.Empty(It01(1).Received);
             Assert.Equal("GPIB0::12::INSTR", Ui.RegValue("It01VisaAdrs"));
