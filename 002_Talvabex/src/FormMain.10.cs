@@ -206,8 +206,8 @@ namespace Talvabex
 
 			switch(ret){
 				case DialogResult.Yes:	//「はい」の場合保存ダイアログを開く
-					saveTestConditionXml(true);
-					createNewTestCondition();
+					if (saveTestConditionXml(true))
+						createNewTestCondition();
 					break;
 				case DialogResult.No:	//「いいえ」の場合保存せずに新規作成する
 					createNewTestCondition();
@@ -222,9 +222,9 @@ namespace Talvabex
 			DialogResult ret=checkTestCondSave();
 			switch(ret){
 				case DialogResult.Yes:	//「はい」の場合保存ダイアログを開く
-					// A cancelled save dialog still goes on to open a file.
-					saveTestConditionXml(true);
-					openTestConditionXml();
+					// A cancelled save dialog does not go on to open a file.
+					if (saveTestConditionXml(true))
+						openTestConditionXml();
 					break;
 				case DialogResult.No:	//「いいえ」の場合保存せずに開く
 					openTestConditionXml();

@@ -170,6 +170,14 @@ namespace Talvabex.Tests
                     Assert.Equal("70.0", level.Text);
                     Assert.False(main.isChanged);
 
+                    // Answered Yes, then the save dialog cancelled: the edit stays.
+                    edit();
+                    answers.Accept = text => true;
+                    Ui.Click(main, "menuFileNew");
+                    Assert.Equal(40.0, main.TTestCond.VoltDips[0].dLevel);
+                    answers.Accept = text => false;
+                    Ui.Click(main, "menuFileNew");
+
                     // Never save: no question.
                     main.dispOption.nCondFileShowMsg = FormMain.notSave;
                     int asked = answers.Messages.Count(m => m == ask);
