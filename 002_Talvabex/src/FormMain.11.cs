@@ -666,7 +666,7 @@ namespace Talvabex
 			cmd[seq] = string.Format("DINT {0},{1},{2},{3},{4},{5},{6},{7},{8}",
 				seq+1, Mem, nPer, strDips,
 				cond.nAngle, btoi(cond.bTrg[0]),
-				btoi(cond.bTrg[1]), cond.dInterval, cond.nRepeat);
+				btoi(cond.bTrg[1]), cond.dInterval.ToString(usCulture), cond.nRepeat);
 			io.wtDsi(cmd[seq]);
 
 			sePer = (float)seq / (float)10.0;
@@ -701,8 +701,8 @@ namespace Talvabex
 				level = 0;
 			}
 
-			// The unused arrays stay empty strings. For 2-wire, unit 1 is sent an empty dint2
-			// because only dint1 is filled outside the 6-wire path.
+			// The unused arrays stay empty strings. For 2-wire, unit 1 is sent dint2, which is a
+			// copy of dint1 outside the 6-wire path.
 			string[] dint1 = new string[3] {"", "", ""};
 			string[] dint2 = new string[3] {"", "", ""};
 			string[] dint3 = new string[3] {"", "", ""};
@@ -719,7 +719,7 @@ namespace Talvabex
 						cond.nAngle,
 						btoi(cond.bTrg[0]), // out=1,none=0
 						btoi(cond.bTrg[1]),
-						cond.dInterval); // 0.005~3600.000 s
+						cond.dInterval.ToString(usCulture)); // 0.005~3600.000 s
 
 					dint2[idChs] = string.Format("DINT {0}, {1}, {2}, {3}, {4}, {5}, {6}",
 						idChs+1, // 01~16
@@ -728,7 +728,7 @@ namespace Talvabex
 						cond.nAngle,
 						btoi(cond.bTrg[0]), // out=1,none=0
 						btoi(cond.bTrg[1]),
-						cond.dInterval); // 0.005~3600.000 s
+						cond.dInterval.ToString(usCulture)); // 0.005~3600.000 s
 
 					dint3[idChs] = string.Format("DINT {0}, {1}, {2}, {3}, {4}, {5}, {6}",
 						idChs+1, // 01~16
@@ -737,7 +737,7 @@ namespace Talvabex
 						cond.nAngle,
 						btoi(cond.bTrg[0]), // out=1,none=0
 						btoi(cond.bTrg[1]),
-						cond.dInterval); // 0.005~3600.000 s
+						cond.dInterval.ToString(usCulture)); // 0.005~3600.000 s
 				}
 
 			}
@@ -747,12 +747,13 @@ namespace Talvabex
 				{
 					dint1[idChs] = string.Format("DINT {0}, {1}, {2}, {3}, {4}, {5}, {6}",
 						idChs+1, // 01~16
-						level, // 0.0~1200.0 !!!
+						level.ToString(usCulture), // 0.0~1200.0 !!!
 						strDips, // 0.0~1200.0
 						cond.nAngle,
 						btoi(cond.bTrg[0]), // out=1,none=0
 						btoi(cond.bTrg[1]),
-						cond.dInterval); // 0.005~3600.000 s
+						cond.dInterval.ToString(usCulture)); // 0.005~3600.000 s
+					dint2[idChs] = dint1[idChs];
 				}
 			}
 

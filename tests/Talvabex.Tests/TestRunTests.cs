@@ -210,6 +210,31 @@ namespace Talvabex.Tests
         }
 
         [Fact]
+        public void It01_1P3W_BothUnitsGetTheDipEntries()
+        {
+            Instruments("1P3W", "GPIB0::11::INSTR IT01\nGPIB0::12::INSTR IT01\n", "It01Use", "1", "DsiChk", "0",
+                "It01VisaAdrs", "GPIB0::11::INSTR", "It01VisaAdrs_V", "GPIB0::12::INSTR");
+            Ui.Run(() =>
+            {
+                using (var answers = new DialogAnswerer { Accept = text => text != Ui.Text("quesSaveResultFile") })
+                {
+                    FormMain main = Ui.Start();
+                    Assert.True(main.bIt01Used);
+                    Select(main, "411", 1);
+                    Enter(main, "comboRepeatAll", "1");
+                    // The run is sent and started, then aborted.
+                    Run(main, answers, 3000);
+                    Ui.Click(main, "menuInstrumentAbort");
+                    main.Close();
+                }
+            });
+            var u = (SimIt01)SimBus.Find("GPIB0::11::INSTR");
+            var v = (SimIt01)SimBus.Find("GPIB0::12::INSTR");
+            Assert.Equal(3, u.Entries.Count);
+            Assert.Equal(u.Entries.Values.Select(e => string.Join(",", e)), v.Entries.Values.Select(e => string.Join(",", e)));
+        }
+
+        [Fact]
         public void StopAndAbort_EndTheRunningProgram_AbortTurnsTheOutputOff()
         {
             SimPcr pcr = Instruments("1P2W", "");
