@@ -160,19 +160,19 @@ namespace Talvabex
                         mTab[seq].prog[step].bTrigIn = 0;                   // トリガ入力待ち [0/1]
                         mTab[seq].prog[step].bOut = 1;                      // 出力 [0/1]
                         // r is how far the dip step's A-B angle sits from the usual 120°. With
-                        // aDeg 34.7 this gives r = 24.8, so nStartPhase = (int)335.2 = 335. Adding
-                        // ZERO_SENS makes the later (int) casts round to the nearest degree rather
-                        // than truncate.
+                        // aDeg 34.7 and staDeg 0 this gives r = 24.8, so nStartPhase = (int)335.2 =
+                        // 335. Adding ZERO_SENS makes the later (int) casts round to the nearest
+                        // degree rather than truncate.
                         r = (double)120 - (double)(60 + aDeg + ZERO_SENS);  // (2)の期待値
                         mTab[seq].prog[step].bStartPhaseEnable = 1;         // 起動位相設定 [0/1]
-                        mTab[seq].prog[step].nStartPhase = (int)((double)360 - r) % 360;    // 起動位相
+                        mTab[seq].prog[step].nStartPhase = (int)((double)staDeg + 360 - r) % 360;    // 起動位相
                         // Start-phase priority is set only on the two corrected Uab steps. All
                         // other steps leave it at 0.
                         mTab[seq].prog[step].bStartPhasePriority = 1;       // 起動位相優先[0/1]
                         mTab[seq].prog[step].bEndPhaseEnable = 1;           // 終了位相設定[0/1]
                         // x is the end phase the dip step really reaches once its start has moved.
                         // The return step below needs it to work out its own start phase.
-                        x = (mTab[seq].prog[step].nStartPhase + endDeg) % 360;  // (2)の実態値（今回は変数利用で、(3)のStartPhaseの算出に利用）
+                        x = (mTab[seq].prog[step].nStartPhase + endDeg - staDeg + 360) % 360;  // (2)の実態値（今回は変数利用で、(3)のStartPhaseの算出に利用）
                         mTab[seq].prog[step].nEndPhase = x;                 // 終了位相
                         // The added 0.5 rounds the angle. aDeg 34.7 gives 95°, and C stays 120°
                         // past B. At level 100, aDeg 60 gives back the normal 120/240.
