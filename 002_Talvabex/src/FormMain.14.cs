@@ -184,7 +184,7 @@ namespace Talvabex
 				mTab[seq].prog[step1].bUab  = TTestCond.VoltDips[seq].pMethod.bUab;
 				mTab[seq].prog[step1].bUbc  = TTestCond.VoltDips[seq].pMethod.bUbc;
 				mTab[seq].prog[step1].bUca  = TTestCond.VoltDips[seq].pMethod.bUca;
-				if(step1<1)
+				if ((int)(fall*1000) <= 0)
 				{
 					mTab[seq].prog[step1].dLevelUa = vrms;
 					mTab[seq].prog[step1].dLevelUb = vrms;
@@ -196,8 +196,7 @@ namespace Talvabex
 				else
 				{
 					// The reduced step keeps the per-phase angles and levels of the step before
-					// it. That is the fall step when one was written, otherwise the leading normal
-					// step.
+					// it. That is the fall step, which is always written when this branch runs.
 					mTab[seq].prog[step1].nAngleAB = mTab[seq].prog[step1-1].nAngleAB;
 					mTab[seq].prog[step1].nAngleAC = mTab[seq].prog[step1-1].nAngleAC;
 					mTab[seq].prog[step1].dLevelUa = mTab[seq].prog[step1-1].dLevelUa;
