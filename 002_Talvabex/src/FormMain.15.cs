@@ -322,7 +322,7 @@ namespace Talvabex {
 
       int start = 0;
       for(int i = 0; i < 10; i++) {
-        if(aCheckSeq[i] && start < 0) {
+        if(aCheckSeq[i]) {
           start = i;
           double freq = TTestCond.dNomFreq[2];
           double volt = TTestCond.dNomVolt[2];
@@ -393,7 +393,8 @@ namespace Talvabex {
             return;
           }
 
-          Prog prog = mTab[seq].prog[step2];
+          // The first step of the first checked sequence sends firstStep.
+          Prog prog = (seq == start && step2 == startStep) ? firstStep : mTab[seq].prog[step2];
           // Steps with a negative bOut are not sent.
           if(prog.bOut < 0) continue;
           cmd1 = createProgCmd("PROG:EDIT", prog, step2);
