@@ -73,7 +73,7 @@ namespace Talvabex
             step++;
             // The fall step is written only when the fall time is at least 1 ms after truncation,
             // so 0.0009 s counts as no fall. With no fall step, the hold step directly follows the
-            // settle step and its step-1 copies read the settle step.
+            // settle step and sets the dipped levels and angles itself.
             if (((int) (fall * 1000.0)) > 0)
             {
                 this.mTab[seq].prog[step].bFreqRamp = 0;
@@ -216,14 +216,51 @@ namespace Talvabex
                 this.mTab[seq].prog[step].bUab = this.TTestCond.VoltDips16A[seq].pMethod.bUab;
                 this.mTab[seq].prog[step].bUbc = this.TTestCond.VoltDips16A[seq].pMethod.bUbc;
                 this.mTab[seq].prog[step].bUca = this.TTestCond.VoltDips16A[seq].pMethod.bUca;
-                // During the hold, the angles and levels reached by the preceding step are kept,
-                // and nTurn 0 leaves the phases still.
-                this.mTab[seq].prog[step].nAngleAB = this.mTab[seq].prog[step - 1].nAngleAB;
-                this.mTab[seq].prog[step].nAngleAC = this.mTab[seq].prog[step - 1].nAngleAC;
+                // During the hold, the angles and levels reached by the fall step are kept, or set
+                // here when there is no fall step, and nTurn 0 leaves the phases still.
                 this.mTab[seq].prog[step].nTurn = 0;
-                this.mTab[seq].prog[step].dLevelUa = this.mTab[seq].prog[step - 1].dLevelUa;
-                this.mTab[seq].prog[step].dLevelUb = this.mTab[seq].prog[step - 1].dLevelUb;
-                this.mTab[seq].prog[step].dLevelUc = this.mTab[seq].prog[step - 1].dLevelUc;
+                if (((int) (fall * 1000.0)) > 0)
+                {
+                    this.mTab[seq].prog[step].nAngleAB = this.mTab[seq].prog[step - 1].nAngleAB;
+                    this.mTab[seq].prog[step].nAngleAC = this.mTab[seq].prog[step - 1].nAngleAC;
+                    this.mTab[seq].prog[step].dLevelUa = this.mTab[seq].prog[step - 1].dLevelUa;
+                    this.mTab[seq].prog[step].dLevelUb = this.mTab[seq].prog[step - 1].dLevelUb;
+                    this.mTab[seq].prog[step].dLevelUc = this.mTab[seq].prog[step - 1].dLevelUc;
+                }
+                else if (this.TTestCond.VoltDips16A[seq].pMethod.bLine)
+                {
+                    double diffVolt = (dUT * Math.Sqrt(3.0)) * ((this.TTestCond.VoltDips16A[seq].dLevel - 50.0) / 100.0);
+                    double halfVolt = dUT / 2.0;
+                    double angleDeg = (Math.Atan(diffVolt / halfVolt) * 180.0) / 3.1415926535897931;
+                    double lineVolt = Math.Sqrt((diffVolt * diffVolt) + (halfVolt * halfVolt));
+                    if (this.TTestCond.VoltDips16A[seq].pMethod.bUab)
+                    {
+                        this.mTab[seq].prog[step].nAngleAB = (int) (60.0 + angleDeg + 0.5);
+                        this.mTab[seq].prog[step].dLevelUa = lineVolt;
+                        this.mTab[seq].prog[step].dLevelUb = dUT;
+                        this.mTab[seq].prog[step].dLevelUc = dUT;
+                    }
+                    else if (this.TTestCond.VoltDips16A[seq].pMethod.bUbc)
+                    {
+                        this.mTab[seq].prog[step].nAngleAB = (int) ((180.0 - angleDeg) + 0.5);
+                        this.mTab[seq].prog[step].dLevelUa = dUT;
+                        this.mTab[seq].prog[step].dLevelUb = lineVolt;
+                        this.mTab[seq].prog[step].dLevelUc = dUT;
+                    }
+                    else if (this.TTestCond.VoltDips16A[seq].pMethod.bUca)
+                    {
+                        this.mTab[seq].prog[step].nAngleAC = (int) ((300.0 - angleDeg) + 0.5);
+                        this.mTab[seq].prog[step].dLevelUa = dUT;
+                        this.mTab[seq].prog[step].dLevelUb = dUT;
+                        this.mTab[seq].prog[step].dLevelUc = lineVolt;
+                    }
+                }
+                else
+                {
+                    this.mTab[seq].prog[step].dLevelUa = this.TTestCond.VoltDips16A[seq].pMethod.bUa ? vol : dUT;
+                    this.mTab[seq].prog[step].dLevelUb = this.TTestCond.VoltDips16A[seq].pMethod.bUb ? vol : dUT;
+                    this.mTab[seq].prog[step].dLevelUc = this.TTestCond.VoltDips16A[seq].pMethod.bUc ? vol : dUT;
+                }
             }
             step++;
             this.mTab[seq].prog[step].bFreqRamp = 0;
