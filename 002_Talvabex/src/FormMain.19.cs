@@ -282,8 +282,7 @@ namespace Talvabex
                     dDeg = mTab[seq].prog[i].dDeg;
                     if ((int)dOrder < 0) return;
                     // usCulture forces a '.' decimal separator so the instrument parses the value
-                    // whatever the PC locale is. dOrder and dDeg are still formatted with the
-                    // current culture.
+                    // whatever the PC locale is.
                     strVal = dPer.ToString("f1", usCulture);
 
                     // Order matters. Gain goes to 0 so the bank is not output mid-edit, the
@@ -291,7 +290,7 @@ namespace Talvabex
                     // restored to 100%.
                     strProg[0] = string.Format("WAVE:GEN:GAIN {0},0.0", bank);
                     strProg[1] = string.Format("WAVE:GEN:HARM {0},1,100.0,0", bank);
-                    strProg[2] = string.Format("WAVE:GEN:HARM {0},{1},{2},{3}", bank, dOrder, strVal, dDeg);
+                    strProg[2] = string.Format(usCulture, "WAVE:GEN:HARM {0},{1},{2},{3}", bank, dOrder, strVal, dDeg);
                     strProg[3] = string.Format("WAVE:GEN:GAIN {0},100.0", bank);
                     for (int j = 0; j < strProg.Length; j++)
                     {
@@ -331,7 +330,7 @@ namespace Talvabex
                 if ((int)dOrder < 0) return;
                 int s = getNowTime();
                 strVal = dPer.ToString("f1", usCulture);
-                strVal2 = string.Format("{0},{1},{2},{3}", bank, dOrder, strVal, dDeg);
+                strVal2 = string.Format(usCulture, "{0},{1},{2},{3}", bank, dOrder, strVal, dDeg);
                 // The commands are skipped when this bank/order/level/phase set matches the one
                 // last sent, which saves instrument writes on repeated steps. lastHarm has to be
                 // reset whenever the instrument state is cleared, or the first step may not be
