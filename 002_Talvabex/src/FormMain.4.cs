@@ -355,7 +355,7 @@ namespace Talvabex
 				num = 2;
 			} else if (((order%20) == 0)) {
 				num = 5;
-			} else if ((order%33) == 0) {
+			} else if (order == 33) {
 				num = 3;
 			} else {
 				num = 10;
