@@ -421,9 +421,10 @@ namespace Talvabex
 
                 }
                 io.ioErrMessage(null, ConMsg);
-                // Close is requested here, yet the rest of Load still runs after this call,
-                // including the PCR queries below.
+                // Close is requested here, and the rest of Load is skipped.
+                this.formStart.Close();
                 this.Close();
+                return;
             }
 
             // レスポンスメニューの設定
