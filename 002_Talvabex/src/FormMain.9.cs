@@ -12,8 +12,8 @@ namespace Talvabex
 		/// <summary>
 		/// Starts a test run after a chain of checks. Any failed check shows a dialog and returns
 		/// before anything is sent, and sending only begins once backgroundSend is started at the
-		/// end. Every exception inside is swallowed, so a failure partway leaves the form as it was
-		/// at that point, with no message.
+		/// end. Every exception inside is caught and shown in an error dialog, and a failure partway
+		/// otherwise leaves the form as it was at that point.
 		/// </summary>
 		private void menuInstrumentRun_Click(object sender, EventArgs e)
 		{
@@ -440,8 +440,19 @@ namespace Talvabex
 				this.backgroundSend.RunWorkerAsync(10);
 				this.enableControl();
 			}
-			catch
+			catch (Exception ex)
 			{
+				if (!this.backgroundSend.IsBusy)
+				{
+					this.bBusy = false;
+					this.bSend = false;
+					this.showPreview();
+				}
+				using (FormDialog formDialog14 = new FormDialog("Error", ex.Message, 0, this.getCenter()))
+				{
+					formDialog14.ShowDialog();
+				}
+				this.enableControl();
 			}
 		}
 		/// <summary>
