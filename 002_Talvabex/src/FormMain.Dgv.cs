@@ -181,8 +181,8 @@ namespace Talvabex
 #region ResultDisp411
 		/// <summary>
 		/// Adds one grid row for a voltage dip, short interruption or variation step. It returns
-		/// without adding a row when the step list is empty or the amplitude matches the last row's
-		/// amplitude.
+		/// without adding a row when the step list is empty or both the loop and the amplitude
+		/// match the last row's (for the step just left, the amplitude alone).
 		/// </summary>
 		private void ResultDisp411( int step )
 		{
@@ -221,9 +221,11 @@ namespace Talvabex
 				//次ステップが続かないとLoopのみ＋１されてでは対応できない
 				if( bDsiUsed || bIt01Used ) last.Loop = exec.Loop;
 			}
-			// Only the amplitude is compared here, unlike the other result types, so a repeat at
-			// the same amplitude in a new loop adds no row.
-			if( nextMain == currMain ) return; //一致した場合は表示しない
+			// A row is skipped only when both the loop and the amplitude match the previous row.
+			// progMon shows the step just left once more on a step change; at a loop wrap
+			// exec.Loop already counts the new loop, so that call compares the amplitude only.
+			bool bLeftStep = !( bDsiUsed || bIt01Used ) && step != exec.Step;
+			if( nextMain == currMain && ( nextSub == currSub || bLeftStep ) ) return; //一致した場合は表示しない
 			testType = strMode[ int.Parse( strItem[2] ) ];
 
 			gridResult.Rows.Add();

@@ -210,6 +210,33 @@ namespace Talvabex.Tests
         }
 
         [Fact]
+        public void RepeatAll_FillsARowForEachSequenceInEachLoop()
+        {
+            Instruments("1P2W", "");
+            var ends = new List<string>();
+            var rows = new List<string>();
+            Ui.Run(() =>
+            {
+                using (var answers = new DialogAnswerer { Accept = text => text != Ui.Text("quesSaveResultFile") })
+                {
+                    FormMain main = Ui.Start();
+                    EnterOnTabs(main, 2, "combo411DipsInterval1", "1.5", "combo411Repeat", "1");
+                    Enter(main, "comboRepeatAll", "2");
+                    // One sequence, then two: loop and sequence number of each row.
+                    for (int sequences = 1; sequences <= 2; sequences++)
+                    {
+                        Select(main, "411", sequences);
+                        ends.Add(Run(main, answers, 30000));
+                        rows.Add(string.Join(" ", Results(main).Select(r => r[1] + ":" + r[2])));
+                    }
+                    main.Close();
+                }
+            });
+            Assert.All(ends, end => Assert.StartsWith(Ui.Text("infoTestEnd"), end));
+            Assert.Equal(new[] { "1:1 2:1", "1:1 1:2 2:1 2:2" }, rows);
+        }
+
+        [Fact]
         public void It01_1P3W_BothUnitsGetTheDipEntries()
         {
             Instruments("1P3W", "GPIB0::11::INSTR IT01\nGPIB0::12::INSTR IT01\n", "It01Use", "1", "DsiChk", "0",
