@@ -316,10 +316,9 @@ namespace Talvabex
 
 			if (gWiringMethod == 2)
 			{
-				// vA uses TTestCond.VoltDips, while every other field here comes from
-				// TTestCond.VoltDips16A. With dLevel 50, vA is 0, so theta is 0 and vC equals
-				// dU/2.
-				double vA = dU * Math.Sqrt(3) * (TTestCond.VoltDips[seq].dLevel - 50) / 100.0;
+				// vA, like every other field here, comes from TTestCond.VoltDips16A. With
+				// dLevel 50, vA is 0, so theta is 0 and vC equals dU/2.
+				double vA = dU * Math.Sqrt(3) * (TTestCond.VoltDips16A[seq].dLevel - 50) / 100.0;
 				double vB = dU / 2.0;
 				// Math.Atan gives a result only within ±90 degrees, so bunki is negative when
 				// dLevel is below 50. For example, dLevel 0 gives vA = -dU·√3/2 and vB = dU/2, so
@@ -384,16 +383,16 @@ namespace Talvabex
 						mTab[seq].prog[i].bOut = 1;
 
 						// For a UUV line dip, the start phase is pulled back by the angle shift.
-						// With bunki 0 the delay is 120 - 60.5 = 59.5, so the start phase is (360
-						// - 59) % 360 = 301.
+						// With bunki 0 and nS 0 the delay is 120 - 60.5 = 59.5, so the start phase
+						// is (0 + 360 - 59) % 360 = 301.
 						delayTime = 120.0 - (60 + bunki + 0.5);
                         mTab[seq].prog[i].bStartPhaseEnable = 1;
-                        mTab[seq].prog[i].nStartPhase = (360 - (int)delayTime) % 360;
+                        mTab[seq].prog[i].nStartPhase = (nS + 360 - (int)delayTime) % 360;
                         mTab[seq].prog[i].bStartPhasePriority = 1;
                         mTab[seq].prog[i].bEndPhaseEnable = 1;
                         // The end phase keeps the dip length measured from the shifted start. For
                         // example, 301 + 270 gives 571 % 360 = 211.
-                        nDelayTime2 = ((mTab[seq].prog[i].nStartPhase + nP2) % 360);
+                        nDelayTime2 = ((mTab[seq].prog[i].nStartPhase + nP2 - nS + 360) % 360);
                         mTab[seq].prog[i].nEndPhase = (int)nDelayTime2;
 
 						// The U-V angle is narrowed so the line voltage sits at the dipped level.
