@@ -143,10 +143,9 @@ namespace Talvabex
 					// are mapped to the current language and duplicates are dropped.
 					if (key.Contains("Impedance")) //強弱のある拡張出力箇所の例外対処
 					{
-						v = "";
+						v = item;
 						bSv = false;
-						// If an item matches neither language, v stays empty and an empty entry is
-						// still added once.
+						// If an item matches neither language, it is kept as it was stored.
 						if(item != uni.High && item != uni.Low)//表示言語の異なる値が混ざることがある
 						{
 							if(uni.High == "High")
