@@ -34,8 +34,8 @@ namespace Talvabex {
 		*/
 		private double StrToDbl(string str, double dDefault, InputHistoryData format) {
 
-			// dDefault is never returned: dRes is always overwritten by the parsed value.
-			// Unparsable text makes double.Parse throw instead of falling back.
+			// dDefault is returned when text without a registered format cannot be parsed.
+			// With a registered format, parsing is left to format.ParseDouble.
 			double dRes = dDefault;
 			double dVal;
 
@@ -45,7 +45,9 @@ namespace Talvabex {
 			else {
 				// Without a registered format, the text must use invariant notation, "." as
 				// decimal point.
-				dVal = double.Parse(str, invCulture);
+				if (!double.TryParse(str, NumberStyles.Float | NumberStyles.AllowThousands, invCulture, out dVal)) {
+					dVal = dDefault;
+				}
 			}
 			dRes = dVal;
 
@@ -67,8 +69,10 @@ namespace Talvabex {
 				nVal = (int)(format.ParseDouble(str));
 			}
 			else {
-				// int.Parse rejects "2.5" and throws, whereas the format path above accepts it.
-				nVal = int.Parse(str, invCulture);
+				// int.TryParse rejects "2.5" and nDefault is returned, whereas the format path above accepts it.
+				if (!int.TryParse(str, NumberStyles.Integer, invCulture, out nVal)) {
+					nVal = nDefault;
+				}
 			}
 			nRes = nVal;
 
