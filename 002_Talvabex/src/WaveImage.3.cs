@@ -538,9 +538,9 @@ namespace Talvabex
 						}
 
 						// Writes the stored time-step values back into the grid as text with three
-						// decimals. The source is always sequence 0, whichever tab is selected.
+						// decimals. The source is the sequence of the selected tab.
 						for (k = 0; k < 5; k++)
-							mm.dataGrid413Sweep [4, k].Value = mm.TTestCond.FreqSweepGrid [0].dTimeStep [k].ToString ("f3");
+							mm.dataGrid413Sweep [4, k].Value = mm.TTestCond.FreqSweepGrid [i].dTimeStep [k].ToString ("f3");
 
 
 						// Stores the index of the last detail entry written, not the count. With

@@ -180,6 +180,20 @@ namespace Talvabex.Tests
                     // its trigger.
                     Assert.True(Span(b, a, X0 + 1.1 * c, b.Width - 20) > 40);
                     Assert.Equal(X0 + c, main.TriggerPos[0], 0);
+
+                    // A time step entered on the second tab stays that sequence's own.
+                    Ui.Control<TabControl>(main, "tabSeq").SelectedIndex = 1;
+                    Application.DoEvents();
+                    Ui.Control<RadioButton>(main, "radio413FreqSweep1").PerformClick();
+                    grid.CurrentCell = grid[4, 0];
+                    grid.CurrentCell = grid[1, 4];
+                    grid[4, 0].Value = "400.000";
+                    Preview(main);
+                    // Ticking a sequence takes the shown conditions in again.
+                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(Ui.Control<CheckBox>(main, "checkSeq2"), new object[] { EventArgs.Empty });
+                    Assert.Equal("400.000", grid[4, 0].Value);
+                    Assert.Equal(400.0, main.TTestCond.FreqSweepGrid[1].dTimeStep[0]);
                     main.Close();
                 }
             });
