@@ -83,7 +83,8 @@ namespace Talvabex
 			}
 
 			// Any frequency outside 45..65 Hz falls back to 50. The std 5 result dCycle / duration
-			// is usually far below 45, so it normally ends up as 50 as well.
+			// is the frequency the caller counted the cycles at; the one-cycle lead-in gives far
+			// below 45, so it ends up as 50.
 			if(dCkHz < 45){
 				dCkHz = 50;
 			}

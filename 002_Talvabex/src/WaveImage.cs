@@ -658,8 +658,7 @@ namespace Talvabex
                             dPer += mm.TTestCond.FreqVari[i].dDuration * dFreq;
 
                             dPer += mm.TTestCond.FreqVari[i].dTp2 * dFreq;
-                            // dFreq2 is added into the length in the same way as the time fields.
-                            dPer += mm.TTestCond.FreqVari[i].dFreq2 * dFreq;
+                            dPer += mm.TTestCond.FreqVari[i].dF2Time * dFreq;
 
                             dPosX = 100;
 
