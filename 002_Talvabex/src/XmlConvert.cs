@@ -61,16 +61,17 @@ namespace Talvabex
 			// parsed back, and on Read the node text replaces it.
 			string str = value.ToString();
 			Convert(type, node, ref str);
-			// Element ints use the invariant culture, but doubles below use the current culture,
-			// so files carrying decimals depend on the locale they were written in.
+			// Element ints use the invariant culture. Doubles below are written in the current
+			// culture and read with '.' or ',' as the decimal point, so files carrying decimals
+			// read back on any locale.
 			value = int.Parse(str, this.invCulture);
 		}
 		public void Convert(ConvertType type, XmlElement node, ref double value)
 		{
-			var culture = System.Globalization.CultureInfo.CurrentCulture;
+			var culture = this.invCulture;
 			string str = value.ToString();
 			Convert(type, node, ref str);
-			value = double.Parse(str, culture);
+			value = double.Parse(str.Replace(',', '.'), culture);
 		}
 		public void Convert(ConvertType type, XmlElement node, ref bool value)
 		{
@@ -104,12 +105,12 @@ namespace Talvabex
 		}
 		public void Convert(ConvertType type, XmlElement node, string attname, ref double value)
 		{
-			var culture = System.Globalization.CultureInfo.CurrentCulture;
+			var culture = this.invCulture;
 			var str = value.ToString();
 			this.Convert(type, node, attname, ref str);
 			try
 			{
-				value = double.Parse(str, culture);
+				value = double.Parse(str.Replace(',', '.'), culture);
 			}
 			catch { value = 0; }
 		}

@@ -65,6 +65,13 @@ namespace Talvabex.Tests
             Assert.False(back.VoltDips[4].bTrg[2]);
             Assert.Equal(12.25, back.FreqVari[9].dDuration);
 
+            // Written on a PC whose decimal point is a comma: the same values.
+            File.WriteAllText(path, File.ReadAllText(path).Replace("\"40.5\"", "\"40,5\"").Replace("\"12.25\"", "\"12,25\""));
+            back = NewCond();
+            Assert.Equal(0, new XmlTTestCond().Read(path, ref back, ref backKind));
+            Assert.Equal(40.5, back.VoltDips[3].dLevel);
+            Assert.Equal(12.25, back.FreqVari[9].dDuration);
+
             // Another file type: -2, and nothing is taken from it.
             XmlDocument doc = new XmlDocument();
             doc.Load(path);
