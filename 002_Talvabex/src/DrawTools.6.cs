@@ -83,7 +83,8 @@ namespace Talvabex
 			}
 
 			// Any frequency outside 45..65 Hz falls back to 50. The std 5 result dCycle / duration
-			// is usually far below 45, so it normally ends up as 50 as well.
+			// is the frequency the caller counted the cycles at; the one-cycle lead-in gives far
+			// below 45, so it ends up as 50.
 			if(dCkHz < 45){
 				dCkHz = 50;
 			}
@@ -142,11 +143,11 @@ namespace Talvabex
 				ii1 ++;
 				ii2 ++;
 
-				dV50[ii0] = dWave[ii1] - dWave[ii2] ;
+				dV50[ii0] = (dWave[ii1] - dWave[ii2]) * dLevel / 100;
 			}
 
-			// The level scaling is applied after dV50 is built, so the line-to-line trace ignores
-			// dLevel.
+			// The level scaling of dWave is applied after dV50 is built, so dV50 is scaled by
+			// dLevel where it is filled.
 			for(ii0 = 0; ii0 < dWave.Length; ii0 ++){
 
 				dWave[ii0] = dWave[ii0] * dLevel / 100;
