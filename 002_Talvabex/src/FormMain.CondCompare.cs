@@ -19,17 +19,17 @@ namespace Talvabex {
     /// </summary>
     public bool compCond() {   //compare conditions, return true if they not are equal
       bool retValue = !true;
-      int cPreBtn = 0;
-      int cStd = 0;
+      int std = 0;
+      int tItem = 0;
 
-      // This must run first because cPreBtn and cStd are filled here by reference. getTestCond
+      // This must run first because std and tItem are filled here by reference. getTestCond
       // then uses them to load TTestCond, so the arrays compared below describe the currently
       // selected test.
-      GetLargeBtnType(ref cPreBtn, ref cStd);
-      getTestCond(cPreBtn, cStd);
+      GetLargeBtnType(ref std, ref tItem);
+      getTestCond(std, tItem);
 
       //compare standard
-      if (compValue(refStd, cPreBtn) == true) {
+      if (compValue(refStd, std) == true) {
         retValue = true;
         return retValue;
       }

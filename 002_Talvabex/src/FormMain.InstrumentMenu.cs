@@ -787,14 +787,14 @@ namespace Talvabex
 		}
 		private void radio413_Click(object sender, EventArgs e)
 		{
-			int num = 0;
-			int num2 = 0;
-			this.GetLargeBtnType(ref num, ref num2);
+			int std = 0;
+			int tItem = 0;
+			this.GetLargeBtnType(ref std, ref tItem);
 			int selectedIndex = this.tabSeq.SelectedIndex;
 			// The chosen curve option is stored for the current tab's sequence before the test
 			// conditions and drawing are rebuilt.
-			TTestCond.FlatCurve[selectedIndex].nOption = num2;
-			this.wi.setTestCond(num, num2);
+			TTestCond.FlatCurve[selectedIndex].nOption = tItem;
+			this.wi.setTestCond(std, tItem);
 			this.waveBankZero();
 			this.dt.draw4_13();
 			this.dt.set413InterVisible();
@@ -916,22 +916,22 @@ namespace Talvabex
 		}
 		private void checkSeq_Click(object sender, EventArgs e)
 		{
-			int num = 0;
-			int num2 = 0;
-			this.GetLargeBtnType(ref num, ref num2);
-			this.getSeqChecked(num);
+			int std = 0;
+			int tItem = 0;
+			this.GetLargeBtnType(ref std, ref tItem);
+			this.getSeqChecked(std);
 			this.getCheckSeq();
 			this.setTitle();
-			// Test type 5 takes its nominal frequency from the first ticked sequence's dFreq1, or
+			// 4-28 takes its nominal frequency from the first ticked sequence's dFreq1, or
 			// from sequence 0 when none is ticked.
-			if (num == 5)
+			if (std == IEC61000428)
 			{
 				int firstSeq = this.getFirstSeq();
 				if (firstSeq < 0)
 				{
 					firstSeq = 0;
 				}
-				TTestCond.dNomFreq[5] = TTestCond.FreqVari[firstSeq].dFreq1;
+				TTestCond.dNomFreq[IEC61000428] = TTestCond.FreqVari[firstSeq].dFreq1;
 			}
 			this.pictureWave_Refresh();
 		}

@@ -24,10 +24,10 @@ namespace Talvabex
 
 				dt.initTabPage();
 
-				int iBntIndex = 0;
-				int iBntChg = 0;
+				int std = 0;
+				int tItem = 0;
 
-				GetLargeBtnType(ref iBntIndex, ref iBntChg);
+				GetLargeBtnType(ref std, ref tItem);
 
 				DialogResult iRetRes = DialogResult.None;
 				string sWarnMsg = "";
@@ -69,7 +69,7 @@ namespace Talvabex
 					// the source still measures more than 1.0 V (magnitude, so a negative DC
 					// reading counts too), the output is forced off after the dialog, regardless
 					// of the later warning dialogs.
-					if(iBntIndex == IEC61000411 && bDsiUsed && bConnectDsi && test > 1.0)
+					if(std == IEC61000411 && bDsiUsed && bConnectDsi && test > 1.0)
 					{
 						sWarnMsg = String.Format(uni.warnOtherTo411Dsi,"\r\n");
 
@@ -91,7 +91,7 @@ namespace Talvabex
 				if(bOut && bDispWarn != false)
 				{
 
-					if(iBntIndex == IEC61000417 && lastStd != IEC61000417)
+					if(std == IEC61000417 && lastStd != IEC61000417)
 					{
 						sWarnMsg = String.Format(uni.infoOtherTo417,"\r\n");
 						using (FormDialog dialog = new FormDialog("Information",sWarnMsg,2,getCenter()))
@@ -100,7 +100,7 @@ namespace Talvabex
 						}
 					}
 					else 
-						if(iBntIndex != IEC61000417 && lastStd == IEC61000417 && iBntIndex != IEC61000429)
+						if(std != IEC61000417 && lastStd == IEC61000417 && std != IEC61000429)
 					{
 						sWarnMsg = String.Format(uni.info417ToOther,"\r\n");
 						using (FormDialog dialog = new FormDialog("Information",sWarnMsg,2,getCenter()))
@@ -111,7 +111,7 @@ namespace Talvabex
 
 					// The response-speed check only runs when entering or leaving 429; a switch
 					// between two other standards keeps the current response setting.
-					if(iBntIndex == IEC61000429 && lastStd != IEC61000429)
+					if(std == IEC61000429 && lastStd != IEC61000429)
 					{
 						sRegType = respon.gResponse.s_429;
 						// When leaving 429 the target is s_Exc (SLOW or MED), but entering 429
@@ -140,7 +140,7 @@ namespace Talvabex
 
 					}
 					else
-						if(iBntIndex != IEC61000429 && lastStd == IEC61000429)
+						if(std != IEC61000429 && lastStd == IEC61000429)
 					{
 						sRegType = respon.gResponse.s_Exc;
 						if((sRegType.Contains("SLOW") && (!((string)pcrType).Contains("SLOW")) ) || (sRegType.Contains("MED") && (!((string)pcrType).Contains("MED")) ))
@@ -155,7 +155,7 @@ namespace Talvabex
 						}
 							// 電圧変動と切り替える場合は、Headingが変わるので、メッセージを２つ出さなくてよい
 						else 
-							if(iBntIndex != IEC61000417 && iBntIndex != IEC61000429){
+							if(std != IEC61000417 && std != IEC61000429){
 							sWarnMsg = String.Format(uni.infoOutput429ToOther,"\r\n");
 							using (FormDialog dialog = new FormDialog("Information",sWarnMsg,2,getCenter()))
 							{
@@ -231,7 +231,7 @@ namespace Talvabex
 				{
 					cngURType = "";
 
-					if(iBntIndex == IEC61000429 && lastStd != IEC61000429)
+					if(std == IEC61000429 && lastStd != IEC61000429)
 					{
 						sRegType = respon.gResponse.s_429;
 
@@ -242,7 +242,7 @@ namespace Talvabex
 					}
 					else
 					{
-						if(iBntIndex != IEC61000429 
+						if(std != IEC61000429 
 							&& (lastStd == IEC61000429 || lastStd < 0))
 						{
 							sRegType = respon.gResponse.s_Exc;
@@ -278,13 +278,13 @@ namespace Talvabex
 
 				// lastStd is updated only after the warnings pass, because every check above
 				// compares the new index with the previous one.
-				lastStd=iBntIndex;
+				lastStd=std;
 
 				InitSrqTriggerCnt();	//2005/08.02 トリガ要求回数初期化
 
-				setSeqChecked(iBntIndex);  //2005/07/27　シーケンスのチェック
+				setSeqChecked(std);  //2005/07/27　シーケンスのチェック
 
-				wi.setTestCond(iBntIndex, iBntChg);
+				wi.setTestCond(std, tItem);
 
 
 				// Select moves focus to the checked button so the keyboard focus matches the shown
@@ -315,35 +315,35 @@ namespace Talvabex
 
 
 				//2005/07/31
-				if(iBntIndex == IEC61000411)
+				if(std == IEC61000411)
 				{
 					checkSeqEndOutOff.Checked = TTestCond.bSeqEndOutOff[0];
 				}
-				else if(iBntIndex == IEC61000413)
+				else if(std == IEC61000413)
 				{
 					checkSeqEndOutOff.Checked = TTestCond.bSeqEndOutOff[1];
 				}
-				else if(iBntIndex == IEC61000414)
+				else if(std == IEC61000414)
 				{
 					checkSeqEndOutOff.Checked = TTestCond.bSeqEndOutOff[2];
 				}
-				else if(iBntIndex == IEC61000417)
+				else if(std == IEC61000417)
 				{
 					checkSeqEndOutOff.Checked = TTestCond.bSeqEndOutOff[3];
 				}
-				else if(iBntIndex == IEC61000427)
+				else if(std == IEC61000427)
 				{
 					checkSeqEndOutOff.Checked = TTestCond.bSeqEndOutOff[4];
 				}
-				else if(iBntIndex == IEC61000428)
+				else if(std == IEC61000428)
 				{
 					checkSeqEndOutOff.Checked = TTestCond.bSeqEndOutOff[5];
 				}
-				else if(iBntIndex == IEC61000429)
+				else if(std == IEC61000429)
 				{
 					checkSeqEndOutOff.Checked = TTestCond.bSeqEndOutOff[6];
 				}
-				else if(iBntIndex == IEC61000434)
+				else if(std == IEC61000434)
 				{
 					checkSeqEndOutOff.Checked = TTestCond.bSeqEndOutOff[7];
 				}

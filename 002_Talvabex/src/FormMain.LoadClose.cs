@@ -1128,15 +1128,15 @@ namespace Talvabex
         {
             try
             {
-                int mode        = 0;
-                int chkSeqIndex = 0;
+                int std   = 0;
+                int tItem = 0;
 
-                GetLargeBtnType(ref mode, ref chkSeqIndex);
+                GetLargeBtnType(ref std, ref tItem);
 
-                dt.drawWaveAxis(this.pictureWave, e.Graphics, mode);
-                wi.drawWave    (this.pictureWave, e, mode, chkSeqIndex);
+                dt.drawWaveAxis(this.pictureWave, e.Graphics, std);
+                wi.drawWave    (this.pictureWave, e, std, tItem);
                 
-                wi.setTestCond( mode, chkSeqIndex );
+                wi.setTestCond( std, tItem );
                 this.bComboRefresh = false;
                 
             }
@@ -1151,22 +1151,22 @@ namespace Talvabex
         {
             try
             {
-                int mode        = 0;
-                int chkSeqIndex = 0;
+                int std   = 0;
+                int tItem = 0;
 
-                GetLargeBtnType(ref mode, ref chkSeqIndex);
+                GetLargeBtnType(ref std, ref tItem);
 
-                dt.drawWaveProgresAxis(this.pictureRunWave, e.Graphics, mode);
+                dt.drawWaveProgresAxis(this.pictureRunWave, e.Graphics, std);
 
                 // 1繰返し波形が10ms以下の場合は従来どおりプログレスラインで縮めて表示する
                 if ((int)this.getOneRepeatTime() < 10  )
                 {
-                    wi.drawWave(this.pictureRunWave, e, mode, chkSeqIndex);
+                    wi.drawWave(this.pictureRunWave, e, std, tItem);
                 }
                 else
                 {
                     // 直接生波形メモリの割り出しをすると時間がかかるので、生波形メモリに入つている実行中の波形メモリをS/Hで抜き出す
-                    wi.drawRunWave( this.pictureRunWave, e, mode, chkSeqIndex);
+                    wi.drawRunWave( this.pictureRunWave, e, std, tItem);
                 }
 
                 moveProgressLine( pictureRunWave, e );

@@ -494,18 +494,18 @@ namespace Talvabex
         /// </summary>
         private void SetClassMenuStatus()
         {
-            int class_no = 0;
-            int test_level = 0;
-            // class_no selects the standard and test_level selects the test type. Combinations not
+            int std = 0;
+            int tItem = 0;
+            // std selects the standard and tItem selects the test type. Combinations not
             // listed below leave the menu states unchanged.
-            GetLargeBtnType(ref class_no, ref test_level);
+            GetLargeBtnType(ref std, ref tItem);
 
-            switch (class_no)
+            switch (std)
             {
                 // Classes 0 and 7 share one table. Test level 2 disables all three class menus.
                 case 0:
                 case 7:
-                    switch (test_level)
+                    switch (tItem)
                     {
                         case 0:
                             // Argument order is: parent menu first, then drop-down items 0 to 7.
@@ -528,7 +528,7 @@ namespace Talvabex
                     }
                     break;
                 case 1:
-                    switch (test_level)
+                    switch (tItem)
                     {
                         case 0:
                             SetClassMenuItemStatus(this.menuEditClass1, true, true, false, false, false, false, false, false, false);
@@ -599,9 +599,9 @@ namespace Talvabex
 
         private void SelectEditClassLevel(object sender, EventArgs e)
         {
-            int class_no = 0;
-            int test_level = 0;
-            GetLargeBtnType(ref class_no, ref test_level);
+            int std = 0;
+            int tItem = 0;
+            GetLargeBtnType(ref std, ref tItem);
 
             ToolStripMenuItem toolStripMenuItem = (ToolStripMenuItem)sender;
             string name = toolStripMenuItem.Name;
@@ -615,32 +615,32 @@ namespace Talvabex
 
             // Classes 5 and 6 set no test conditions here, but the tab reset and setTestCond below
             // still run.
-            switch (class_no)
+            switch (std)
             {
                 case 0:
-                    SetClassLargeBtn411(test_level, class_num, level_num);
+                    SetClassLargeBtn411(tItem, class_num, level_num);
                     break;
                 case 1:
-                    SetClassLargeBtn413(test_level, class_num, level_num);
+                    SetClassLargeBtn413(tItem, class_num, level_num);
                     break;
                 case 2:
-                    SetClassLargeBtn414(test_level, class_num, level_num);
+                    SetClassLargeBtn414(tItem, class_num, level_num);
                     break;
                 case 3:
-                    SetClassLargeBtn417(test_level, class_num, level_num);
+                    SetClassLargeBtn417(tItem, class_num, level_num);
                     break;
                 case 4:
-                    SetClassLargeBtn427(test_level, class_num, level_num);
+                    SetClassLargeBtn427(tItem, class_num, level_num);
                     break;
                 case 7:
-                    SetClassLargeBtn434(test_level, class_num, level_num);
+                    SetClassLargeBtn434(tItem, class_num, level_num);
                     break;
             }
             // The first sequence tab is selected before the conditions are pushed and the tab is
             // repainted.
             tabSeq.SelectedIndex = 0;
 
-            wi.setTestCond(class_no, test_level);
+            wi.setTestCond(std, tItem);
             tabSeq.Refresh();
         }
 
