@@ -128,7 +128,7 @@ namespace Talvabex
 			int icnt = 0;
 			// Phases B and C are drawn only for wiring method 2; otherwise their loops break at
 			// once and only phase A is drawn.
-			bool juppyFlag = (mm.gWiringMethod == 2);
+			bool threePhase = (mm.gWiringMethod == 2);
 			if (trg)
 				drawTrigger(g, (int)dPos.ax, 20);
 			//==========
@@ -205,7 +205,7 @@ namespace Talvabex
 				{
 					// Phases B and C are only drawn when the wiring flag is set; each check breaks
 					// out of one cycle's inner loop only.
-					if (!juppyFlag) break;
+					if (!threePhase) break;
 					if (dPosA.bx > x + 100 || (mm.pictureRunWave.Visible && dPos.bx > mgn)) break;
 					if (cnt >= (int)dEnd)
 					{
@@ -252,7 +252,7 @@ namespace Talvabex
 			{
 				for (var idx = startxc; idx < endxc; idx++)
 				{
-					if (!juppyFlag) break;
+					if (!threePhase) break;
 					if (dPosA.cx > x + 100 || (mm.pictureRunWave.Visible && dPos.cx > mgn)) break;
 					if (cnt >= (int)dEnd)
 					{
@@ -713,7 +713,7 @@ namespace Talvabex
 					dEnd += 2;
 				}
 				icnt = (int)(dEnd + .99);
-				bool juppyFlag = (mm.gWiringMethod == 2);
+				bool threePhase = (mm.gWiringMethod == 2);
 				if (cond.bTrg[part])
 					drawTrigger(g, (int)dPos.ax, 20);
 				for (var cnt = 0; cnt < icnt; cnt++)
@@ -797,7 +797,7 @@ namespace Talvabex
 					}
 					for (var idx = startxb; idx < endxb; idx++)
 					{
-						if (!juppyFlag) break;
+						if (!threePhase) break;
 						if (dPosA.bx > x + 100 || (mm.pictureRunWave.Visible && dPos.bx > mgn)) break;
 						double yy = sound[idx] + xBase2;
 						if (part == 0)
@@ -856,7 +856,7 @@ namespace Talvabex
 					}
 					for (var idx = startxc; idx < endxc; idx++)
 					{
-						if (!juppyFlag) break;
+						if (!threePhase) break;
 						if (dPosA.cx > x + 100 || (mm.pictureRunWave.Visible && dPos.cx > mgn)) break;
 						double yy = sound[idx] + xBase2;
 						if (part == 0)

@@ -34,7 +34,7 @@ namespace Talvabex
 
             Graphics g;
             Pen b, bUb, bUc;
-            bool balance;
+            bool threePhase;
             bool gRippleLine;
             bool gRippleUTb;
             bool gRippleVTc;
@@ -162,7 +162,7 @@ namespace Talvabex
             bUc = mm.penWaveUc[seq];
 
             // 結線
-            balance = (mm.gWiringMethod == 2);
+            threePhase = (mm.gWiringMethod == 2);
 
             // リップルの有無
             gRippleUTb = false;
@@ -177,10 +177,10 @@ namespace Talvabex
             dWaveV = new double[5 * 1024];            // V-W線間
             dWaveW = new double[5 * 1024];            // W-U線間
 
-            // Ripple is only applied per line on balanced wiring. Unbalanced wiring always ripples
+            // Ripple is only applied per line on three-phase wiring. Other wiring always ripples
             // the U phase alone.
-            gRippleLine = balance && pMeth.bLine;
-            if (balance)
+            gRippleLine = threePhase && pMeth.bLine;
+            if (threePhase)
             {
                 if (pMeth.bLine)
                 {
@@ -605,7 +605,7 @@ namespace Talvabex
                 for (; j < vPos; j++)
                 {
                     // 描画限界の場合は終了する
-                    if (!balance || dst.bx > x + 100.0)
+                    if (!threePhase || dst.bx > x + 100.0)
                         break;
 
                     hzt = k * (vPos - vOfs) + (j - vOfs);
@@ -661,7 +661,7 @@ namespace Talvabex
                 for (; j < wPos; j++)
                 {
                     // 描画限界の場合は終了する
-                    if (!balance || dst.cx > x + 100.0)
+                    if (!threePhase || dst.cx > x + 100.0)
                         break;
 
                     hzt = k * (wPos - wOfs) + (j - wOfs);
@@ -772,7 +772,7 @@ namespace Talvabex
             double dLen;
             Int32 uOfs, vOfs, wOfs;
             Int32 uEnd, vEnd, wEnd;
-            bool balance;
+            bool threePhase;
 
             Size wSiz;
 
@@ -904,7 +904,7 @@ namespace Talvabex
             dLen = dTime * dFreq;
             i = (int)dLen + 1;
 
-            balance = (mm.gWiringMethod == 2);
+            threePhase = (mm.gWiringMethod == 2);
 
             if (bTrg)
                 drawTrigger(g, (int)dst.ax, 20);
@@ -958,7 +958,7 @@ namespace Talvabex
             for (k = 0; k < i; k++)
             {
                 // 描画限界の場合は終了する
-                if (!balance || dst.bx > x + 100.0)
+                if (!threePhase || dst.bx > x + 100.0)
                     break;
 
                 for (j = vOfs; j < vEnd; j++)
@@ -997,7 +997,7 @@ namespace Talvabex
             for (k = 0; k < i; k++)
             {
                 // 描画限界の場合は終了する
-                if (!balance || dst.cx > x + 100.0)
+                if (!threePhase || dst.cx > x + 100.0)
                     break;
 
                 for (j = wOfs; j < wEnd; j++)

@@ -1005,8 +1005,8 @@ namespace Talvabex
 			buttonWaveProgress.Visible = true;
 
 			//Set the visibility of each parts
-			bool isAdva = (mm.gWiringMethod == 2);//0:1P2W, 1:1P3W, 2:3V3A, 3:3P4W
-			labelUa.Visible		  = isAdva;
+			bool threePhase = (mm.gWiringMethod == 2);//0:1P2W, 1:1P3W, 2:3V3A, 3:3P4W
+			labelUa.Visible		  = threePhase;
 			buttonUaSeq1.Visible  = true;
 			buttonUaSeq2.Visible  = true;
 			buttonUaSeq3.Visible  = true;
@@ -1017,28 +1017,28 @@ namespace Talvabex
 			buttonUaSeq8.Visible  = true;
 			buttonUaSeq9.Visible  = true;
 			buttonUaSeq10.Visible = true;
-			labelUb.Visible		  = isAdva;
-			buttonUbSeq1.Visible  = isAdva;
-			buttonUbSeq2.Visible  = isAdva;
-			buttonUbSeq3.Visible  = isAdva;
-			buttonUbSeq4.Visible  = isAdva;
-			buttonUbSeq5.Visible  = isAdva;
-			buttonUbSeq6.Visible  = isAdva;
-			buttonUbSeq7.Visible  = isAdva;
-			buttonUbSeq8.Visible  = isAdva;
-			buttonUbSeq9.Visible  = isAdva;
-			buttonUbSeq10.Visible = isAdva;
-			labelUc.Visible		  = isAdva;
-			buttonUcSeq1.Visible  = isAdva;
-			buttonUcSeq2.Visible  = isAdva;
-			buttonUcSeq3.Visible  = isAdva;
-			buttonUcSeq4.Visible  = isAdva;
-			buttonUcSeq5.Visible  = isAdva;
-			buttonUcSeq6.Visible  = isAdva;
-			buttonUcSeq7.Visible  = isAdva;
-			buttonUcSeq8.Visible  = isAdva;
-			buttonUcSeq9.Visible  = isAdva;
-			buttonUcSeq10.Visible = isAdva;
+			labelUb.Visible		  = threePhase;
+			buttonUbSeq1.Visible  = threePhase;
+			buttonUbSeq2.Visible  = threePhase;
+			buttonUbSeq3.Visible  = threePhase;
+			buttonUbSeq4.Visible  = threePhase;
+			buttonUbSeq5.Visible  = threePhase;
+			buttonUbSeq6.Visible  = threePhase;
+			buttonUbSeq7.Visible  = threePhase;
+			buttonUbSeq8.Visible  = threePhase;
+			buttonUbSeq9.Visible  = threePhase;
+			buttonUbSeq10.Visible = threePhase;
+			labelUc.Visible		  = threePhase;
+			buttonUcSeq1.Visible  = threePhase;
+			buttonUcSeq2.Visible  = threePhase;
+			buttonUcSeq3.Visible  = threePhase;
+			buttonUcSeq4.Visible  = threePhase;
+			buttonUcSeq5.Visible  = threePhase;
+			buttonUcSeq6.Visible  = threePhase;
+			buttonUcSeq7.Visible  = threePhase;
+			buttonUcSeq8.Visible  = threePhase;
+			buttonUcSeq9.Visible  = threePhase;
+			buttonUcSeq10.Visible = threePhase;
 			buttonOK.Select();
 		}
 		#endregion

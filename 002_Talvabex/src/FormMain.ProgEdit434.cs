@@ -320,11 +320,11 @@ namespace Talvabex
 				// dLevel 50, vA is 0, so theta is 0 and vC equals dU/2.
 				double vA = dU * Math.Sqrt(3) * (TTestCond.VoltDips16A[seq].dLevel - 50) / 100.0;
 				double vB = dU / 2.0;
-				// Math.Atan gives a result only within ±90 degrees, so bunki is negative when
+				// Math.Atan gives a result only within ±90 degrees, so thetaDeg is negative when
 				// dLevel is below 50. For example, dLevel 0 gives vA = -dU·√3/2 and vB = dU/2, so
 				// theta = -60° and vC = dU.
 				double theta = Math.Atan(vA / vB);
-				double bunki = theta * 180.0 / Math.PI;
+				double thetaDeg = theta * 180.0 / Math.PI;
 				double vC = Math.Sqrt(vA * vA + vB * vB);
 
 				//==========ピークアップ用プログラム
@@ -383,9 +383,9 @@ namespace Talvabex
 						mTab[seq].prog[i].bOut = 1;
 
 						// For a UUV line dip, the start phase is pulled back by the angle shift.
-						// With bunki 0 and nS 0 the delay is 120 - 60.5 = 59.5, so the start phase
+						// With thetaDeg 0 and nS 0 the delay is 120 - 60.5 = 59.5, so the start phase
 						// is (0 + 360 - 59) % 360 = 301.
-						delayTime = 120.0 - (60 + bunki + 0.5);
+						delayTime = 120.0 - (60 + thetaDeg + 0.5);
                         mTab[seq].prog[i].bStartPhaseEnable = 1;
                         mTab[seq].prog[i].nStartPhase = (nS + 360 - (int)delayTime) % 360;
                         mTab[seq].prog[i].bStartPhasePriority = 1;
@@ -396,8 +396,8 @@ namespace Talvabex
                         mTab[seq].prog[i].nEndPhase = (int)nDelayTime2;
 
 						// The U-V angle is narrowed so the line voltage sits at the dipped level.
-						// It is 60 at bunki 0 and 0 at bunki -60, while V-W stays at 120.
-						mTab[seq].prog[i].nAngleAB = 60 + (int)(bunki + 0.5);
+						// It is 60 at thetaDeg 0 and 0 at thetaDeg -60, while V-W stays at 120.
+						mTab[seq].prog[i].nAngleAB = 60 + (int)(thetaDeg + 0.5);
 						mTab[seq].prog[i].nAngleAC = 120 + mTab[seq].prog[i].nAngleAB;
 						mTab[seq].prog[i].dLevelUa = vC;
 						mTab[seq].prog[i].dLevelUb = dU;
@@ -435,7 +435,7 @@ namespace Talvabex
 					{
 						// UVW and WUV overwrite only the angles and levels of the single dip step.
 						// Its start and end phases stay as set above.
-						mTab[seq].prog[i].nAngleAB = 180 - (int)(bunki + 0.5);
+						mTab[seq].prog[i].nAngleAB = 180 - (int)(thetaDeg + 0.5);
 						mTab[seq].prog[i].nAngleAC = 240;
 						mTab[seq].prog[i].dLevelUa = dU;
 						mTab[seq].prog[i].dLevelUb = vC;
@@ -444,7 +444,7 @@ namespace Talvabex
 					else if (TTestCond.VoltDips16A[seq].pMethod.bUca == true)	// WUV
 					{
 						mTab[seq].prog[i].nAngleAB = 120;
-						mTab[seq].prog[i].nAngleAC = 300 - (int)(bunki + 0.5);
+						mTab[seq].prog[i].nAngleAC = 300 - (int)(thetaDeg + 0.5);
 						mTab[seq].prog[i].dLevelUa = dU;
 						mTab[seq].prog[i].dLevelUb = dU;
 						mTab[seq].prog[i].dLevelUc = vC;

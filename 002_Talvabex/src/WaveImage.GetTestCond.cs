@@ -54,7 +54,7 @@ namespace Talvabex
 			mm.bEdit = false;
 			// When either of these flags is set, the dips and short-interruption tests use
 			// fixed-choice lists and tighter limits instead of free ranges.
-			bool bIEC01 = (mm.bDsiUsed || mm.bIt01Used);
+			bool bDsiIt01Used = (mm.bDsiUsed || mm.bIt01Used);
 
 			switch (std) {
 			case 0:			//IEC 1000-4-11 ***************
@@ -84,7 +84,7 @@ namespace Talvabex
 					return;
 
 				//Test Basic Conditon
-				if (bIEC01 == true)
+				if (bDsiIt01Used == true)
 					mm.chgProcComboValue (ref mm.TTestCond.dNomFreq [0], mm.comboBaseFreq, "{0:f2}", uni.infoChangeFreq, "50;60");	//f
 				else
 					mm.chgProcComboValue (ref mm.TTestCond.dNomFreq [0], mm.comboBaseFreq, "{0:f2}", uni.infoChangeFreq, 45, 65);	//f
@@ -123,7 +123,7 @@ namespace Talvabex
 
 					// In free mode the level may be 0–200 % and the duration 0.1–10000 cycles. The
 					// interval may run from one period up to UtMax.
-					if (bIEC01 == false) {
+					if (bDsiIt01Used == false) {
 						mm.chgProcComboValue (ref mm.TTestCond.VoltDips [i].dUT, mm.combo411DipsUT1, i, "{0:f1}", "UT [V rms]", 50, 152.5);	//UT
 						mm.chgProcComboValue (ref mm.TTestCond.VoltDips [i].dLevel, mm.combo411DipsLevel1, i, "{0:f1}", uni.Level, 0, 200);	//RedLevel
 						mm.chgProcComboValue (ref mm.TTestCond.VoltDips [i].nAngle, mm.combo411DipsAngle1, i, "{0:f0}", uni.ChageAngle, 0, 359);	//Angle
@@ -192,7 +192,7 @@ namespace Talvabex
 					if (mm.combo411ShortCycle1.Text == "")
 						return;
 
-					if (bIEC01 == false) {
+					if (bDsiIt01Used == false) {
 						mm.chgProcComboValue (ref mm.TTestCond.VoltDips [i].dUT, mm.combo411ShortUT1, i, "{0:f1}", "UT [V rms]", 50, 152.5);	//UT
 						mm.chgProcComboValue (ref mm.TTestCond.VoltDips [i].nAngle, mm.combo411ShortAngle1, i, "{0:f0}", uni.ChageAngle, 0, 359);	//Angle
                         mm.chgProcComboValue (ref mm.TTestCond.VoltDips [i].dDips, mm.combo411ShortCycle1, i, "{0:f1}", uni.DipsCycle, 0.1, 10000);	//Dips

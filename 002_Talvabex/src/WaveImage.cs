@@ -61,7 +61,7 @@ namespace Talvabex
             int i, j, k;
             // When wiring method 2 is selected, steps flagged for the line are marked, but the
             // checks below only evaluate the flag and draw them like any other step.
-            bool bNoLine = mm.gWiringMethod == 2;
+            bool threePhase = mm.gWiringMethod == 2;
             double dTime;
 
             // dPer, dPer2 and dPer3 hold segment lengths in cycles. dPosX holds the level in
@@ -137,7 +137,7 @@ namespace Talvabex
                     if (mm.aCheckSeq[i])
                     {
                         // Only the flag is evaluated here. The step is still drawn.
-                        if (bNoLine && mm.TTestCond.VoltDips[i].pMethod.bLine) { _ = 0; }   //通信ラインにて実施の場合だけ削除する場合は有り
+                        if (threePhase && mm.TTestCond.VoltDips[i].pMethod.bLine) { _ = 0; }   //通信ラインにて実施の場合だけ削除する場合は有り
 
                         // A position at the origin (within 1e-5) means this is the first drawn
                         // step. dPer and dPosX are then given a baseline of 1 cycle at 100 %.
@@ -775,7 +775,7 @@ namespace Talvabex
                 {
                     if (mm.aCheckSeq[i])
                     {
-                        if (bNoLine && mm.TTestCond.VoltDips16A[i].pMethod.bLine) { _ = 0; }   //通信ラインにて実施の場合だけ削除する場合は有り
+                        if (threePhase && mm.TTestCond.VoltDips16A[i].pMethod.bLine) { _ = 0; }   //通信ラインにて実施の場合だけ削除する場合は有り
 
                         if (dt.lastdPos.ax <= 0.00001 && dt.lastdPos.ay <= 0.00001)
                         {
