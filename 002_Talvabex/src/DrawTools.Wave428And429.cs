@@ -612,25 +612,25 @@ namespace Talvabex {
 			if(cond.nOption==1) // ソフトの場合
 				vLevel = 0;
 
-			double blackout_dcVolt = yGain *	1;
-			double correspondence_dcVolt = yGain *	vLevel;
+			double fullDcVolt = yGain *	1;
+			double reducedDcVolt = yGain *	vLevel;
 
-			double estimation_dcVolt = blackout_dcVolt;
+			double startDcVolt = fullDcVolt;
 			switch((int)part) {
 			case 0:
-				estimation_dcVolt = blackout_dcVolt;
+				startDcVolt = fullDcVolt;
 				break;
 			case 1:
-				estimation_dcVolt = blackout_dcVolt;
+				startDcVolt = fullDcVolt;
 				break;
 			case 2:
-				estimation_dcVolt = correspondence_dcVolt;
+				startDcVolt = reducedDcVolt;
 				break;
 			case 3:
-				estimation_dcVolt = correspondence_dcVolt;
+				startDcVolt = reducedDcVolt;
 				break;
 			case 4:
-				estimation_dcVolt = blackout_dcVolt;
+				startDcVolt = fullDcVolt;
 				break;
 			}
 
@@ -638,10 +638,10 @@ namespace Talvabex {
 			case 1:
 				// Per-sample level step over the ramp; the loop subtracts it times the running
 				// sample count, so part 1 falls to the reduced level and part 3 rises back.
-				vCyclesPerSeg = (blackout_dcVolt - correspondence_dcVolt) / cyclesDenom / 1024;
+				vCyclesPerSeg = (fullDcVolt - reducedDcVolt) / cyclesDenom / 1024;
 				break;
 			case 3:
-				vCyclesPerSeg = (correspondence_dcVolt - blackout_dcVolt) / cyclesDenom / 1024;
+				vCyclesPerSeg = (reducedDcVolt - fullDcVolt) / cyclesDenom / 1024;
 				break;
 			}
 
@@ -684,7 +684,7 @@ namespace Talvabex {
 						break;
 					}
 					cntSequence++;
-					yRolling = estimation_dcVolt;
+					yRolling = startDcVolt;
 					switch((int)part) {
 					case 1:
 						yRolling -= vCyclesPerSeg * cntSequence;

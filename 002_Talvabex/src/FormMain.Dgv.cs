@@ -630,7 +630,7 @@ namespace Talvabex
 			string[]		strItem;
 			int			nextMain;
 			int			nextSub;
-			string		jissei, rms, avr, maxv;
+			string		ut, level, duration, interval;
 			int			currMain, currSub;
 			string		testType;
 
@@ -639,10 +639,10 @@ namespace Talvabex
 			strItem = strList.Split(':');
 			nextMain = int.Parse( strItem[1], ci );			// Voltage
 			nextSub  = last.Loop;							// Loop
-			jissei = strItem[3];
-			rms = strItem[4];
-			avr = strItem[5];
-			maxv = strItem[6];
+			ut = strItem[3];
+			level = strItem[4];
+			duration = strItem[5];
+			interval = strItem[6];
 
 			currMain = 0;
 			currSub  = 0;
@@ -664,10 +664,10 @@ namespace Talvabex
 			gridResult[2, resultListCount].Value = nextMain.ToString( "f0", ci );
 			gridResult[3, resultListCount].Value = testType;
 
-			gridResult[4, resultListCount].Value = jissei;
-			gridResult[5, resultListCount].Value = rms;
-			gridResult[6, resultListCount].Value = avr;
-			gridResult[7, resultListCount].Value = maxv;
+			gridResult[4, resultListCount].Value = ut;
+			gridResult[5, resultListCount].Value = level;
+			gridResult[6, resultListCount].Value = duration;
+			gridResult[7, resultListCount].Value = interval;
 		}
 #endregion ResultDisp417
 #region ResultDisp427

@@ -861,17 +861,17 @@ public partial class FormMain : Form
 
         // The line or phase mode comes from the selected sequence tab. bLine true shows the
         // line-to-line choices; false shows the per-phase check boxes.
-        bool bManual = TTestCond.VoltDips[index].pMethod.bLine;
-        bool bBiu = !bManual;
+        bool bLine = TTestCond.VoltDips[index].pMethod.bLine;
+        bool bPhase = !bLine;
 
-        check411PhaseSelectUa.Visible = bBiu;
-        check411PhaseSelectUb.Visible = bBiu;
-        check411PhaseSelectUc.Visible = bBiu;
+        check411PhaseSelectUa.Visible = bPhase;
+        check411PhaseSelectUb.Visible = bPhase;
+        check411PhaseSelectUc.Visible = bPhase;
 
-        panel411LineVoltSelect.Visible = bManual;
-        radio411PhaseSelectUab.Visible = bManual;
-        radio411PhaseSelectUbc.Visible = bManual;
-        radio411PhaseSelectUca.Visible = bManual;
+        panel411LineVoltSelect.Visible = bLine;
+        radio411PhaseSelectUab.Visible = bLine;
+        radio411PhaseSelectUbc.Visible = bLine;
+        radio411PhaseSelectUca.Visible = bLine;
 
         if (bLoad)          //bLoad ? → ロードか設定後か
         {
@@ -885,7 +885,7 @@ public partial class FormMain : Form
             {
                 for (int step = 0; step < 10; step++)
                 {
-                    TTestCond.VoltDips[step].pMethod.bLine = bManual; 
+                    TTestCond.VoltDips[step].pMethod.bLine = bLine; 
                 }
             }
         }
@@ -901,22 +901,22 @@ public partial class FormMain : Form
     {
         int index = this.tabSeq.SelectedIndex;
 
-        bool bManual = TTestCond.VoltDips16A[index].pMethod.bLine;
-        bool bBiu = !bManual;
+        bool bLine = TTestCond.VoltDips16A[index].pMethod.bLine;
+        bool bPhase = !bLine;
 
-        check434PhaseSelectUa.Visible = bBiu;
-        check434PhaseSelectUb.Visible = bBiu;
-        check434PhaseSelectUc.Visible = bBiu;
+        check434PhaseSelectUa.Visible = bPhase;
+        check434PhaseSelectUb.Visible = bPhase;
+        check434PhaseSelectUc.Visible = bPhase;
 
-        panel434LineVoltSelect.Visible = bManual;
-        radio434PhaseSelectUab.Visible = bManual;
-        radio434PhaseSelectUbc.Visible = bManual;
-        radio434PhaseSelectUca.Visible = bManual;
+        panel434LineVoltSelect.Visible = bLine;
+        radio434PhaseSelectUab.Visible = bLine;
+        radio434PhaseSelectUbc.Visible = bLine;
+        radio434PhaseSelectUca.Visible = bLine;
 
         // Unlike 411, this always copies the mode to all 10 steps, even while loading.
         for (int step = 0; step < 10; step++)
         {
-            TTestCond.VoltDips16A[step].pMethod.bLine = bManual;
+            TTestCond.VoltDips16A[step].pMethod.bLine = bLine;
         }
 
         this.enableControl();           // Form02.cs
