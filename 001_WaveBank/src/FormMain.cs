@@ -2122,13 +2122,13 @@ namespace WaveBank
         }
 
         // ----- 波形データの描画 ------------
-        public void drawWaveData(PaintEventArgs pe, int sou)
+        public void drawWaveData(PaintEventArgs pe, int phase)
         {
             wavePen = new Pen(Color.Blue, 2f);
             wavePen.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
 
             DataGridView g = gridBankDataUa;
-            switch (sou)
+            switch (phase)
             {
                 case U: g = gridBankDataUa; break;
                 case V: g = gridBankDataUb; break;
@@ -2140,30 +2140,30 @@ namespace WaveBank
             {
                 // Drawing stops at the first empty sample, so a waveform is only the leading run
                 // of valid points; gaps end the trace.
-                if (bankData[sou, i] < -8192) return;
+                if (bankData[phase, i] < -8192) return;
 
                 if (i > 0)
                 {
                     // Adding 8191 shifts the signed sample into the 0..wyMax span that axisConvert
                     // expects; -8192 lands just below the bottom edge.
-                    waveLineTo(pe, wavePen, i, bankData[sou, i] + 8191.0);
+                    waveLineTo(pe, wavePen, i, bankData[phase, i] + 8191.0);
                 }
                 else
                 {
-                    waveMoveTo(pe, wavePen, i, bankData[sou, i] + 8191.0);
+                    waveMoveTo(pe, wavePen, i, bankData[phase, i] + 8191.0);
                 }
             }
         }
 
         // ----- gridで選択中の行にカーソル線を描画 ------------
-        public void drawCursorLine(PaintEventArgs pe, int sou)
+        public void drawCursorLine(PaintEventArgs pe, int phase)
         {
             cursorPen = new Pen(Color.Aqua, 1f);
             cursorPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
 
             DataGridView g = gridBankDataUa;
             int nRow = 0;
-            switch (sou)
+            switch (phase)
             {
                 case U: g = gridBankDataUa; break;
                 case V: g = gridBankDataUb; break;
@@ -2176,7 +2176,7 @@ namespace WaveBank
             }
 
             // No cursor line is drawn on an empty sample; with no selected row nRow stays 0.
-            if (bankData[sou, nRow] >= -8192)
+            if (bankData[phase, nRow] >= -8192)
             {
                 waveLine(pe, cursorPen, nRow, 0, nRow, wyMax);
             }

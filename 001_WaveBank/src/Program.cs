@@ -11,20 +11,20 @@ namespace WaveBank
         [STAThread]
         static void Main()
         {
-            System.Diagnostics.Process kuro    = System.Diagnostics.Process.GetCurrentProcess();
+            System.Diagnostics.Process currentProcess = System.Diagnostics.Process.GetCurrentProcess();
             // The result includes this process, so a count above 1 means another copy is running.
-            System.Diagnostics.Process[] tasks = System.Diagnostics.Process.GetProcessesByName(kuro.ProcessName);
+            System.Diagnostics.Process[] copies = System.Diagnostics.Process.GetProcessesByName(currentProcess.ProcessName);
             // This is checked only if no second copy is found. If both are running, pattern 1 is
             // shown.
-            System.Diagnostics.Process[] tasks2 = System.Diagnostics.Process.GetProcessesByName("Talvabex");
+            System.Diagnostics.Process[] talvabexProcesses = System.Diagnostics.Process.GetProcessesByName("Talvabex");
 
-            if (tasks.Length > 1)
+            if (copies.Length > 1)
             {
                 System.Windows.Forms.Application.Run(new FormMultiInstance(1) );
                 // Returning here means the main form never opens.
                 return;
             }
-            else if (tasks2.Length > 0)
+            else if (talvabexProcesses.Length > 0)
             {
                 System.Windows.Forms.Application.Run(new FormMultiInstance(2));
                 return;
