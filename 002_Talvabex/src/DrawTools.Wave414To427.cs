@@ -426,14 +426,14 @@ namespace Talvabex
 			double dd;
 			double yyy;
 			double rr;
-			double kakkoWork;
+			double sinValue;
 			for (var i = 0; i < source.Length; i++)
 			{
 				dd = i * 360.0 / 1024.0;
 				rr = dd * Math.PI / 180.0;
-				kakkoWork = Math.Sin(rr)*range;
+				sinValue = Math.Sin(rr)*range;
 				// A negative full-wave rectified sine, zero at index 0, so xBase equals yBase.
-				source[i] = Math.Abs(kakkoWork)*(-1);
+				source[i] = Math.Abs(sinValue)*(-1);
 			}
 			if (upMode)
 			{

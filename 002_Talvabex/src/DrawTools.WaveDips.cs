@@ -112,10 +112,10 @@ namespace Talvabex
                 bool ba = false;
                 bool bb = false;
                 bool bc = false;
-                bool bZMRX = false;
+                bool bLineDip = false;
                 if (b3ph3w)
                 {
-                    bZMRX = (pm.bLine);
+                    bLineDip = (pm.bLine);
 
                     // Line-to-line mode uses the A-B, B-C and C-A selections. Otherwise the
                     // per-phase selections apply. The All option falls to the per-phase branch,
@@ -321,7 +321,7 @@ namespace Talvabex
                 int nss2 = 1024 / 3 + stOfs;
                 // The line-to-line tables already include the phase shift, so all three phases
                 // read from the same index.
-                if (bZMRX)
+                if (bLineDip)
                 {
                     nss = stOfs;
                     nss1 = stOfs;
@@ -343,7 +343,7 @@ namespace Talvabex
                     }
 
                     double ya;
-                    if (bZMRX)
+                    if (bLineDip)
                     {
                         //線間波形
                         ya = d1024ZeroR[m] + addy;
@@ -405,7 +405,7 @@ namespace Talvabex
 
 
                     double ya;
-                    if (bZMRX)
+                    if (bLineDip)
                     {
                         //線間波形
                         ya = d1024ZeroS[m] + addy;
@@ -455,7 +455,7 @@ namespace Talvabex
                     }
 
                     double ya;
-                    if (bZMRX)
+                    if (bLineDip)
                     {
                         //線間波形
                         ya = d1024ZeroT[m] + addy;
@@ -506,7 +506,7 @@ namespace Talvabex
                 nss = angle * 1024 / 360;
                 nss1 = nss + 1024 * 2 / 3;
                 nss2 = nss + 1024 / 3;
-                if (bZMRX)
+                if (bLineDip)
                 {
                     nss = angle * 1024 / 360;
                     nss1 = nss;
@@ -578,7 +578,7 @@ namespace Talvabex
                         // In line-to-line mode a selected pair is drawn dropped. When this pair is
                         // not selected but the next pair (R→B, S→C, T→A) is, the corrected wave is
                         // drawn. Otherwise the normal line value is drawn.
-                        if (bZMRX)
+                        if (bLineDip)
                         {
                             if (ba)
                             {
@@ -667,7 +667,7 @@ namespace Talvabex
                         }
 
                         double ya;
-                        if (bZMRX)
+                        if (bLineDip)
                         {
                             if (bb)
                             {
@@ -755,7 +755,7 @@ namespace Talvabex
                         }
 
                         double ya;
-                        if (bZMRX)
+                        if (bLineDip)
                         {
                             if (bc)
                             {

@@ -1024,9 +1024,9 @@ namespace Talvabex
 			this.splitWave.Panel1.AutoScroll = true;
 		}
 
-		internal void setRepeatNumDelegate(int roopCnt)
+		internal void setRepeatNumDelegate(int loopCount)
 		{
-			this.labelMonRepeatAllNum.Text = roopCnt.ToString();
+			this.labelMonRepeatAllNum.Text = loopCount.ToString();
 		}
 		public void showWaveProgress()
 		{

@@ -631,12 +631,12 @@ namespace Talvabex
                 return answer;
             }
         }
-        public DialogResult chgValDialog(string msg, double dBefor, double dAfter, int effKeta)
+        public DialogResult chgValDialog(string msg, double dBefor, double dAfter, int decimals)
         {
-            // effKeta is the number of decimals in a fixed-point format. Example: 2 turns 1.5 into
+            // decimals is the number of decimal places in a fixed-point format. Example: 2 turns 1.5 into
             // "1.50". Invariant culture keeps "." as the separator so the string overload can
             // parse it back.
-            string str = "f" + effKeta.ToString();
+            string str = "f" + decimals.ToString();
             string befor = dBefor.ToString(str, invCulture);
             string after = dAfter.ToString(str, invCulture);
             return this.chgValDialog(msg, befor, after);

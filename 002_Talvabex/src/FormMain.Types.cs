@@ -424,7 +424,7 @@ namespace Talvabex
 		}
 
 		private delegate void Delegate1();
-		private delegate void Delegate2(int roopCnt);
+		private delegate void Delegate2(int loopCount);
 		private delegate void dlgBankSend(string str);
 
 		public enum LargeBtnType

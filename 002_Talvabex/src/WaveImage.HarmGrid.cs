@@ -476,8 +476,8 @@ namespace Talvabex {
         public DialogResult chgValDialog(string msg, string befor, string after) {
             return mm.chgValDialog(msg, befor, after);
         }
-        public DialogResult chgValDialog(string msg, double dBefor, double dAfter, int effKeta) {
-            return mm.chgValDialog(msg, dBefor, dAfter, effKeta);
+        public DialogResult chgValDialog(string msg, double dBefor, double dAfter, int decimals) {
+            return mm.chgValDialog(msg, dBefor, dAfter, decimals);
         }
     }
 }
