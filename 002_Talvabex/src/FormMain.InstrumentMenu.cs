@@ -56,26 +56,26 @@ namespace Talvabex
 				Thread.Sleep(10);
 				// getCheckSeq returns how many sequence tabs are ticked. Zero or less means
 				// nothing to run.
-				int num = this.getCheckSeq();
-				if (num < 1)
+				int checkedSeqCount = this.getCheckSeq();
+				if (checkedSeqCount < 1)
 				{
 					text = uni.warnChooseSeqTabs + "     ";
-					using (FormDialog formDialog = new FormDialog("Warning", text, 0, this.getCenter()))
+					using (FormDialog dialog = new FormDialog("Warning", text, 0, this.getCenter()))
 					{
-						formDialog.ShowDialog();
+						dialog.ShowDialog();
 					}
 					this.showPreview();
 					return;
 				}
-				string text2 = "";
+				string firstResultItem = "";
 				// Column 3 of the first result row stands for existing results. The save prompt is
 				// offered only when that cell holds text, the results are unsaved, and the option
 				// to show the message is on.
 				if (this.gridResult[3, 0].Value != null)
 				{
-					text2 = this.gridResult[3, 0].Value.ToString();
+					firstResultItem = this.gridResult[3, 0].Value.ToString();
 				}
-				if (!this.bSavedResult && this.dispOption.bResultFileShowMsg && text2.Length > 0)
+				if (!this.bSavedResult && this.dispOption.bResultFileShowMsg && firstResultItem.Length > 0)
 				{
 					using (this.dlg = new FormDialog("Question", uni.quesSaveResultFile, 2, this.getCenter()))
 					{
@@ -88,17 +88,17 @@ namespace Talvabex
 						}
 					}
 				}
-				double num2 = 0.0;
-				int num3;
-				// chkVolt returns true when a voltage is out of range. num3 below zero means the
+				double overVolt = 0.0;
+				int overSeq;
+				// chkVolt returns true when a voltage is out of range. overSeq below zero means the
 				// nominal voltage of the chosen test is at fault, and the label follows the
-				// selected test button (the last checked one wins). Otherwise num3 is the
+				// selected test button (the last checked one wins). Otherwise overSeq is the
 				// zero-based sequence index, so it is shown plus one, e.g. index 2 becomes
-				// "sequence 3". num2 is the offending voltage, shown with one decimal.
-				bool flag = this.chkVolt(ref num2, out num3);
-				if (flag)
+				// "sequence 3". overVolt is the offending voltage, shown with one decimal.
+				bool voltOver = this.chkVolt(ref overVolt, out overSeq);
+				if (voltOver)
 				{
-					if (num3 < 0)
+					if (overSeq < 0)
 					{
 						string arg = "U";
 						if (this.LargeBtn413.Checked)
@@ -117,30 +117,30 @@ namespace Talvabex
 						{
 							arg = "UT";
 						}
-						text = string.Format(uni.warnNomiVoltOver, "\r\n\t", arg, num2.ToString("f1"));
+						text = string.Format(uni.warnNomiVoltOver, "\r\n\t", arg, overVolt.ToString("f1"));
 					}
 					else
 					{
-						text = string.Format(uni.warnSeqVoltOver, "\r\n\t", num3 + 1, num2.ToString("f1"));
+						text = string.Format(uni.warnSeqVoltOver, "\r\n\t", overSeq + 1, overVolt.ToString("f1"));
 					}
-					using (FormDialog formDialog2 = new FormDialog("Warning", text, 0, this.getCenter()))
+					using (FormDialog dialog = new FormDialog("Warning", text, 0, this.getCenter()))
 					{
-						formDialog2.ShowDialog();
+						dialog.ShowDialog();
 					}
 					this.showPreview();
 					return;
 				}
 				text = "";
-				double num4 = 0.0;
-				// Same pattern for line voltage: num3 is a zero-based sequence index, shown plus
+				double overLineVolt = 0.0;
+				// Same pattern for line voltage: overSeq is a zero-based sequence index, shown plus
 				// one.
-				flag = this.chkLineVolt(ref num4, out num3);
-				if (flag)
+				voltOver = this.chkLineVolt(ref overLineVolt, out overSeq);
+				if (voltOver)
 				{
-					text = string.Format(uni.warnLineVoltage, "\r\n\t", num3 + 1, num4.ToString("f1"));
-					using (FormDialog formDialog3 = new FormDialog("Warning", text, 0, this.getCenter()))
+					text = string.Format(uni.warnLineVoltage, "\r\n\t", overSeq + 1, overLineVolt.ToString("f1"));
+					using (FormDialog dialog = new FormDialog("Warning", text, 0, this.getCenter()))
 					{
-						formDialog3.ShowDialog();
+						dialog.ShowDialog();
 					}
 					this.showPreview();
 					return;
@@ -151,9 +151,9 @@ namespace Talvabex
 					text = "";
 					if (this.chkRange411(ref nSeq, ref text))
 					{
-						using (FormDialog formDialog4 = new FormDialog("Warning", text, 0, this.getCenter()))
+						using (FormDialog dialog = new FormDialog("Warning", text, 0, this.getCenter()))
 						{
-							formDialog4.ShowDialog();
+							dialog.ShowDialog();
 						}
 						this.enableControl();
 						this.showPreview();
@@ -163,10 +163,10 @@ namespace Talvabex
 				// The coupling mode is read from the source once here and reused below for the
 				// AC/DC/ACDC mode checks. Any reply other than "AC", "DC" or "ACDC" passes the
 				// mode checks without a warning.
-				string text3 = this.io.sWrPcr("OUTP:COUP?");
+				string coupling = this.io.sWrPcr("OUTP:COUP?");
 				// In AC coupling with output off, output impedance is set to 0 and sensing mode is
 				// turned off before the run.
-				if (text3 == "AC" && !this.bOut)
+				if (coupling == "AC" && !this.bOut)
 				{
 					this.io.wtPcr("OUTP:IMP 0");
 					this.io.wtPcr("SYST:CONF:SENS:MODE OFF");
@@ -179,21 +179,21 @@ namespace Talvabex
 					if (!this.bSimulation && !this.bOut)
 					{
 						text = string.Format(uni.infoTurnOnOutput, "\r\n");
-						using (FormDialog formDialog5 = new FormDialog("Info", text, 1, this.getCenter()))
+						using (FormDialog dialog = new FormDialog("Info", text, 1, this.getCenter()))
 						{
-							DialogResult dialogResult2 = formDialog5.ShowDialog();
-							if (dialogResult2 == DialogResult.OK)
+							DialogResult dialogResult = dialog.ShowDialog();
+							if (dialogResult == DialogResult.OK)
 							{
 								if (this.getCheckSeq() < 1)
 								{
 									this.showPreview();
 								}
-								bool flag3 = this.OutpTurnOn();
-								if (flag3)
+								bool outputRefused = this.OutpTurnOn();
+								if (outputRefused)
 								{
 									this.showPreview();
 								}
-								if (flag3)
+								if (outputRefused)
 								{
 									return;
 								}
@@ -216,26 +216,26 @@ namespace Talvabex
 				if (this.pcrAlm > 0)
 				{
 					this.bOut = false;
-					using (FormDialog formDialog6 = new FormDialog("Error", uni.errPcrAlarm, 0, this.getCenter()))
+					using (FormDialog dialog = new FormDialog("Error", uni.errPcrAlarm, 0, this.getCenter()))
 					{
-						formDialog6.ShowDialog();
+						dialog.ShowDialog();
 					}
 					this.enableControl();
 					return;
 				}
-				bool flag4 = text3 == "AC";
-				bool flag5 = text3 == "DC";
-				bool flag6 = text3 == "ACDC";
+				bool isAC = coupling == "AC";
+				bool isDC = coupling == "DC";
+				bool isAC_DC = coupling == "ACDC";
 				// In DC coupling, AC-only tests and the ACDC-only test (417) are refused. In AC
 				// coupling, tests 417 and the DC-only test (429) are refused.
-				if (flag5)
+				if (isDC)
 				{
 					if (this.LargeBtn411.Checked || this.LargeBtn413.Checked || this.LargeBtn414.Checked || this.LargeBtn427.Checked || this.LargeBtn428.Checked || this.LargeBtn434.Checked)
 					{
 						text = uni.warnMustAcMode + "     ";
-						using (FormDialog formDialog7 = new FormDialog("Warning", text, 0, this.getCenter()))
+						using (FormDialog dialog = new FormDialog("Warning", text, 0, this.getCenter()))
 						{
-							formDialog7.ShowDialog();
+							dialog.ShowDialog();
 						}
 						this.enableControl();
 						this.showPreview();
@@ -244,23 +244,23 @@ namespace Talvabex
 					if (this.LargeBtn417.Checked)
 					{
 						text = uni.warnMustAcDcMode + "     ";
-						using (FormDialog formDialog8 = new FormDialog("Warning", text, 0, this.getCenter()))
+						using (FormDialog dialog = new FormDialog("Warning", text, 0, this.getCenter()))
 						{
-							formDialog8.ShowDialog();
+							dialog.ShowDialog();
 						}
 						this.enableControl();
 						this.showPreview();
 						return;
 					}
 				}
-				else if (flag4)
+				else if (isAC)
 				{
 					if (this.LargeBtn417.Checked)
 					{
 						text = uni.warnMustAcDcMode + "     ";
-						using (FormDialog formDialog9 = new FormDialog("Warning", text, 0, this.getCenter()))
+						using (FormDialog dialog = new FormDialog("Warning", text, 0, this.getCenter()))
 						{
-							formDialog9.ShowDialog();
+							dialog.ShowDialog();
 						}
 						this.enableControl();
 						this.showPreview();
@@ -269,9 +269,9 @@ namespace Talvabex
 					if (this.LargeBtn429.Checked)
 					{
 						text = uni.warnMustDcMode + "     ";
-						using (FormDialog formDialog10 = new FormDialog("Warning", text, 0, this.getCenter()))
+						using (FormDialog dialog = new FormDialog("Warning", text, 0, this.getCenter()))
 						{
-							formDialog10.ShowDialog();
+							dialog.ShowDialog();
 						}
 						this.enableControl();
 						this.showPreview();
@@ -280,12 +280,12 @@ namespace Talvabex
 				}
 				// Phase-angle control of output on/off is disabled for AC and ACDC coupling before
 				// running.
-				if (flag4 || flag6)
+				if (isAC || isAC_DC)
 				{
 					this.io.wtPcr("OUTP:PHAS:ON 0");
 				}
 				bool bSeq = false;
-				int num5 = -1;
+				int noPhaseSeq = -1;
 				// With triangle (delta) wiring, each ticked dip sequence not using option 1 must
 				// pick at least one phase. In line mode that means Uab, Ubc or Uca; otherwise Ua,
 				// Ub or Uc. The first sequence breaking this is reported one-based. The fixed
@@ -305,13 +305,13 @@ namespace Talvabex
 										continue;
 									}
 									bSeq = true;
-									num5 = i + 1;
+									noPhaseSeq = i + 1;
 									break;
 								}
 								if (!TTestCond.VoltDips[i].pMethod.bUa && !TTestCond.VoltDips[i].pMethod.bUb && !TTestCond.VoltDips[i].pMethod.bUc)
 								{
 									bSeq = true;
-									num5 = i + 1;
+									noPhaseSeq = i + 1;
 									break;
 								}
 							}
@@ -330,13 +330,13 @@ namespace Talvabex
 										continue;
 									}
 									bSeq = true;
-									num5 = i + 1;
+									noPhaseSeq = i + 1;
 									break;
 								}
 								if (!TTestCond.VoltDips16A[i].pMethod.bUa && !TTestCond.VoltDips16A[i].pMethod.bUb && !TTestCond.VoltDips16A[i].pMethod.bUc)
 								{
 									bSeq = true;
-									num5 = i + 1;
+									noPhaseSeq = i + 1;
 									break;
 								}
 							}
@@ -345,10 +345,10 @@ namespace Talvabex
 				}
 				if (bSeq)
 				{
-					text = string.Format(uni.warnCheckAnyPhase, num5) + "     ";
-					using (FormDialog formDialog11 = new FormDialog("Warning", text, 0, this.getCenter()))
+					text = string.Format(uni.warnCheckAnyPhase, noPhaseSeq) + "     ";
+					using (FormDialog dialog = new FormDialog("Warning", text, 0, this.getCenter()))
 					{
-						formDialog11.ShowDialog();
+						dialog.ShowDialog();
 					}
 					this.showPreview();
 					return;
@@ -356,10 +356,10 @@ namespace Talvabex
 				if (this.dispOption.bWarnTestStart)
 				{
 					text = uni.warnSeqStart;
-					using (FormDialog formDialog12 = new FormDialog("Warning", text, 1, this.getCenter()))
+					using (FormDialog dialog = new FormDialog("Warning", text, 1, this.getCenter()))
 					{
-						DialogResult dialogResult3 = formDialog12.ShowDialog();
-						if (dialogResult3 == DialogResult.Cancel)
+						DialogResult dialogResult = dialog.ShowDialog();
+						if (dialogResult == DialogResult.Cancel)
 						{
 							this.showPreview();
 							return;
@@ -370,9 +370,9 @@ namespace Talvabex
 				// makes the later bSimulation branch unreachable.
 				if (this.bSimulation)
 				{
-					using (FormDialog formDialog13 = new FormDialog("Warning", uni.warnSimulation, 0, this.getCenter()))
+					using (FormDialog dialog = new FormDialog("Warning", uni.warnSimulation, 0, this.getCenter()))
 					{
-						formDialog13.ShowDialog();
+						dialog.ShowDialog();
 					}
 					return;
 				}
@@ -420,10 +420,10 @@ namespace Talvabex
 				// The state is set to Changing, then the 600 ms pause gives the source time before
 				// the first settings are written.
 				Thread.Sleep(600);
-				bool flag7 = this.setVolt(this.getFirstVoltage());
+				bool voltRefused = this.setVolt(this.getFirstVoltage());
 				// setVolt returning true stops the run through the Stop button, yet frequency is
 				// still set and the worker still started below.
-				if (flag7)
+				if (voltRefused)
 				{
 					this.toolButtonStop.PerformClick();
 				}
@@ -448,9 +448,9 @@ namespace Talvabex
 					this.bSend = false;
 					this.showPreview();
 				}
-				using (FormDialog formDialog14 = new FormDialog("Error", ex.Message, 0, this.getCenter()))
+				using (FormDialog dialog = new FormDialog("Error", ex.Message, 0, this.getCenter()))
 				{
-					formDialog14.ShowDialog();
+					dialog.ShowDialog();
 				}
 				this.enableControl();
 			}
