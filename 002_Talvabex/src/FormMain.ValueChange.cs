@@ -20,19 +20,19 @@ namespace Talvabex
 		public void chgProcGridValue(ref double dBefor, DataGridViewCell cAfter, int row, string sFormat, string sItem, double min, double max)
 		{
 			CultureInfo cultureInfo = CultureInfo.CurrentCulture;
-			string text = string.Format(sFormat, dBefor);
+			string oldText = string.Format(sFormat, dBefor);
 			try
 			{
-				string text2 = cAfter.Value.ToString();
+				string newText = cAfter.Value.ToString();
 				// Strips the literal "/f" text from the cell before parsing with the current
 				// culture.
-				text2 = text2.Replace("/f", "");
-				string sval = string.Format(sFormat, double.Parse(text2, cultureInfo));
-				string text3 = "";
+				newText = newText.Replace("/f", "");
+				string sval = string.Format(sFormat, double.Parse(newText, cultureInfo));
+				string message = "";
 				// Makes the row 1-based for the messages. Rows 1 to 3 get their own ordinal
 				// wording and every row from 4 up shares one wording.
 				row++;
-				if (compValue(text, sval))
+				if (compValue(oldText, sval))
 				{
 					// bShowChgDialogGrid acts as a latch. Once it is set, later change events skip
 					// validation and the dialog, but bEdit is still set.
@@ -42,27 +42,27 @@ namespace Talvabex
 						// formatted text, which rounds it to sFormat precision.
 						if (chkOverRange(sval, min, max, sFormat))
 						{
-							dBefor = double.Parse(text, cultureInfo);
+							dBefor = double.Parse(oldText, cultureInfo);
 						}
 						else if (dispOption.bChgValSeqTab)
 						{
 							if (row == 1)
 							{
-								text3 = string.Format(uni.infoChange1stRow, row, sItem);
+								message = string.Format(uni.infoChange1stRow, row, sItem);
 							}
 							if (row == 2)
 							{
-								text3 = string.Format(uni.infoChange2ndRow, row, sItem);
+								message = string.Format(uni.infoChange2ndRow, row, sItem);
 							}
 							if (row == 3)
 							{
-								text3 = string.Format(uni.infoChange3rdRow, row, sItem);
+								message = string.Format(uni.infoChange3rdRow, row, sItem);
 							}
 							if (row >= 4)
 							{
-								text3 = string.Format(uni.infoChangeXthRow, row, sItem);
+								message = string.Format(uni.infoChangeXthRow, row, sItem);
 							}
-							if (chgValDialog(text3, text, sval) == DialogResult.OK)
+							if (chgValDialog(message, oldText, sval) == DialogResult.OK)
 							{
 								dBefor = utl.CellToDbl(cAfter, dBefor);
 							}
@@ -78,7 +78,7 @@ namespace Talvabex
 			}
 			catch
 			{
-				dBefor = double.Parse(text, cultureInfo);
+				dBefor = double.Parse(oldText, cultureInfo);
 				bEdit = true;
 			}
 		}
@@ -91,41 +91,41 @@ namespace Talvabex
 		public void chgProcGridValue(ref int nBefor, DataGridViewCell cAfter, int row, string sFormat, string sItem, int min, int max)
 		{
 			CultureInfo cultureInfo = CultureInfo.CurrentCulture;
-			string text = string.Format(sFormat, nBefor);
+			string oldText = string.Format(sFormat, nBefor);
 			try
 			{
-				string text2 = cAfter.Value.ToString();
-				text2 = text2.Replace("/f", "");
-				string sval = string.Format(sFormat, double.Parse(text2, cultureInfo));
-				string text3 = "";
+				string newText = cAfter.Value.ToString();
+				newText = newText.Replace("/f", "");
+				string sval = string.Format(sFormat, double.Parse(newText, cultureInfo));
+				string message = "";
 				row++;
-				if (compValue(text, sval))
+				if (compValue(oldText, sval))
 				{
 					if (!wi.bShowChgDialogGrid)
 					{
 						if (chkOverRange(sval, min, max, sFormat))
 						{
-							nBefor = int.Parse(text, cultureInfo);
+							nBefor = int.Parse(oldText, cultureInfo);
 						}
 						else if (dispOption.bChgValSeqTab)
 						{
 							if (row == 1)
 							{
-								text3 = string.Format(uni.infoChange1stRow, row, sItem);
+								message = string.Format(uni.infoChange1stRow, row, sItem);
 							}
 							if (row == 2)
 							{
-								text3 = string.Format(uni.infoChange2ndRow, row, sItem);
+								message = string.Format(uni.infoChange2ndRow, row, sItem);
 							}
 							if (row == 3)
 							{
-								text3 = string.Format(uni.infoChange3rdRow, row, sItem);
+								message = string.Format(uni.infoChange3rdRow, row, sItem);
 							}
 							if (row >= 4)
 							{
-								text3 = string.Format(uni.infoChangeXthRow, row, sItem);
+								message = string.Format(uni.infoChangeXthRow, row, sItem);
 							}
-							if (chgValDialog(text3, text, sval) == DialogResult.OK)
+							if (chgValDialog(message, oldText, sval) == DialogResult.OK)
 							{
 								nBefor = utl.CellToInt(cAfter, nBefor);
 							}
@@ -142,7 +142,7 @@ namespace Talvabex
 			}
 			catch
 			{
-				nBefor = int.Parse(text, cultureInfo);
+				nBefor = int.Parse(oldText, cultureInfo);
 				bEdit = true;
 			}
 		}
@@ -156,15 +156,15 @@ namespace Talvabex
 			CultureInfo cultureInfo = CultureInfo.CurrentCulture;
 			try
 			{
-				string text = string.Format(sFormat, dBefor);
-				string text2 = string.Format(sFormat, double.Parse(cAfter.Text, cultureInfo));
+				string oldText = string.Format(sFormat, dBefor);
+				string newText = string.Format(sFormat, double.Parse(cAfter.Text, cultureInfo));
 				string sval = "";
-				if (compValue(text, text2))
+				if (compValue(oldText, newText))
 				{
 					max = shiftMaxValue(min, max);
-					if (chkOverRange(text2, min, max, sFormat))
+					if (chkOverRange(newText, min, max, sFormat))
 					{
-						dBefor = double.Parse(text, cultureInfo);
+						dBefor = double.Parse(oldText, cultureInfo);
 						// Gives focus back to the combo so the rejected entry can be corrected
 						// right away.
 						cAfter.Select();
@@ -174,7 +174,7 @@ namespace Talvabex
 						if (dispOption.bChgValAffectOutput)
 						{
 							sval = sItem;
-							if (chgValDialog(sval, text, text2) == DialogResult.OK)
+							if (chgValDialog(sval, oldText, newText) == DialogResult.OK)
 							{
 								dBefor = utl.CmbToDbl(cAfter, dBefor);
 							}
@@ -202,33 +202,33 @@ namespace Talvabex
 			CultureInfo cultureInfo = CultureInfo.CurrentCulture;
 			try
 			{
-				string text = string.Format(sFormat, nBefor);
-				string text2 = string.Format(sFormat, double.Parse(cAfter.Text, cultureInfo));
-				string text3 = "";
-				bool flag = false;
-				if (compValue(text, text2))
+				string oldText = string.Format(sFormat, nBefor);
+				string newText = string.Format(sFormat, double.Parse(cAfter.Text, cultureInfo));
+				string message = "";
+				bool confirm = false;
+				if (compValue(oldText, newText))
 				{
-					if (chkOverRange(text2, min, max, sFormat))
+					if (chkOverRange(newText, min, max, sFormat))
 					{
-						nBefor = int.Parse(text, cultureInfo);
+						nBefor = int.Parse(oldText, cultureInfo);
 						cAfter.Select();
 					}
 					else
 					{
 						if (sItem == uni.infoChgRepAll)
 						{
-							flag = dispOption.bChgValRepeatAll;
+							confirm = dispOption.bChgValRepeatAll;
 						}
 						else
 						{
-							flag = dispOption.bChgValAffectOutput;
+							confirm = dispOption.bChgValAffectOutput;
 						}
 						if (!wi.bShowChgDialogCombo)
 						{
-							if (flag)
+							if (confirm)
 							{
-								text3 = sItem;
-								if (chgValDialog(text3, text, text2) == DialogResult.OK)
+								message = sItem;
+								if (chgValDialog(message, oldText, newText) == DialogResult.OK)
 								{
 									nBefor = utl.CmbToInt(cAfter, nBefor);
 								}
@@ -256,18 +256,18 @@ namespace Talvabex
 			CultureInfo cultureInfo = CultureInfo.CurrentCulture;
 			try
 			{
-				string text = string.Format(sFormat, dBefor);
-				string text2 = string.Format(sFormat, double.Parse(cAfter.Text, cultureInfo));
-				string text3 = "";
+				string oldText = string.Format(sFormat, dBefor);
+				string newText = string.Format(sFormat, double.Parse(cAfter.Text, cultureInfo));
+				string message = "";
 				int selectedLargeBtn = getSelectedLargeBtn();
-				if (compValue(text, text2))
+				if (compValue(oldText, newText))
 				{
 					max = shiftMaxValue(min, max);
 					if (!wi.bShowChgDialogCombo)
 					{
-						if (chkOverRange(text2, min, max, sFormat))
+						if (chkOverRange(newText, min, max, sFormat))
 						{
-							dBefor = double.Parse(text, cultureInfo);
+							dBefor = double.Parse(oldText, cultureInfo);
 							cAfter.Select();
 						}
 						else
@@ -275,27 +275,27 @@ namespace Talvabex
 							// With the tester on button 0 and the connected model in use, a
 							// fractional Interval is truncated for options below 2. For example,
 							// 2.5 becomes 2, and a warning names the model first.
-							if (selectedLargeBtn == 0 && (bDsiUsed || bIt01Used) && (sItem == uni.Interval && TTestCond.VoltDips[seq].nOption < 2) && double.Parse(text2, cultureInfo) - (double)((int)double.Parse(text2, cultureInfo)) > 0.0)
+							if (selectedLargeBtn == 0 && (bDsiUsed || bIt01Used) && (sItem == uni.Interval && TTestCond.VoltDips[seq].nOption < 2) && double.Parse(newText, cultureInfo) - (double)((int)double.Parse(newText, cultureInfo)) > 0.0)
 							{
 								string modelName = "IT01-PCR-L";
 								if (bDsiUsed)
 								{
 									modelName = modelNameDsi;
 								}
-								text3 = string.Format(uni.warnRoundDown, modelName);
-								using (FormDialog formDialog = new FormDialog("Warning", text3, 0, getCenter()))
+								message = string.Format(uni.warnRoundDown, modelName);
+								using (FormDialog formDialog = new FormDialog("Warning", message, 0, getCenter()))
 								{
 									formDialog.ShowDialog();
 								}
 								// Truncation goes toward zero. The combo text is rewritten so that
 								// the value CmbToDbl reads back is the truncated one.
-								text2 = string.Format(sFormat, (int)double.Parse(text2, cultureInfo));
-								cAfter.Text = string.Format(sFormat, text2);
+								newText = string.Format(sFormat, (int)double.Parse(newText, cultureInfo));
+								cAfter.Text = string.Format(sFormat, newText);
 							}
 							if (dispOption.bChgValSeqTab)
 							{
-								text3 = string.Format(uni.infoChangeTabValue, seq + 1, sItem);
-								if (chgValDialog(text3, text, text2) == DialogResult.OK)
+								message = string.Format(uni.infoChangeTabValue, seq + 1, sItem);
+								if (chgValDialog(message, oldText, newText) == DialogResult.OK)
 								{
 									dBefor = utl.CmbToDbl(cAfter, dBefor);
 								}
@@ -320,25 +320,25 @@ namespace Talvabex
 			CultureInfo cultureInfo = CultureInfo.CurrentCulture;
 			try
 			{
-				string text = string.Format(sFormat, nBefor);
-				string text2 = string.Format(sFormat, double.Parse(cAfter.Text, cultureInfo));
-				string text3 = "";
+				string oldText = string.Format(sFormat, nBefor);
+				string newText = string.Format(sFormat, double.Parse(cAfter.Text, cultureInfo));
+				string message = "";
 				seq++;
-				if (compValue(text, text2))
+				if (compValue(oldText, newText))
 				{
 					if (!wi.bShowChgDialogCombo)
 					{
-						if (chkOverRange(text2, min, max, sFormat))
+						if (chkOverRange(newText, min, max, sFormat))
 						{
-							nBefor = int.Parse(text, cultureInfo);
+							nBefor = int.Parse(oldText, cultureInfo);
 							cAfter.Select();
 						}
 						else
 						{
 							if (dispOption.bChgValSeqTab)
 							{
-								text3 = string.Format(uni.infoChangeTabValue, seq, sItem);
-								if (chgValDialog(text3, text, text2) == DialogResult.OK)
+								message = string.Format(uni.infoChangeTabValue, seq, sItem);
+								if (chgValDialog(message, oldText, newText) == DialogResult.OK)
 								{
 									nBefor = utl.CmbToInt(cAfter, nBefor);
 								}
@@ -366,10 +366,10 @@ namespace Talvabex
 		{
 			try
 			{
-				string text = "";
-				string text2 = cAfter.Text;
+				string oldText = "";
+				string newText = cAfter.Text;
 				string sval = "";
-				if (!(text2 == uni.High) && !(text2 == uni.Low))
+				if (!(newText == uni.High) && !(newText == uni.Low))
 				{
 					return;
 				}
@@ -378,34 +378,34 @@ namespace Talvabex
 				// new selection.
 				if (nBefor == 0)
 				{
-					text = uni.High;
+					oldText = uni.High;
 				}
 				else
 				{
-					text = uni.Low;
+					oldText = uni.Low;
 				}
-				if (compValue(text, text2))
+				if (compValue(oldText, newText))
 				{
 					if (dispOption.bChgValSeqTab)
 					{
 						if (!wi.bShowChgDialogCombo)
 						{
 							sval = string.Format(uni.infoChangeTabValue, seq, sItem);
-							if (chgValDialog(sval, text, text2) == DialogResult.OK)
+							if (chgValDialog(sval, oldText, newText) == DialogResult.OK)
 							{
-								text = text2;
+								oldText = newText;
 							}
 							wi.bShowChgDialogCombo = true;
 						}
 					}
 					else if (!wi.bShowChgDialogCombo)
 					{
-						text = text2;
+						oldText = newText;
 						wi.bShowChgDialogCombo = true;
 					}
-					// If the dialog is cancelled, text still holds the old level, so the stored
+					// If the dialog is cancelled, oldText still holds the old level, so the stored
 					// code stays the same.
-					if (text == uni.High)
+					if (oldText == uni.High)
 					{
 						nBefor = 0;
 					}
@@ -423,7 +423,7 @@ namespace Talvabex
 
 		/// <summary>
 		/// Accepts only the discrete values listed in sVal, separated by semicolons, for example
-		/// "50;60". Values are compared after formatting with sFormat. The array holds three
+		/// "50;60". Values are compared after formatting with sFormat. allowedTexts holds three
 		/// entries, so sVal is expected to hold at most three values.
 		/// </summary>
 		public void chgProcComboValue(ref double dBefor, ComboBox cAfter, string sFormat, string sItem, string sVal)
@@ -431,46 +431,46 @@ namespace Talvabex
 			CultureInfo cultureInfo = CultureInfo.CurrentCulture;
 			try
 			{
-				string text = string.Format(sFormat, dBefor);
-				string text2 = string.Format(sFormat, double.Parse(cAfter.Text, cultureInfo));
-				string text3 = "";
-				bool flag = false;
-				string[] array = new string[]
+				string oldText = string.Format(sFormat, dBefor);
+				string newText = string.Format(sFormat, double.Parse(cAfter.Text, cultureInfo));
+				string message = "";
+				bool allowed = false;
+				string[] allowedTexts = new string[]
 				{
 					"",
 					"",
 					""
 				};
-				int num = 0;
-				if (compValue(text, text2))
+				int count = 0;
+				if (compValue(oldText, newText))
 				{
 					// If sVal has no semicolon, no validation runs and the value stays the same,
 					// but bEdit is still set.
 					if (sVal.Contains(";"))
 					{
-						string[] array2 = sVal.Split(new char[]
+						string[] values = sVal.Split(new char[]
 						{
 							';'
 						});
-						num = array2.Length;
-						for (int i = 0; i < num; i++)
+						count = values.Length;
+						for (int i = 0; i < count; i++)
 						{
-							array[i] = string.Format(sFormat, double.Parse(array2[i], cultureInfo));
+							allowedTexts[i] = string.Format(sFormat, double.Parse(values[i], cultureInfo));
 						}
-						for (int i = 0; i < num; i++)
+						for (int i = 0; i < count; i++)
 						{
-							if (text2 == array[i])
+							if (newText == allowedTexts[i])
 							{
-								flag = true;
+								allowed = true;
 								break;
 							}
 						}
-						if (flag)
+						if (allowed)
 						{
 							if (dispOption.bChgValAffectOutput)
 							{
-								text3 = string.Format(uni.infoChangeFreq, sItem);
-								if (chgValDialog(text3, text, text2) == DialogResult.OK)
+								message = string.Format(uni.infoChangeFreq, sItem);
+								if (chgValDialog(message, oldText, newText) == DialogResult.OK)
 								{
 									dBefor = double.Parse(cAfter.Text, cultureInfo);
 								}
@@ -483,7 +483,7 @@ namespace Talvabex
 						}
 						else
 						{
-							string[] array3 = new string[]
+							string[] messageParts = new string[]
 							{
 								"",
 								""
@@ -491,28 +491,28 @@ namespace Talvabex
 							// Builds the warning text. With three allowed values the first two are
 							// joined with a comma and the last is kept separate, for example "a,
 							// b" and "c".
-							if (num > 2)
+							if (count > 2)
 							{
-								array3[0] = string.Format(sFormat, array[0]) + ", ";
-								array3[0] += string.Format(sFormat, array[1]);
-								array3[1] = string.Format(sFormat, array[2]);
+								messageParts[0] = string.Format(sFormat, allowedTexts[0]) + ", ";
+								messageParts[0] += string.Format(sFormat, allowedTexts[1]);
+								messageParts[1] = string.Format(sFormat, allowedTexts[2]);
 							}
 							else
 							{
-								array3[0] = string.Format(sFormat, array[0]);
-								array3[1] = string.Format(sFormat, array[1]);
+								messageParts[0] = string.Format(sFormat, allowedTexts[0]);
+								messageParts[1] = string.Format(sFormat, allowedTexts[1]);
 							}
-							text3 = string.Format(uni.warnSet2Value, array3[0], array3[1]);
+							message = string.Format(uni.warnSet2Value, messageParts[0], messageParts[1]);
 							// The warning and the restore of the old value happen only while
 							// bOutRangeMessage is clear. Once the flag is set, a disallowed entry
 							// is neither reported nor reverted here.
 							if (!bOutRangeMessage)
 							{
-								using (FormDialog formDialog = new FormDialog("Warning", text3, 0, getCenter()))
+								using (FormDialog formDialog = new FormDialog("Warning", message, 0, getCenter()))
 								{
 									formDialog.ShowDialog();
 									bOutRangeMessage = true;
-									dBefor = double.Parse(text, cultureInfo);
+									dBefor = double.Parse(oldText, cultureInfo);
 								}
 							}
 						}
@@ -534,46 +534,46 @@ namespace Talvabex
 			CultureInfo cultureInfo = CultureInfo.CurrentCulture;
 			try
 			{
-				string text = string.Format(sFormat, dBefor);
-				string text2 = string.Format(sFormat, double.Parse(cAfter.Text, cultureInfo));
-				string text3 = "";
+				string oldText = string.Format(sFormat, dBefor);
+				string newText = string.Format(sFormat, double.Parse(cAfter.Text, cultureInfo));
+				string message = "";
 				seq++;
-				bool flag = false;
-				string[] array = new string[]
+				bool allowed = false;
+				string[] allowedTexts = new string[]
 				{
 					"",
 					"",
 					"",
 					""
 				};
-				int num = 0;
-				if (compValue(text, text2))
+				int count = 0;
+				if (compValue(oldText, newText))
 				{
 					if (sVal.Contains(";"))
 					{
-						string[] array2 = sVal.Split(new char[]
+						string[] values = sVal.Split(new char[]
 						{
 							';'
 						});
-						num = array2.Length;
-						for (int i = 0; i < num; i++)
+						count = values.Length;
+						for (int i = 0; i < count; i++)
 						{
-							array[i] = string.Format(sFormat, double.Parse(array2[i], cultureInfo));
+							allowedTexts[i] = string.Format(sFormat, double.Parse(values[i], cultureInfo));
 						}
-						for (int i = 0; i < num; i++)
+						for (int i = 0; i < count; i++)
 						{
-							if (text2 == array[i])
+							if (newText == allowedTexts[i])
 							{
-								flag = true;
+								allowed = true;
 								break;
 							}
 						}
-						if (flag)
+						if (allowed)
 						{
 							if (dispOption.bChgValSeqTab)
 							{
-								text3 = string.Format(uni.infoChangeTabValue, seq, sItem);
-								if (chgValDialog(text3, text, text2) == DialogResult.OK)
+								message = string.Format(uni.infoChangeTabValue, seq, sItem);
+								if (chgValDialog(message, oldText, newText) == DialogResult.OK)
 								{
 									dBefor = double.Parse(cAfter.Text, cultureInfo);
 								}
@@ -586,37 +586,37 @@ namespace Talvabex
 						}
 						else
 						{
-							string[] array3 = new string[]
+							string[] messageParts = new string[]
 							{
 								"",
 								""
 							};
-							if (num > 3)
+							if (count > 3)
 							{
-								array3[0] = string.Format(sFormat, array[0]) + ", ";
-								array3[0] += string.Format(sFormat, array[1]) + ", ";
-								array3[0] += string.Format(sFormat, array[2]);
-								array3[1] = string.Format(sFormat, array[3]);
+								messageParts[0] = string.Format(sFormat, allowedTexts[0]) + ", ";
+								messageParts[0] += string.Format(sFormat, allowedTexts[1]) + ", ";
+								messageParts[0] += string.Format(sFormat, allowedTexts[2]);
+								messageParts[1] = string.Format(sFormat, allowedTexts[3]);
 							}
-							else if (num > 2)
+							else if (count > 2)
 							{
-								array3[0] = string.Format(sFormat, array[0]) + ", ";
-								array3[0] += string.Format(sFormat, array[1]);
-								array3[1] = string.Format(sFormat, array[2]);
+								messageParts[0] = string.Format(sFormat, allowedTexts[0]) + ", ";
+								messageParts[0] += string.Format(sFormat, allowedTexts[1]);
+								messageParts[1] = string.Format(sFormat, allowedTexts[2]);
 							}
 							else
 							{
-								array3[0] = string.Format(sFormat, array[0]);
-								array3[1] = string.Format(sFormat, array[1]);
+								messageParts[0] = string.Format(sFormat, allowedTexts[0]);
+								messageParts[1] = string.Format(sFormat, allowedTexts[1]);
 							}
-							text3 = string.Format(uni.warnLevelDsiIt, array3[0], array3[1], seq);
+							message = string.Format(uni.warnLevelDsiIt, messageParts[0], messageParts[1], seq);
 							if (!bOutRangeMessage)
 							{
-								using (FormDialog formDialog = new FormDialog("Warning", text3, 0, getCenter()))
+								using (FormDialog formDialog = new FormDialog("Warning", message, 0, getCenter()))
 								{
 									formDialog.ShowDialog();
 									bOutRangeMessage = true;
-									dBefor = double.Parse(text, cultureInfo);
+									dBefor = double.Parse(oldText, cultureInfo);
 								}
 							}
 						}
