@@ -210,7 +210,7 @@ namespace WaveBank
 						{
 							if (sform != null)
 							{
-								((IDisposable)sform).Dispose();
+								sform.Dispose();
 							}
 						}
 						mm.bOldVer = true;
@@ -270,7 +270,7 @@ namespace WaveBank
 					{
 						if (sform != null)
 						{
-							((IDisposable)sform).Dispose();
+							sform.Dispose();
 						}
 					}
 					errConnect();
@@ -423,7 +423,7 @@ namespace WaveBank
 				const int TEMPCOUNT = 2101;
 				string cmd;
 
-				byte[] btWaveform = new byte[2101];
+				byte[] btWaveform = new byte[TEMPCOUNT];
 
 				if (rs232c != null)
 				{

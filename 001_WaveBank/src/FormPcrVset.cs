@@ -156,14 +156,14 @@ namespace WaveBank
             this.mm.labelIndiOutput.ImageIndex = this.mm.boolToInt(this.mm.bOut);
             //-----------------------------------------------------------------
 
-            if (this.mm.wiringMethod == 1)
+            if (this.mm.wiringMethod == FormMain.meth_1P3W)
             {
                 this.radioAcDcMode.Enabled = false;
                 this.radioDcMode.Enabled = true;
                 this.comboDcVolt.Enabled = true;
                 this.labelDcV.Enabled = true;
             }
-            if (this.mm.wiringMethod == 2)
+            if (this.mm.wiringMethod == FormMain.meth_3P)
             {
                 this.radioAcDcMode.Enabled = false;
                 this.radioDcMode.Enabled = false;
