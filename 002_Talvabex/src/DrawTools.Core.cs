@@ -169,7 +169,7 @@ namespace Talvabex
             { bLine = mm.TTestCond.VoltDips[0].pMethod.bLine; }
             if (Std == 7)
             { bLine = mm.TTestCond.VoltDips16A[0].pMethod.bLine; }
-            bool bThree = (mm.gWiringMethod == meth_3P) ? true : false;
+            bool bThree = (mm.gWiringMethod == meth_3P);
             bool b3u2iPlot = (bThree) ? bLine : false;
 
             // 描画位置調整
@@ -380,7 +380,7 @@ namespace Talvabex
             {
                 ba = mm.TTestCond.VoltDips16A[seq].pMethod.bLine;
             }
-            bool b3 = (mm.gWiringMethod == meth_3P) ? true : false;
+            bool b3 = (mm.gWiringMethod == meth_3P);
             bool ba_b3 = (b3) ? ba : false;
 
             // 変動波形の描画設定を求める
@@ -549,7 +549,7 @@ namespace Talvabex
         public double getRefGain(PictureBox pic)
         {
             int Std = mm.getSelectedLargeBtn();
-            bool bThree = (mm.gWiringMethod == meth_3P) ? true : false;
+            bool bThree = (mm.gWiringMethod == meth_3P);
 
             posxy p0 = getWaveZero(pic);
 

@@ -298,7 +298,7 @@ namespace Talvabex
                     }
                     // Only the error state after all four writes is kept, and each call overwrites
                     // bErr.
-                    bErr = (io.err() != 0) ? true : false;
+                    bErr = (io.err() != 0);
                 }
             }
         }
@@ -346,7 +346,7 @@ namespace Talvabex
                     {
                         io.wtPcr(strProg[j]);
                     }
-                    bErr = (io.err() != 0) ? true : false;
+                    bErr = (io.err() != 0);
                     lastHarm = strVal2;
                 }
                 // Time spent here is added to lossRunTime, even when no command was sent.
@@ -667,7 +667,7 @@ namespace Talvabex
         public bool strToBool(string str)
         {
             // Any "1" anywhere in the string counts as true, so "10" and "01" are also true.
-            return (str.IndexOf("1") >= 0) ? true : false;
+            return (str.IndexOf("1") >= 0);
         }
         #endregion
 

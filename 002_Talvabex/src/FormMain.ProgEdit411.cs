@@ -128,7 +128,7 @@ namespace Talvabex
                         mTab[seq].prog[step].dDcv = 0;                      // 直流電圧
                         // This short step at full voltage ends exactly at staDeg, so the dip step
                         // that follows starts from a known phase.
-                        mTab[seq].prog[step].dTime = (double)0.001;         // 時間（Sec）
+                        mTab[seq].prog[step].dTime = 0.001;                 // 時間（Sec）
                         mTab[seq].prog[step].nBank = 0;                     // メモリバンク番号
                         mTab[seq].prog[step].bStatusOut = 0;                // ステータス出力[0/1]
                         mTab[seq].prog[step].bTrigOut = 0;                  // トリガ出力 [0/1] 
@@ -163,9 +163,9 @@ namespace Talvabex
                         // aDeg 34.7 and staDeg 0 this gives r = 24.8, so nStartPhase = (int)335.2 =
                         // 335. Adding ZERO_SENS makes the later (int) casts round to the nearest
                         // degree rather than truncate.
-                        r = (double)120 - (double)(60 + aDeg + ZERO_SENS);  // (2)の期待値
+                        r = 120 - (60 + aDeg + ZERO_SENS);  // (2)の期待値
                         mTab[seq].prog[step].bStartPhaseEnable = 1;         // 起動位相設定 [0/1]
-                        mTab[seq].prog[step].nStartPhase = (int)((double)staDeg + 360 - r) % 360;    // 起動位相
+                        mTab[seq].prog[step].nStartPhase = (int)(staDeg + 360 - r) % 360;    // 起動位相
                         // Start-phase priority is set only on the two corrected Uab steps. All
                         // other steps leave it at 0.
                         mTab[seq].prog[step].bStartPhasePriority = 1;       // 起動位相優先[0/1]
@@ -190,7 +190,7 @@ namespace Talvabex
                         mTab[seq].prog[step].dAcv = ut;                     // 交流電圧
                         mTab[seq].prog[step].bDcvRamp = 0;                  // 直流電圧傾斜
                         mTab[seq].prog[step].dDcv = 0;                      // 直流電圧
-                        mTab[seq].prog[step].dTime = (double)0.001;         // 時間（Sec）
+                        mTab[seq].prog[step].dTime = 0.001;                 // 時間（Sec）
                         mTab[seq].prog[step].nBank = 0;                     // メモリバンク番号
                         mTab[seq].prog[step].bStatusOut = 0;                // ステータス出力[0/1]
                         mTab[seq].prog[step].bTrigOut = 0;                  // トリガ出力 [0/1] 
@@ -364,9 +364,9 @@ namespace Talvabex
             mTab[seq].prog[step].nEndPhase = endDeg;                        // 終了位相
             mTab[seq].prog[step].nAngleAB = 120;                            // IEC規定：各相の運転角度
             mTab[seq].prog[step].nAngleAC = 240;
-            mTab[seq].prog[step].dLevelUa = (double)0;
-            mTab[seq].prog[step].dLevelUb = (double)0;
-            mTab[seq].prog[step].dLevelUc = (double)0;
+            mTab[seq].prog[step].dLevelUa = 0;
+            mTab[seq].prog[step].dLevelUb = 0;
+            mTab[seq].prog[step].dLevelUc = 0;
 
             step = step + 1;
             mTab[seq].prog[step].bFreqRamp = 0;                             // 周波数傾斜

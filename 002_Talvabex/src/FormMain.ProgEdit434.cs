@@ -237,7 +237,7 @@ namespace Talvabex
 				}
 				if (aCheckSeq[j] == true)
 				{
-					updateProgressBar(j == i ? true : false);
+					updateProgressBar(j == i);
 				}
 			}
 

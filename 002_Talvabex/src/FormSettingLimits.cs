@@ -569,7 +569,7 @@ namespace Talvabex
 			this.lmt[gWiringMethod].dProtUvpAc = this.mm.io.dWrPcr("VOLT:PROT:LEV:LOW?");
 			this.lmt[gWiringMethod].dProtUvpDc = this.mm.io.dWrPcr("VOLT:OFFS:PROT:LEV:LOW?");
 			this.mm.io.err();
-			if (gWiringMethod == 0)
+			if (gWiringMethod == meth_1P2W)
 			{
 				// After this block all three slots refer to one and the same climit object rather
 				// than copies, so a later write through any index is seen through the other two
@@ -577,12 +577,12 @@ namespace Talvabex
 				this.lmt[1] = this.lmt[0];
 				this.lmt[2] = this.lmt[0];
 			}
-			if (gWiringMethod == 1)
+			if (gWiringMethod == meth_1P3W)
 			{
 				this.lmt[0] = this.lmt[1];
 				this.lmt[2] = this.lmt[1];
 			}
-			if (gWiringMethod == 2)
+			if (gWiringMethod == meth_3P)
 			{
 				this.lmt[0] = this.lmt[2];
 				this.lmt[1] = this.lmt[2];
