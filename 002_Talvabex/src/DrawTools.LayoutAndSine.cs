@@ -565,7 +565,7 @@ namespace Talvabex
 
             // For std 3 or 6, the dashed reference line is drawn at 70% of the height instead of
             // at the centre.
-            if (std == 3 || std == 6) 					// U2t 2.0³70%@@@@@@@@@@@@@@@@@ÁÏ°ÄY‚‚•’u100@AC100%
+            if (std == IEC61000417 || std == IEC61000429) 					// U2t 2.0³70%@@@@@@@@@@@@@@@@@ÁÏ°ÄY‚‚•’u100@AC100%
             {		// ÚÝ²üÀÝ‚ke=1.07,ku=0.247,kz‹¤
                 ypr = hx * 0.70; // ²³=70%@2018.08.09	// 90%Å  
             }

@@ -36,11 +36,11 @@ namespace Talvabex
 				return;
 			}
 
-			if(std == 0){
+			if(std == IEC61000411){
 				bLine = mm.TTestCond.VoltDips[seq].pMethod.bLine;
 			}
 
-			if(std == 7){
+			if(std == IEC61000434){
 				bLine = mm.TTestCond.VoltDips16A[seq].pMethod.bLine;
 			}
 
@@ -51,7 +51,7 @@ namespace Talvabex
 
 			structTTestCond_4_28 FreqVari = mm.TTestCond.FreqVari[seq];
 			double dFreq1 = 0;
-			if(std == 5){
+			if(std == IEC61000428){
 				// These weighted sums are overwritten by the switch below when std is 5. Only the
 				// plain time sum reaches dCkHz.
 				double dFreqDelta = FreqVari.dFreq1 + FreqVari.dFreq1 * FreqVari.dDeltaF / 100;
@@ -497,12 +497,12 @@ namespace Talvabex
 
 			double dVt = 100;
 
-			if(std == 0){
+			if(std == IEC61000411){
 				bLine = mm.TTestCond.VoltDips[seq].pMethod.bLine;
 				dVt = mm.TTestCond.VoltDips[seq].dUT;
 			}
 
-			if(std == 7){
+			if(std == IEC61000434){
 				bLine = mm.TTestCond.VoltDips16A[seq].pMethod.bLine;
 				dVt = mm.TTestCond.VoltDips16A[seq].dUT;
 			}

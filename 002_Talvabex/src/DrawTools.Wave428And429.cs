@@ -823,7 +823,7 @@ namespace Talvabex {
 			int endB = startB + 1024;
 			int endC = startC + 1024;
 
-			if(std == 4) {
+			if(std == IEC61000427) {
 				endA += getRefExtentFirst(seq);
 				endB += getRefExtentFirst(seq);
 				endC += getRefExtentFirst(seq);

@@ -47,7 +47,7 @@ namespace Talvabex
 
 			// Only std 0 and 7 load settings; any other value leaves everything at zero and still
 			// writes steps with zero voltage and time.
-			if (std == 0) {
+			if (std == IEC61000411) {
 				freq = TTestCond.dNomFreq[0];							// 定格周波数
 				volt = TTestCond.VoltDips[seq].dUT;						// 試験電圧 [%]
 				fallTime = TTestCond.VoltDips[seq].dFall;				// Fall Time [s]
@@ -76,7 +76,7 @@ namespace Talvabex
 				bUbc = TTestCond.VoltDips[seq].pMethod.bUbc;
 				bUca = TTestCond.VoltDips[seq].pMethod.bUca;
 			}
-			if (std == 7) {
+			if (std == IEC61000434) {
 				freq = TTestCond.dNomFreq[7];							// 定格周波数
 				volt = TTestCond.VoltDips16A[seq].dUT;						// 試験電圧 [%]
 				fallTime = TTestCond.VoltDips16A[seq].dFall;				// Fall Time [s]

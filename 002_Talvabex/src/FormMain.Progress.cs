@@ -740,7 +740,7 @@ namespace Talvabex
 			double total = getSetTime(std);
 			// Test index 1 (harmonics) multiplies by nRepeatAll only for the harmonic options, as
 			// in getTotalTime.
-			if (std == 1)
+			if (std == IEC61000413)
 			{
 				switch (TTestCond.FlatCurve[0].nOption)
 				{

@@ -27,7 +27,7 @@ namespace Talvabex
 			if (aCheckSeq[seq] == false)
 				return v;
 
-			if (std == 0)
+			if (std == IEC61000411)
 			{
 				f = TTestCond.dNomFreq[0];		// 公称周波数
 				r = TTestCond.VoltDips[seq].nRepeat;	// リピート回数
@@ -68,7 +68,7 @@ namespace Talvabex
 						break;
 				}
 			}
-			else if (std == 1)
+			else if (std == IEC61000413)
 			{
 				int opt = TTestCond.FlatCurve[seq].nOption;
 				switch (opt)
@@ -142,7 +142,7 @@ namespace Talvabex
 
 				}
 			}
-			else if (std == 2)
+			else if (std == IEC61000414)
 			{
 				m = TTestCond.dNomFreq[2];
 
@@ -161,12 +161,12 @@ namespace Talvabex
 						break;
 				}
 			}
-			else if (std == 3)
+			else if (std == IEC61000417)
 			{
 				v += TTestCond.Ripple[seq].dDuration * TTestCond.Ripple[seq].nRepeat;
 				v += TTestCond.Ripple[seq].dInterval * TTestCond.Ripple[seq].nRepeat;
 			}
-			else if (std == 4)
+			else if (std == IEC61000427)
 			{
 				c = TTestCond.dNomFreq[4];
 				b = 1.0 / c;
@@ -178,7 +178,7 @@ namespace Talvabex
 				v += (TTestCond.Unbalance[seq].dDuration + f) * TTestCond.Unbalance[seq].nRepeat;
 				v += (TTestCond.Unbalance[seq].dInterval + g) * TTestCond.Unbalance[seq].nRepeat;
 			}
-			else if (std == 5)
+			else if (std == IEC61000428)
 			{
 				v += TTestCond.FreqVari[seq].dF1Time * TTestCond.FreqVari[seq].nRepeat;
 				v += TTestCond.FreqVari[seq].dTp1 * TTestCond.FreqVari[seq].nRepeat;
@@ -186,7 +186,7 @@ namespace Talvabex
 				v += TTestCond.FreqVari[seq].dTp2 * TTestCond.FreqVari[seq].nRepeat;
 				v += TTestCond.FreqVari[seq].dF2Time * TTestCond.FreqVari[seq].nRepeat;
 			}
-			else if (std == 6)
+			else if (std == IEC61000429)
 			{
 				int opt = TTestCond.DcVoltDips[seq].nOption;
 				switch (opt)
@@ -209,7 +209,7 @@ namespace Talvabex
 						break;
 				}
 			}
-			else if (std == 7)
+			else if (std == IEC61000434)
 			{
 				t = TTestCond.dNomFreq[7];
 

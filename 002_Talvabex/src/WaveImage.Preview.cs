@@ -45,7 +45,7 @@ namespace Talvabex
 
             #region 瞬時電圧低下 IEC61000-4-11 / 4-34
 
-            if (std == 0 || std == 7)
+            if (std == FormMain.IEC61000411 || std == FormMain.IEC61000434)
             {
                 dFreq = mm.TTestCond.dNomFreq[std];
                 // The largest nominal voltage of the checked sequences sets the range, so the
@@ -54,7 +54,7 @@ namespace Talvabex
                 {
                     if (mm.aCheckSeq[i])
                     {
-                        dVoltMax = Math.Max(dVoltMax, (std == 0) ? mm.TTestCond.VoltDips[i].dUT : mm.TTestCond.VoltDips16A[i].dUT);
+                        dVoltMax = Math.Max(dVoltMax, (std == FormMain.IEC61000411) ? mm.TTestCond.VoltDips[i].dUT : mm.TTestCond.VoltDips16A[i].dUT);
                     }
                 }
 
@@ -63,12 +63,12 @@ namespace Talvabex
                 {
                     if (!mm.aCheckSeq[i]) continue;
 
-                    int nOption = (std == 0) ? mm.TTestCond.VoltDips[i].nOption : mm.TTestCond.VoltDips16A[i].nOption;
-                    int nRepeat = (std == 0) ? mm.TTestCond.VoltDips[i].nRepeat : mm.TTestCond.VoltDips16A[i].nRepeat;
-                    double dInterval = (std == 0) ? mm.TTestCond.VoltDips[i].dInterval : mm.TTestCond.VoltDips16A[i].dInterval;
-                    bool[] bTrg = (std == 0) ? mm.TTestCond.VoltDips[i].bTrg : mm.TTestCond.VoltDips16A[i].bTrg;
+                    int nOption = (std == FormMain.IEC61000411) ? mm.TTestCond.VoltDips[i].nOption : mm.TTestCond.VoltDips16A[i].nOption;
+                    int nRepeat = (std == FormMain.IEC61000411) ? mm.TTestCond.VoltDips[i].nRepeat : mm.TTestCond.VoltDips16A[i].nRepeat;
+                    double dInterval = (std == FormMain.IEC61000411) ? mm.TTestCond.VoltDips[i].dInterval : mm.TTestCond.VoltDips16A[i].dInterval;
+                    bool[] bTrg = (std == FormMain.IEC61000411) ? mm.TTestCond.VoltDips[i].bTrg : mm.TTestCond.VoltDips16A[i].bTrg;
                     bool bLine = (mm.gWiringMethod == 2) &&
-                        ((std == 0) ? mm.TTestCond.VoltDips[i].pMethod.bLine : mm.TTestCond.VoltDips16A[i].pMethod.bLine);
+                        ((std == FormMain.IEC61000411) ? mm.TTestCond.VoltDips[i].pMethod.bLine : mm.TTestCond.VoltDips16A[i].pMethod.bLine);
 
                     // 1 cycle of the nominal wave; drawWaveSin scales it by dUT like the dips.
                     if (isFirstPos())
@@ -111,7 +111,7 @@ namespace Talvabex
 
             #region 電圧低下時制御偏差 IEC61000-4-13
 
-            if (std == 1)
+            if (std == FormMain.IEC61000413)
             {
                 dFreq = mm.TTestCond.dNomFreq[1];
                 // Step 0's item decides the drawing: items 0 and 1 per sequence, the others one
@@ -181,7 +181,7 @@ namespace Talvabex
 
             #region 電圧変動 IEC61000-4-14
 
-            if (std == 2)
+            if (std == FormMain.IEC61000414)
             {
                 dFreq = mm.TTestCond.dNomFreq[2];
                 // The level the next fluctuation ramps from, in percent: the lead-in is nominal.
@@ -226,7 +226,7 @@ namespace Talvabex
 
             #region リップル IEC61000-4-17
 
-            if (std == 3)
+            if (std == FormMain.IEC61000417)
             {
                 dFreq = mm.TTestCond.dNomFreq[3];
                 for (i = 0; i < 10; i++)
@@ -259,7 +259,7 @@ namespace Talvabex
 
             #region 不平衡 IEC61000-4-27
 
-            if (std == 4)
+            if (std == FormMain.IEC61000427)
             {
                 dFreq = mm.TTestCond.dNomFreq[4];
                 for (i = nSeq; i < 10; i++)
@@ -303,7 +303,7 @@ namespace Talvabex
 
             #region 周波数変動 IEC61000-4-28
 
-            if (std == 5)
+            if (std == FormMain.IEC61000428)
             {
                 int iFirst = mm.getFirstSeq();
                 if (iFirst < 0) { iFirst = 0; }
@@ -349,7 +349,7 @@ namespace Talvabex
 
             #region 直流電圧低下 IEC61000-4-29
 
-            if (std == 6)
+            if (std == FormMain.IEC61000429)
             {
                 // The longest nominal DC voltage of the checked sequences sets the range.
                 for (i = 0; i < 10; i++)

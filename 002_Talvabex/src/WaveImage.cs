@@ -116,7 +116,7 @@ namespace Talvabex
             #region 瞬時電圧低下
 
             //瞬時電圧低下 IEC61000-4-11
-            if (std == 0)
+            if (std == FormMain.IEC61000411)
             {
                 // Each test type reads its own slot of dNomFreq, which converts seconds to cycles.
                 // Example: 0.5 s × 50 Hz = 25 cycles.
@@ -272,7 +272,7 @@ namespace Talvabex
             #region 短時間停電
 
             //短時間停電 IEC61000-4-11
-            if (std == 1)
+            if (std == FormMain.IEC61000413)
             {
                 // Step 0's option decides the drawing mode for the whole test. Options 0 and 1
                 // draw per step; the others draw one generated sequence.
@@ -430,7 +430,7 @@ namespace Talvabex
 
             //2007/2/27
             //電圧変動
-            if (std == 2)
+            if (std == FormMain.IEC61000414)
             {
                 double dFreq = mm.TTestCond.dNomFreq[2];
 
@@ -531,7 +531,7 @@ namespace Talvabex
 
             //2007/3/29
             //リップル
-            if (std == 3)
+            if (std == FormMain.IEC61000417)
             {
                 double dFreq = mm.TTestCond.dNomFreq[3];
 
@@ -575,7 +575,7 @@ namespace Talvabex
             #region 2007/6/28 不平衡
 
             //不平衡試験
-            if (std == 4)
+            if (std == FormMain.IEC61000427)
             {
                 double dFreq = mm.TTestCond.dNomFreq[4];
 
@@ -618,7 +618,7 @@ namespace Talvabex
             #region 2007/9/25 周波数変動 
 
             //2007/9/25 周波数変動
-            if (std == 5)
+            if (std == FormMain.IEC61000428)
             {
                 //掃引周波数の1=>2の最初の周波数を元に波形描画時の表示サイクル数の分母に使用する
                 int iFirst = mm.getFirstSeq();
@@ -674,7 +674,7 @@ namespace Talvabex
             #region 直流電圧低下
 
             //直流電圧低下 IEC61000-4-29
-            if (std == 6)
+            if (std == FormMain.IEC61000429)
             {
                 int nOption = 0;
 
@@ -753,7 +753,7 @@ namespace Talvabex
             #region  IEC61000-4-11 第２版改訂
 
             //瞬時電圧低下 IEC61000-4-11
-            if (std == 7)
+            if (std == FormMain.IEC61000434)
             {
                 double dFreq = mm.TTestCond.dNomFreq[7];
 
