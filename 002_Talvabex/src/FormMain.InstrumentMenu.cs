@@ -641,9 +641,9 @@ namespace Talvabex
 				// In simulation the range is only shown: 200 with image 4 for high, 100 with image
 				// 3 for low.
 				this.gVoltageRange = 200;
-				if (this.indicatorRange.ImageIndex != 4)
+				if (this.indicatorRange.ImageIndex != indiRangeH)
 				{
-					this.indicatorRange.ImageIndex = 4;
+					this.indicatorRange.ImageIndex = indiRangeH;
 				}
 				base.Refresh();
 				return;
@@ -661,9 +661,9 @@ namespace Talvabex
 				this.menuInstrumentVoltRangeHigh.Checked = false;
 				this.menuInstrumentVoltRangeLow.Checked = true;
 				this.gVoltageRange = 100;
-				if (this.indicatorRange.ImageIndex != 3)
+				if (this.indicatorRange.ImageIndex != indiRangeL)
 				{
-					this.indicatorRange.ImageIndex = 3;
+					this.indicatorRange.ImageIndex = indiRangeL;
 				}
 				base.Refresh();
 				return;
@@ -687,7 +687,7 @@ namespace Talvabex
 			// limits are reloaded for the new coupling.
 			this.io.wtPcr("OUTP:COUP AC");
 			this.outMode = this.io.sWrPcr("OUTP:COUP?");
-			this.indicatorOutMode.ImageIndex = 5;
+			this.indicatorOutMode.ImageIndex = indiAcMode;
 			this.lim.setLimitPcr();
 			this.enableControl();
 		}
@@ -706,7 +706,7 @@ namespace Talvabex
 			}
 			this.io.wtPcr("OUTP:COUP DC");
 			this.outMode = this.io.sWrPcr("OUTP:COUP?");
-			this.indicatorOutMode.ImageIndex = 7;
+			this.indicatorOutMode.ImageIndex = indiDcMode;
 			this.lim.setLimitPcr();
 			this.enableControl();
 		}
@@ -725,7 +725,7 @@ namespace Talvabex
 			}
 			this.io.wtPcr("OUTP:COUP ACDC");
 			this.outMode = this.io.sWrPcr("OUTP:COUP?");
-			this.indicatorOutMode.ImageIndex = 6;
+			this.indicatorOutMode.ImageIndex = indiAcDcMode;
 			this.lim.setLimitPcr();
 			this.enableControl();
 		}

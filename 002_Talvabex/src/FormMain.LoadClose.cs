@@ -476,15 +476,15 @@ namespace Talvabex
                 this.outMode = io.sWrPcr("OUTP:COUP?");
                 if (this.outMode == "AC")
                 {
-                    this.indicatorOutMode.ImageIndex = 5;  //AC Mode
+                    this.indicatorOutMode.ImageIndex = indiAcMode;  //AC Mode
                 }
                 if (this.outMode == "DC")
                 {
-                    this.indicatorOutMode.ImageIndex = 7;  // DC Mode
+                    this.indicatorOutMode.ImageIndex = indiDcMode;  // DC Mode
                 }
                 if (this.outMode == "ACDC")
                 {
-                    this.indicatorOutMode.ImageIndex = 6;  // AC+DC Mode
+                    this.indicatorOutMode.ImageIndex = indiAcDcMode;  // AC+DC Mode
                 }
 
                 //　レンジ表示切替え

@@ -878,23 +878,23 @@ namespace Talvabex
                 }
                 if (outMode == "AC")
                 {
-                    indicatorOutMode.ImageIndex = 5;
+                    indicatorOutMode.ImageIndex = indiAcMode;
                 }
                 if (outMode == "DC")
                 {
-                    indicatorOutMode.ImageIndex = 7;
+                    indicatorOutMode.ImageIndex = indiDcMode;
                 }
                 if (outMode == "ACDC")
                 {
-                    indicatorOutMode.ImageIndex = 6;
+                    indicatorOutMode.ImageIndex = indiAcDcMode;
                 }
                 if (bOut)
                 {
-                    indicatorOutput.ImageIndex = 2;
+                    indicatorOutput.ImageIndex = indiOutOn;
                 }
                 else
                 {
-                    indicatorOutput.ImageIndex = 1;
+                    indicatorOutput.ImageIndex = indiOutOff;
                 }
 
                 int ix = 0;

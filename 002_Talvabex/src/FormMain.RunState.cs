@@ -963,13 +963,13 @@ namespace Talvabex
 			if (pcrAlm > 0)
 			{
 				indicatorAlarm.BackColor = System.Drawing.Color.FromArgb(255, 192, 255);
-				indicatorAlarm.ImageIndex = 8;
+				indicatorAlarm.ImageIndex = indiAlarm;
 				indicatorAlarm.Text = getAlarmString();
 			}
 			else
 			{
 				indicatorAlarm.BackColor = System.Drawing.SystemColors.Control;
-				indicatorAlarm.ImageIndex = 0;
+				indicatorAlarm.ImageIndex = indiBlank;
 				indicatorAlarm.Text = "";
 			}
 		}
