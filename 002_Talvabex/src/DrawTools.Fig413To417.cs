@@ -22,7 +22,7 @@ namespace Talvabex
             int dx, dy, dz;
             // Wiring method 0 shows a plain U1 label. Any other method adds the phase-voltage text
             // from uni.
-            if (mm.gWiringMethod == 0)
+            if (mm.gWiringMethod == meth_1P2W)
                 mm.labelBaseUT.Text = "U1 [V]";
             else
                 mm.labelBaseUT.Text = string.Format("U1 {0}[V]", uni.PhaseVolt);
@@ -241,7 +241,7 @@ namespace Talvabex
             bPainting = true;
             int dx, dy, dz;
 
-            if (mm.gWiringMethod == 0)
+            if (mm.gWiringMethod == meth_1P2W)
                 mm.labelBaseUT.Text = "Un [V]";
             else
                 mm.labelBaseUT.Text = string.Format("Un {0}[V]", uni.PhaseVolt);

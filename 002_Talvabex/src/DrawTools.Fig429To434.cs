@@ -88,7 +88,7 @@ namespace Talvabex
 			gs.DrawLine(dashed, x[0], y[70], x[95], y[70]);
 			// Wiring method 0 shows a plain "UT" label. The other methods add the phase-voltage
 			// suffix.
-			if (mm.gWiringMethod == 0) {
+			if (mm.gWiringMethod == meth_1P2W) {
 				mm.label429dipsUT1.Text = string.Format("UT");
 				mm.label429ShortUT1.Text = string.Format("UT");
 				mm.label429VariUT1.Text = string.Format("UT");
@@ -232,7 +232,7 @@ namespace Talvabex
 			mm.panel434Short.Visible = mm.radio434Short.Checked;
 			mm.panel434Volt.Visible = mm.radio434Voltage.Checked;
 
-			bool bMultiVoltage = mm.gWiringMethod == 2;
+			bool bMultiVoltage = mm.gWiringMethod == meth_3P;
 			mm.group434PhaseSelect.Visible = bMultiVoltage;
 			mm.group434PhaseSelect.Location = new System.Drawing.Point(5, 70);
 			mm.group434PhaseSelect.Width = this.seqLeftPanel[7].Width - 17;
@@ -424,7 +424,7 @@ namespace Talvabex
 
 			gs.DrawLine(dashed, x[0], y[45], x[95], y[45]);
 
-			if (mm.gWiringMethod == 0) {
+			if (mm.gWiringMethod == meth_1P2W) {
 				mm.label434DipsUT1.Text = string.Format("UT");
 				mm.label434ShortUT1.Text = string.Format("UT");
 				mm.label434VoltUT1.Text = string.Format("UT");
@@ -437,25 +437,25 @@ namespace Talvabex
 			// radio, method 1 uses the phase wording plus uni.sou, and otherwise the phase wording
 			// is used alone. Type 1 has no level field.
 			if (type == 0) {
-				if (mm.gWiringMethod == 2) {
+				if (mm.gWiringMethod == meth_3P) {
 					if (mm.radio434LineVolt.Checked) {
 						mm.label434DipsLevel1.Text = uni.LevelLine;
 					} else {
 						mm.label434DipsLevel1.Text = uni.LevelPhase + uni.sou;
 					}
-				} else if (mm.gWiringMethod == 1) {
+				} else if (mm.gWiringMethod == meth_1P3W) {
 					mm.label434DipsLevel1.Text = uni.LevelPhase + uni.sou;
 				} else {
 					mm.label434DipsLevel1.Text = uni.LevelPhase;
 				}
 			} else if (type == 2) {
-				if (mm.gWiringMethod == 2) {
+				if (mm.gWiringMethod == meth_3P) {
 					if (mm.radio434LineVolt.Checked) {
 						mm.label434VariLevel.Text = uni.LevelLine;
 					} else {
 						mm.label434VariLevel.Text = uni.LevelPhase + uni.sou;
 					}
-				} else if (mm.gWiringMethod == 1) {
+				} else if (mm.gWiringMethod == meth_1P3W) {
 					mm.label434VariLevel.Text = uni.LevelPhase + uni.sou;
 				} else {
 					mm.label434VariLevel.Text = uni.LevelPhase;

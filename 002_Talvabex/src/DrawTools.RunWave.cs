@@ -116,7 +116,7 @@ namespace Talvabex
 				}
 			}
 
-			bool bV50 = (mm.gWiringMethod == 2);
+			bool bV50 = (mm.gWiringMethod == meth_3P);
 
 			double[] dWave = new double[6144];
 			double[] dV50 = new double[5120];
@@ -519,7 +519,7 @@ namespace Talvabex
 			Pen pPenC = new System.Drawing.Pen(System.Drawing.Color.Navy, 2);
 			pPenC = mm.penWaveUc[seq];
 
-			bool bV50 = (mm.gWiringMethod == 2);
+			bool bV50 = (mm.gWiringMethod == meth_3P);
 
 			double[] dWave = new double[6144];
 

@@ -296,7 +296,7 @@ namespace Talvabex
          {
             // Phases B and C are drawn only when gWiringMethod is 2. Otherwise only phase A
             // appears.
-            if (!(mm.gWiringMethod == 2) || ( stP1.bx > dxMax + 100.0 ))
+            if (!(mm.gWiringMethod == meth_3P) || ( stP1.bx > dxMax + 100.0 ))
             {
                break;
             }
@@ -363,7 +363,7 @@ namespace Talvabex
          // Uc 
          for ( int out_loop = 0; out_loop < nEndLoopCut; out_loop++)
          {
-            if (!(mm.gWiringMethod == 2) || ( stP1.cx > dxMax + 100.0 ))
+            if (!(mm.gWiringMethod == meth_3P) || ( stP1.cx > dxMax + 100.0 ))
             {
                break;
             }
@@ -789,7 +789,7 @@ namespace Talvabex
          for ( int out_loop = 0; out_loop < nEndLoopCut; out_loop++)
          {
             // B and C are drawn only for wiring method 2.
-            if (!(mm.gWiringMethod == 2) || ( stP1.bx > dxMax + 100.0 ))
+            if (!(mm.gWiringMethod == meth_3P) || ( stP1.bx > dxMax + 100.0 ))
             {
                break;
             }
@@ -855,7 +855,7 @@ namespace Talvabex
          // Uc 
          for ( int out_loop = 0; out_loop < nEndLoopCut; out_loop ++)
          {
-            if (!(mm.gWiringMethod == 2) || ( stP1.cx > dxMax + 100.0))
+            if (!(mm.gWiringMethod == meth_3P) || ( stP1.cx > dxMax + 100.0))
             {
                break;
             }
@@ -1220,7 +1220,7 @@ namespace Talvabex
          for ( int out_loop = 0; out_loop < nEndLoopCut; out_loop ++ )
          {
             // B and C are drawn only for wiring method 2.
-            if (!(mm.gWiringMethod == 2) || ( stP1.bx > dxMax + 100.0 ) || ( ( mm.pictureRunWave.Visible == true ) && ( stP2.bx > dropVal ) ))
+            if (!(mm.gWiringMethod == meth_3P) || ( stP1.bx > dxMax + 100.0 ) || ( ( mm.pictureRunWave.Visible == true ) && ( stP2.bx > dropVal ) ))
             {
                break;
             }
@@ -1293,7 +1293,7 @@ namespace Talvabex
          // Uc 
          for ( int out_loop = 0; out_loop < nEndLoopCut; out_loop ++ )
          {
-            if (!(mm.gWiringMethod == 2) || ( stP1.cx > dxMax + 100.0 ) || ( ( mm.pictureRunWave.Visible == true ) && ( stP2.cx > dropVal ) ))
+            if (!(mm.gWiringMethod == meth_3P) || ( stP1.cx > dxMax + 100.0 ) || ( ( mm.pictureRunWave.Visible == true ) && ( stP2.cx > dropVal ) ))
             {
                break;
             }

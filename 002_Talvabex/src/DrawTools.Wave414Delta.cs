@@ -134,7 +134,7 @@ namespace Talvabex {
             int endC = startC + 0x800;
             // Only wiring method 2 draws B and C. Otherwise those phases never advance and their
             // stPos values come back unchanged.
-            bool threePhase = this.mm.gWiringMethod == 2;
+            bool threePhase = this.mm.gWiringMethod == meth_3P;
             // The trigger mark sits at the x where this segment starts, before any sample is
             // drawn.
             if (trigger) {

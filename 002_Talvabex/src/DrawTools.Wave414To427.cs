@@ -128,7 +128,7 @@ namespace Talvabex
 			int icnt = 0;
 			// Phases B and C are drawn only for wiring method 2; otherwise their loops break at
 			// once and only phase A is drawn.
-			bool threePhase = (mm.gWiringMethod == 2);
+			bool threePhase = (mm.gWiringMethod == meth_3P);
 			if (trg)
 				drawTrigger(g, (int)dPos.ax, 20);
 			//==========
@@ -713,7 +713,7 @@ namespace Talvabex
 					dEnd += 2;
 				}
 				icnt = (int)(dEnd + .99);
-				bool threePhase = (mm.gWiringMethod == 2);
+				bool threePhase = (mm.gWiringMethod == meth_3P);
 				if (cond.bTrg[part])
 					drawTrigger(g, (int)dPos.ax, 20);
 				for (var cnt = 0; cnt < icnt; cnt++)

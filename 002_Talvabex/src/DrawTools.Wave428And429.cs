@@ -75,7 +75,7 @@ namespace Talvabex {
 			penCh2 = mm.penWaveUb[seq];
 			penCh3 = mm.penWaveUc[seq];
 
-            bool rowWiring = mm.gWiringMethod == 2;
+            bool rowWiring = mm.gWiringMethod == meth_3P;
 
 			int i;
 			double angle, xRad, yPos;
@@ -832,7 +832,7 @@ namespace Talvabex {
 			double endProgress = mm.getSeqEndProgress(seq);
 
 			int cyclesNumer = (int)(dCycle + 0.99);
-			bool rowWiring = mm.gWiringMethod == 2;
+			bool rowWiring = mm.gWiringMethod == meth_3P;
 
 			for(int kk = 0; kk < cyclesNumer; kk++) {
 				for(i = startA; i < endA; i++) {

@@ -107,7 +107,7 @@ namespace Talvabex
                 penDotT = mm.penWaveUc[seq];
 
                 //結線方式
-                bool b3ph3w = (mm.gWiringMethod == 2);
+                bool b3ph3w = (mm.gWiringMethod == meth_3P);
 
                 bool ba = false;
                 bool bb = false;

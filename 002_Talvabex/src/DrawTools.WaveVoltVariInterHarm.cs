@@ -162,7 +162,7 @@ namespace Talvabex
             bUc = mm.penWaveUc[seq];
 
             // 結線
-            threePhase = (mm.gWiringMethod == 2);
+            threePhase = (mm.gWiringMethod == meth_3P);
 
             // リップルの有無
             gRippleUTb = false;
@@ -904,7 +904,7 @@ namespace Talvabex
             dLen = dTime * dFreq;
             i = (int)dLen + 1;
 
-            threePhase = (mm.gWiringMethod == 2);
+            threePhase = (mm.gWiringMethod == meth_3P);
 
             if (bTrg)
                 drawTrigger(g, (int)dst.ax, 20);

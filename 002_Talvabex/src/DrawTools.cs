@@ -244,7 +244,7 @@ namespace Talvabex
 
             // With wiring method 0 the UT label carries no phase-voltage suffix; every other
             // method appends it.
-            if (mm.gWiringMethod == 0)
+            if (mm.gWiringMethod == meth_1P2W)
             {
                 mm.label411DipsUT1.Text = "UT";
                 mm.label411ShortUT1.Text = "UT";

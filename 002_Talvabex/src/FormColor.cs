@@ -1005,7 +1005,7 @@ namespace Talvabex
 			buttonWaveProgress.Visible = true;
 
 			//Set the visibility of each parts
-			bool threePhase = (mm.gWiringMethod == 2);//0:1P2W, 1:1P3W, 2:3V3A, 3:3P4W
+			bool threePhase = (mm.gWiringMethod == FormMain.meth_3P);//0:1P2W, 1:1P3W, 2:3V3A, 3:3P4W
 			labelUa.Visible		  = threePhase;
 			buttonUaSeq1.Visible  = true;
 			buttonUaSeq2.Visible  = true;

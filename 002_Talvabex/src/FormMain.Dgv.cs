@@ -238,7 +238,7 @@ namespace Talvabex
 			gridResult[3, resultListCount].Value = testType;
 			// Wiring method 2 uses twelve columns with data through field 10. Other wirings use
 			// eleven columns with data through field 9, and column 11 is left unset.
-			if( gWiringMethod == 2 )
+			if( gWiringMethod == meth_3P )
 			{
 				if( testType == uni.VoltDips )
 				{

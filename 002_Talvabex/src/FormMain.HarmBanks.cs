@@ -605,7 +605,7 @@ namespace Talvabex
 			try {
 				// Wiring method 2 sends three phase buffers per bank. Every other method sends
 				// UserUa only.
-				if (gWiringMethod == 2) {
+				if (gWiringMethod == meth_3P) {
 					int bankSamp = bankNum*1024;
 					int[] boolA = new int[bankSamp];
 					int[] boolB = new int[bankSamp];

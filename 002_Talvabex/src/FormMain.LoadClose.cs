@@ -156,7 +156,7 @@ namespace Talvabex
                 this.panelMonRepeatAll.BackColor = System.Drawing.SystemColors.Control;
                 // Wiring method 2 colours the tabs with three phase pens; every other wiring
                 // method uses only phase A.
-                if (this.gWiringMethod == 2)
+                if (this.gWiringMethod == meth_3P)
                 {
                     setTabColors(penWaveUa, penWaveUb, penWaveUc);
                 }
@@ -1038,7 +1038,7 @@ namespace Talvabex
                 // the dialog.
                 if (bSimulation == true)
                 {
-                    if (this.gWiringMethod == 2)
+                    if (this.gWiringMethod == meth_3P)
                     {
                         setTabColors(penWaveUa, penWaveUb, penWaveUc);
                     }
@@ -1278,7 +1278,7 @@ namespace Talvabex
         {
             clDialog = new FormColor(this);
             clDialog.ShowDialog();
-            if (gWiringMethod == 2)
+            if (gWiringMethod == meth_3P)
             {
                 setTabColors(this.penWaveUa, this.penWaveUb, this.penWaveUc);
             }

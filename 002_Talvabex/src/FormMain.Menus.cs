@@ -410,7 +410,7 @@ namespace Talvabex
 		{
 			// Phase and line selection is enabled only when gWiringMethod is 2 and the short
 			// option is off.
-			bool bEnabled = gWiringMethod == 2
+			bool bEnabled = gWiringMethod == meth_3P
 				&& radioShort1.Checked == false;
 
 			check411PhaseSelectUa.Enabled = bEnabled;
@@ -441,7 +441,7 @@ namespace Talvabex
 
 		private void radio434_CheckedChanged(object sender, System.EventArgs e)
 		{
-			bool bEnabled = gWiringMethod == 2
+			bool bEnabled = gWiringMethod == meth_3P
 				&& radio434Short.Checked == false;
 
 			check434PhaseSelectUa.Enabled = bEnabled;
@@ -1019,7 +1019,7 @@ namespace Talvabex
 			this.panelMonRepeatAll.Visible = false;
 
 			this.pictureWave.Visible = true;
-			this.panelDispPhaseCheckBoxBase.Visible = gWiringMethod == 2;
+			this.panelDispPhaseCheckBoxBase.Visible = gWiringMethod == meth_3P;
 
 			this.splitWave.Panel1.AutoScroll = true;
 		}

@@ -83,7 +83,7 @@ namespace Talvabex
 
             // This per-phase and angle handling applies only when gWiringMethod is 2. Any other
             // wiring uses the first step exactly as it was set above.
-            if(gWiringMethod == 2)                                          // 3相結線(U2CTの場合)
+            if(gWiringMethod == meth_3P)                                          // 3相結線(U2CTの場合)
             {
                 const double DEGREE_MESHING = 30.0;                         // 終端格差角度。メッシングの原因
                 const double ZERO_SENS = 0.5;                               // 微小誤差の吸収
@@ -301,7 +301,7 @@ namespace Talvabex
             // step this method wrote, the Uab correction steps among them.
             jump[repStep].from = endStep;
 
-            if(gWiringMethod == 2 && mTab[seq].prog[step].bLine && TTestCond.VoltDips[seq].pMethod.bUab)
+            if(gWiringMethod == meth_3P && mTab[seq].prog[step].bLine && TTestCond.VoltDips[seq].pMethod.bUab)
             {
                 jump[repStep].dest = staStep;
             }

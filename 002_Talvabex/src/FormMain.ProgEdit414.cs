@@ -407,7 +407,7 @@ namespace Talvabex {
           io.wtPcr(cmd1);
           // The UV and UW phase commands are sent only once, on the very first step, and only for
           // wiring method 2.
-          if(gWiringMethod == 2) {
+          if(gWiringMethod == meth_3P) {
             if((seq == start) && (step2 == startStep)) {
               cmd1 = createProgCmd("PROG:EDIT:PHAS:UV", prog, step2);
               io.wtPcr(cmd1);

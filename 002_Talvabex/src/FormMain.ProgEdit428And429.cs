@@ -292,7 +292,7 @@ namespace Talvabex
 
                         // The phase angles and per-phase voltages are sent only for the lead-in
                         // step, and only when gWiringMethod is 2. Every other step inherits them.
-                        if ( gWiringMethod == 2  && seq == first && seqPos == startStep )   // 10/10/15
+                        if ( gWiringMethod == meth_3P  && seq == first && seqPos == startStep )   // 10/10/15
                         {
                             cmdStr = createProgCmd("PROG:EDIT:PHAS:UV", prog, seqPos );
                             io.wtPcr(cmdStr);

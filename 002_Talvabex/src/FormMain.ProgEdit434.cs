@@ -107,7 +107,7 @@ namespace Talvabex
 							progEdit434Short(j, gStartStep, ref endStep, ref repStep);
 							break;
 						case 2:
-							if (gWiringMethod == 2 && TTestCond.VoltDips16A[j].pMethod.bLine == true)
+							if (gWiringMethod == meth_3P && TTestCond.VoltDips16A[j].pMethod.bLine == true)
 							{
 								flgVariLine = true;
 								progEditVariLine(7, j, gStartStep, ref endStep, ref repStep);	// 7:3相一括配線
@@ -164,7 +164,7 @@ namespace Talvabex
 						cmd = createProgCmd("PROG:EDIT:PHAS:STOP", seqStep, k);
 						io.wtPcr(cmd);
 
-						if (gWiringMethod == 2)
+						if (gWiringMethod == meth_3P)
 						{
 							// flgVariLine is set if any sequence used the line-variation path.
 							// From then on, the split command form is used for every step of every
@@ -219,7 +219,7 @@ namespace Talvabex
 						string strExec = "";
 						PMeth pMeth = TTestCond.VoltDips16A[j].pMethod;
 						string strPhaseSel = getPhaseSelect(pMeth);
-						if (gWiringMethod == 2)
+						if (gWiringMethod == meth_3P)
 						{
 							// The three-phase display row adds the phase selection as the fourth
 							// field. The single-phase row leaves it out, so consumers must split
@@ -314,7 +314,7 @@ namespace Talvabex
 			mTab[seq].prog[i].dLevelUb = dA;
 			mTab[seq].prog[i].dLevelUc = dA;
 
-			if (gWiringMethod == 2)
+			if (gWiringMethod == meth_3P)
 			{
 				// vA, like every other field here, comes from TTestCond.VoltDips16A. With
 				// dLevel 50, vA is 0, so theta is 0 and vC equals dU/2.

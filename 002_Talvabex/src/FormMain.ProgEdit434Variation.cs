@@ -100,7 +100,7 @@ namespace Talvabex
                 this.mTab[seq].prog[step].dLevelUc = vol;
                 // Wiring method 2 overrides the plain per-phase levels set just above with the
                 // line or phase selection from pMethod.
-                if (this.gWiringMethod == 2)
+                if (this.gWiringMethod == meth_3P)
                 {
                     this.mTab[seq].prog[step].bLine = this.TTestCond.VoltDips16A[seq].pMethod.bLine;
                     this.mTab[seq].prog[step].bUa = this.TTestCond.VoltDips16A[seq].pMethod.bUa;
@@ -207,7 +207,7 @@ namespace Talvabex
             this.mTab[seq].prog[step].dLevelUa = vol;
             this.mTab[seq].prog[step].dLevelUb = vol;
             this.mTab[seq].prog[step].dLevelUc = vol;
-            if (this.gWiringMethod == 2)
+            if (this.gWiringMethod == meth_3P)
             {
                 this.mTab[seq].prog[step].bLine = this.TTestCond.VoltDips16A[seq].pMethod.bLine;
                 this.mTab[seq].prog[step].bUa = this.TTestCond.VoltDips16A[seq].pMethod.bUa;
@@ -287,7 +287,7 @@ namespace Talvabex
             this.mTab[seq].prog[step].dLevelUa = dUT;
             this.mTab[seq].prog[step].dLevelUb = dUT;
             this.mTab[seq].prog[step].dLevelUc = dUT;
-            if (this.gWiringMethod == 2)
+            if (this.gWiringMethod == meth_3P)
             {
                 this.mTab[seq].prog[step].bLine = this.TTestCond.VoltDips16A[seq].pMethod.bLine;
                 this.mTab[seq].prog[step].bUa = this.TTestCond.VoltDips16A[seq].pMethod.bUa;

@@ -474,7 +474,7 @@ namespace Talvabex
 
 			// Wiring method 2 adds the phase selection as an extra field, so the log line has 11
 			// fields instead of 10.
-			if (gWiringMethod == 2)
+			if (gWiringMethod == meth_3P)
 			{
 				str = string.Format("{0}:{1}:{2}:{3}:{4}:{5}:{6}:{7}:{8}:{9}:{10}",
 					stepDsiIt, // step number
@@ -545,7 +545,7 @@ namespace Talvabex
 			string strDips = "";
 			PMeth pm = TTestCond.VoltDips[tab].pMethod;
 			string strPhase = getPhaseSelect(pm);
-			if (gWiringMethod == 2)
+			if (gWiringMethod == meth_3P)
 			{
 				strDips = string.Format("{0}:{1}:{2}:{3}:{4}:{5}:{6}:{7}:{8}:{9}:{10}",
 					stepDsiIt, // step number
@@ -607,7 +607,7 @@ namespace Talvabex
 		    int Mem = 0;
 			// Mem picks the phase combination: 6 for all three, 3–5 for pairs, 0–2 for single
 			// phases. Short interruptions always use 6.
-			if (gWiringMethod == 2)
+			if (gWiringMethod == meth_3P)
 			{
 				if (bUa && bUb != false && bUc != false){
 					Mem = 6;
@@ -634,7 +634,7 @@ namespace Talvabex
 					Mem = 6;
 				}
 			}
-			else if (gWiringMethod == 1){ // 2 wire
+			else if (gWiringMethod == meth_1P3W){ // 2 wire
 				Mem = 3;
 			}
 			else{ // 1 wire
@@ -707,7 +707,7 @@ namespace Talvabex
 			string[] dint2 = new string[3] {"", "", ""};
 			string[] dint3 = new string[3] {"", "", ""};
 
-			if (gWiringMethod == 2)
+			if (gWiringMethod == meth_3P)
 			{
 				d3p = getDips3p(cond, bIt01Used);
 				for (idChs = 0; idChs < maxChs; idChs++) // 0,1,2
@@ -759,14 +759,14 @@ namespace Talvabex
 
 			for (idChs = 0; idChs < maxChs; idChs++)
 			{
-			    if (gWiringMethod == 2)
+			    if (gWiringMethod == meth_3P)
                 {
 					// Units are written from highest to lowest, so unit 0 is written last.
 					io.wtIt01(2, dint3[idChs]);
 					io.wtIt01(1, dint2[idChs]);
 					io.wtIt01(0, dint1[idChs]);
 				}
-				else if (gWiringMethod == 1)
+				else if (gWiringMethod == meth_1P3W)
 				{
 					io.wtIt01(1, dint2[idChs]);
 					io.wtIt01(0, dint1[idChs]);
@@ -872,7 +872,7 @@ namespace Talvabex
 						break;
 					case (int)e411.Variation:
 						// vari-phase
-						if (gWiringMethod == 2 && TTestCond.VoltDips[i].pMethod.bLine)
+						if (gWiringMethod == meth_3P && TTestCond.VoltDips[i].pMethod.bLine)
 						{
 							bVariLine = true;
 							progEditVariLine(0, i, startTotStep, ref endStep, ref repStep);
@@ -938,7 +938,7 @@ namespace Talvabex
                         wrStr = createProgCmd("PROG:EDIT:PHAS:STOP", tempP, tab); // send step phase for 1wire mode
                         io.wtPcr(wrStr);
 
-                        if (gWiringMethod == 2) // 6wire mode
+                        if (gWiringMethod == meth_3P) // 6wire mode
                         {
 							if (bVariLine) // vari-phase line to line
 							{
@@ -994,7 +994,7 @@ namespace Talvabex
 				        string strWrite = "";
 						PMeth pm = TTestCond.VoltDips[i].pMethod;
 						string strPhase = getPhaseSelect(pm);
-						if (gWiringMethod == 2)
+						if (gWiringMethod == meth_3P)
 						{
 							strWrite = string.Format(
 								"{0}:{1}:{2}:{3}:{4}:{5}:{6}:{7}:{8}:{9}:{10}",

@@ -143,7 +143,7 @@ namespace Talvabex
 				io.wtPcr("WAVE:BANK 0");
 				io.err();
 				// Wiring method 2 also resets the phase offsets to 120 and 240 degrees.
-				if (gWiringMethod == 2)
+				if (gWiringMethod == meth_3P)
 				{
 					io.wtPcr("SYST:CONF:PHAS:UOFF:INIT");
 					io.wtPcr("SYST:CONF:PHAS:UV 120");

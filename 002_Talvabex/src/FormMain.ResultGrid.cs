@@ -90,7 +90,7 @@ namespace Talvabex
 
             // Wiring method 2 adds a phase-select column to both dip tests, so they show 12
             // columns instead of 11. The other tests keep their counts.
-            if (gWiringMethod == 2)
+            if (gWiringMethod == meth_3P)
             {
                 resultItemsCount4_11 = 12;
                 resultItemsCount4_34 = 12;
@@ -169,7 +169,7 @@ namespace Talvabex
             {
                 // With wiring method 2, a phase-select column goes in at index 4, and each later
                 // dip column moves one place to the right.
-                if (gWiringMethod == 2)
+                if (gWiringMethod == meth_3P)
                 {
                     gridResult.Columns[0].HeaderText = "No.";
                     gridResult.Columns[1].HeaderText = uni.RepeatAll;
@@ -333,7 +333,7 @@ namespace Talvabex
 
             if (LargeBtn434.Checked) // DIP 16A
             {
-                if (gWiringMethod == 2)
+                if (gWiringMethod == meth_3P)
                 {
                     gridResult.Columns[0].HeaderText = "No.";
                     gridResult.Columns[1].HeaderText = uni.RepeatAll;
@@ -415,7 +415,7 @@ namespace Talvabex
                 // here. For example, 980 / 11 = 89.
                 tempValue = colWidth / itemsCount;
 
-                if (gWiringMethod == 2)
+                if (gWiringMethod == meth_3P)
                 {
                     gridResult.Columns[0].Width = (int)(tempValue * 0.6);
                     gridResult.Columns[1].Width = (int)(tempValue * 0.9);
@@ -612,7 +612,7 @@ namespace Talvabex
                 // test in both wiring modes.
                 tempValue = colWidth / itemsCount;
 
-                if (gWiringMethod == 2)
+                if (gWiringMethod == meth_3P)
                 {
                     gridResult.Columns[0].Width = (int)(tempValue * 0.6);
                     gridResult.Columns[1].Width = (int)(tempValue * 0.9);

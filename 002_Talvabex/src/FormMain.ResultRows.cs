@@ -158,7 +158,7 @@ namespace Talvabex
 
             // Wiring method 2 uses a layout with one more column than the other wiring methods.
             // Each branch fills its row and returns, so only one test layout is applied.
-            if (gWiringMethod == 2)
+            if (gWiringMethod == meth_3P)
             {
                 if (strTestName == uni.VoltDips16A)
                 {
@@ -247,7 +247,7 @@ namespace Talvabex
         {
             // Wiring methods other than 2 always return an empty string.
             string strPhase = "";
-            if (gWiringMethod == 2)
+            if (gWiringMethod == meth_3P)
             {
                 // 相間電圧
                 if (cond.bLine)

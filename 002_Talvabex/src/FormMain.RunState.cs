@@ -748,7 +748,7 @@ namespace Talvabex
 			bool bRet = false;
 
 			// DSI63A + 18 + IT01
-			if (!bDsiUsed && gWiringMethod == 2)
+			if (!bDsiUsed && gWiringMethod == meth_3P)
 			{
 				int dcCnt = 0;
 				int acCnt = 0;
@@ -793,7 +793,7 @@ namespace Talvabex
 								{
 									if (bIt01Used)
 									{
-										if (gWiringMethod == 2 && cond.pMethod.bLine && cond.nOption == 1)
+										if (gWiringMethod == meth_3P && cond.pMethod.bLine && cond.nOption == 1)
 										{
 											ret = 2;
 											break;

@@ -13,7 +13,7 @@ namespace Talvabex
             int LargeBtnSub = 0;
 
             // 11.1の線間選択時(IT01-04使用時)はShortを選択不可
-            if (LargeBtn411.Checked == true && gWiringMethod == 2 && radio411LineVolt.Checked == true && bIt01Used == true)
+            if (LargeBtn411.Checked == true && gWiringMethod == meth_3P && radio411LineVolt.Checked == true && bIt01Used == true)
             {
                 // This must be settled before phaseSelectEnabled is computed below, which reads
                 // radioShort1. Disabling the radio does not clear its Checked state, so a Short
@@ -26,7 +26,7 @@ namespace Talvabex
             }
 
             //  11.1、43.4 選相の有効・無効処理
-            bool phaseSelectEnabled = gWiringMethod == 2 && !radioShort1.Checked;
+            bool phaseSelectEnabled = gWiringMethod == meth_3P && !radioShort1.Checked;
             check411PhaseSelectUa.Enabled = phaseSelectEnabled;
             check411PhaseSelectUb.Enabled = phaseSelectEnabled;
             check411PhaseSelectUc.Enabled = phaseSelectEnabled;
@@ -36,7 +36,7 @@ namespace Talvabex
             // 11.1 phase controls.
             chkRadio411PhaseSelect();
 
-            phaseSelectEnabled = gWiringMethod == 2 && !radio434Short.Checked;
+            phaseSelectEnabled = gWiringMethod == meth_3P && !radio434Short.Checked;
             check434PhaseSelectUa.Enabled = phaseSelectEnabled;
             check434PhaseSelectUb.Enabled = phaseSelectEnabled;
             check434PhaseSelectUc.Enabled = phaseSelectEnabled;

@@ -506,7 +506,7 @@ namespace Talvabex
 						if ( aCheckSeq[i] )
 						{
 							d = TTestCond.VoltDips[i].dLevel;
-							if ( gWiringMethod == 2 && // three
+							if ( gWiringMethod == meth_3P && // three
 								 !radioShort1.Checked && // not shortcircuit 
 								 TTestCond.VoltDips[i].pMethod.bLine && 
 								 d > 100.0 )
@@ -525,7 +525,7 @@ namespace Talvabex
 						if ( aCheckSeq[i] )
 						{
 							d = TTestCond.VoltDips16A[i].dLevel;
-							if ( gWiringMethod == 2 && // three
+							if ( gWiringMethod == meth_3P && // three
 								 !radio434Short.Checked && // not shortcircuit 
 								 TTestCond.VoltDips16A[i].pMethod.bLine && 
 								 d > 100.0 )

@@ -41,8 +41,8 @@ namespace Talvabex
 
 			// Wiring method 2 is shown as line voltage (×√3), and wiring method 1 as phase voltage
 			// (×2). Any other value shows no line-voltage label.
-			bLineVoltage = (mm.gWiringMethod == 2);
-			bPhaseVoltage = (mm.gWiringMethod == 1);
+			bLineVoltage = (mm.gWiringMethod == FormMain.meth_3P);
+			bPhaseVoltage = (mm.gWiringMethod == FormMain.meth_1P3W);
 			// Longest time any duration or interval may take, in seconds: 6 × 60000 = 360000 s, or
 			// 100 hours.
 			UtMax = 6 * 60000;

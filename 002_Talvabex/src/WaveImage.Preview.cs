@@ -67,7 +67,7 @@ namespace Talvabex
                     int nRepeat = (std == FormMain.IEC61000411) ? mm.TTestCond.VoltDips[i].nRepeat : mm.TTestCond.VoltDips16A[i].nRepeat;
                     double dInterval = (std == FormMain.IEC61000411) ? mm.TTestCond.VoltDips[i].dInterval : mm.TTestCond.VoltDips16A[i].dInterval;
                     bool[] bTrg = (std == FormMain.IEC61000411) ? mm.TTestCond.VoltDips[i].bTrg : mm.TTestCond.VoltDips16A[i].bTrg;
-                    bool bLine = (mm.gWiringMethod == 2) &&
+                    bool bLine = (mm.gWiringMethod == FormMain.meth_3P) &&
                         ((std == FormMain.IEC61000411) ? mm.TTestCond.VoltDips[i].pMethod.bLine : mm.TTestCond.VoltDips16A[i].pMethod.bLine);
 
                     // 1 cycle of the nominal wave; drawWaveSin scales it by dUT like the dips.

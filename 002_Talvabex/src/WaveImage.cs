@@ -61,7 +61,7 @@ namespace Talvabex
             int i, j, k;
             // When wiring method 2 is selected, steps flagged for the line are marked, but the
             // checks below only evaluate the flag and draw them like any other step.
-            bool threePhase = mm.gWiringMethod == 2;
+            bool threePhase = mm.gWiringMethod == FormMain.meth_3P;
             double dTime;
 
             // dPer, dPer2 and dPer3 hold segment lengths in cycles. dPosX holds the level in
