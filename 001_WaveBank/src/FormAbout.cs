@@ -15,54 +15,54 @@ namespace WaveBank
 
         private void FormAbout_Load(object sender, System.EventArgs e)
         {
-            RegistryKey regTargetFolder2 = Registry.LocalMachine.OpenSubKey(sKey, false); // レジストリキーのオブジェクトを読み込み専用で取得
-            RegistryKey regTargetFolder3 = null;
-            string   str1 = "";
-            string   str2 = "";
-            string   str3 = "";
+            RegistryKey uninstallKey = Registry.LocalMachine.OpenSubKey(sKey, false); // レジストリキーのオブジェクトを読み込み専用で取得
+            RegistryKey entryKey = null;
+            string   displayName = "";
+            string   displayVersion = "";
+            string   displayNameLower = "";
             // Stays blank if no installed entry matches.
             labelVisa.Text = "";
-            if (regTargetFolder2 != null)
+            if (uninstallKey != null)
             {
                 // The first matching entry in registry order wins, because each branch breaks.
-                string[] nameList = regTargetFolder2.GetSubKeyNames();
+                string[] nameList = uninstallKey.GetSubKeyNames();
                 for (int i = 0; i < nameList.Length; i++)
                 {
                     try
                     {
                         // A missing DisplayVersion throws inside the try, so that entry is skipped
                         // and the search goes on.
-                        regTargetFolder3 = Registry.LocalMachine.OpenSubKey(sKey + "\\" + nameList[i], false);
-                        if (regTargetFolder3.GetValue("DisplayName") != null)
+                        entryKey = Registry.LocalMachine.OpenSubKey(sKey + "\\" + nameList[i], false);
+                        if (entryKey.GetValue("DisplayName") != null)
                         {
-                            str1 = regTargetFolder3.GetValue("DisplayName").ToString();
-                            str3 = str1.ToLower();
-                            if (str3.IndexOf("ki-visa") >= 0)
+                            displayName = entryKey.GetValue("DisplayName").ToString();
+                            displayNameLower = displayName.ToLower();
+                            if (displayNameLower.IndexOf("ki-visa") >= 0)
                             {
-                                str2 = regTargetFolder3.GetValue("DisplayVersion").ToString();
+                                displayVersion = entryKey.GetValue("DisplayVersion").ToString();
                                 // The version is removed from the name so it shows only once. For
                                 // example, name "X 5.1" and version "5.1" give "X  Ver5.1".
-                                str1 = str1.Replace(str2, "");
-                                labelVisa.Text = str1 + " Ver" + str2;
+                                displayName = displayName.Replace(displayVersion, "");
+                                labelVisa.Text = displayName + " Ver" + displayVersion;
                                 break;
                             }
-                            else if (str3.IndexOf("ni-visa") >= 0)
+                            else if (displayNameLower.IndexOf("ni-visa") >= 0)
                             {
                                 // Companion packages with this prefix are skipped, so only the
                                 // main library entry supplies the version.
-                                if (str3.IndexOf("max") >= 0) continue;
-                                if (str3.IndexOf("provider") >= 0) continue;
-                                if (str3.IndexOf("runtime") >= 0) continue;
-                                if (str3.IndexOf("server") >= 0) continue;
-                                str2 = regTargetFolder3.GetValue("DisplayVersion").ToString();
-                                labelVisa.Text = str1 + "  Ver" + str2;
+                                if (displayNameLower.IndexOf("max") >= 0) continue;
+                                if (displayNameLower.IndexOf("provider") >= 0) continue;
+                                if (displayNameLower.IndexOf("runtime") >= 0) continue;
+                                if (displayNameLower.IndexOf("server") >= 0) continue;
+                                displayVersion = entryKey.GetValue("DisplayVersion").ToString();
+                                labelVisa.Text = displayName + "  Ver" + displayVersion;
                                 break;
                             }
-                            else if (str3.IndexOf("agilent io libraries suite") >= 0)
+                            else if (displayNameLower.IndexOf("agilent io libraries suite") >= 0)
                             {
-                                str2 = regTargetFolder3.GetValue("DisplayVersion").ToString();
+                                displayVersion = entryKey.GetValue("DisplayVersion").ToString();
                                 // For this library, the version goes on a second line.
-                                labelVisa.Text = str1 + "\r\nVer" + str2;
+                                labelVisa.Text = displayName + "\r\nVer" + displayVersion;
                                 break;
                             }
                         }
@@ -74,8 +74,8 @@ namespace WaveBank
                 }
             }
             // Only the last subkey that was opened is still held here.
-            if (regTargetFolder3 != null) regTargetFolder3.Close();
-            if (regTargetFolder2 != null) regTargetFolder2.Close();
+            if (entryKey != null) entryKey.Close();
+            if (uninstallKey != null) uninstallKey.Close();
 
             labelTitleAndVer.Text = AssemblyTitle + "  Ver" + Application.ProductVersion;
             labelCopyright.Text = AssemblyCopyright;

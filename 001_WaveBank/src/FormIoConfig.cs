@@ -517,15 +517,15 @@ namespace WaveBank
 			{
 				// The high byte keeps bits 8..12 and bit 0x20 marks a negative value. For example
 				// 300 goes out as 0x01,0x2C and -1 as 0x3F,0xFF.
-				short val1 = (short)(mm.bankData[phase,j] & 0x1fff);
-				val1 = (short)(val1 >> 8);
-				short val2 = (short)(mm.bankData[phase,j] & 0xff);
+				short highByte = (short)(mm.bankData[phase,j] & 0x1fff);
+				highByte = (short)(highByte >> 8);
+				short lowByte = (short)(mm.bankData[phase,j] & 0xff);
 				if (mm.bankData[phase,j] < 0)
 				{
-					val1 |= 0x20;
+					highByte |= 0x20;
 				}
-				btSend[i++] = (byte)val1;
-				btSend[i++] = (byte)val2;
+				btSend[i++] = (byte)highByte;
+				btSend[i++] = (byte)lowByte;
 			}
 			// The terminating newline is counted in i, so the write covers header, data and
 			// terminator.

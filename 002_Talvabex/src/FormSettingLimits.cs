@@ -652,8 +652,8 @@ namespace Talvabex
 		/// </summary>
 		public void readLimitReg()
 		{
-			string[] array = new string[3];
-			Microsoft.Win32.RegistryKey[] array2 = new Microsoft.Win32.RegistryKey[3];
+			string[] keyPaths = new string[3];
+			Microsoft.Win32.RegistryKey[] keys = new Microsoft.Win32.RegistryKey[3];
 			if (this.mm.bSimulation)
 			{
 				return;
@@ -662,9 +662,9 @@ namespace Talvabex
 			// limMin and limMax; without this call the clamp would use whatever the range fields
 			// held before.
 			this.getLimitRange();
-			array[0] = this.mm.g_sRegKey + "\\Limits\\_1P2W";
-			array[1] = this.mm.g_sRegKey + "\\Limits\\_1P3W";
-			array[2] = this.mm.g_sRegKey + "\\Limits\\_3P";
+			keyPaths[0] = this.mm.g_sRegKey + "\\Limits\\_1P2W";
+			keyPaths[1] = this.mm.g_sRegKey + "\\Limits\\_1P3W";
+			keyPaths[2] = this.mm.g_sRegKey + "\\Limits\\_3P";
 			try
 			{
 				// Each stored value is clamped into the instrument's current range before use, so
@@ -672,11 +672,11 @@ namespace Talvabex
 				// its limits when loadLimitValue assigns it.
 				for (int i = 0; i <= 2; i++)
 				{
-					array2[i] = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(array[i]);
+					keys[i] = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(keyPaths[i]);
 					// A missing key for any wiring method stops the loop and takes every value
 					// from the instrument instead, replacing slots already filled from the
 					// registry on earlier passes.
-					if (array2[i] == null)
+					if (keys[i] == null)
 					{
 						this.getLimitPcr();
 						break;
@@ -684,19 +684,19 @@ namespace Talvabex
 					// Registry text is parsed with the invariant culture to match writeLimitReg,
 					// so a value saved as "120.5" reads back the same whatever the user's decimal
 					// separator is.
-					double dVoltAcUpp = double.Parse((string)array2[i].GetValue("AcVoltLimitUpp"), this.invCulture);
-					double dVoltAcLow = double.Parse((string)array2[i].GetValue("AcVoltLimitLow"), this.invCulture);
-					double dCurrAc = double.Parse((string)array2[i].GetValue("AcCurrLimit"), this.invCulture);
-					double dCurrPeakP = double.Parse((string)array2[i].GetValue("CurrLimitPeakP"), this.invCulture);
-					double dCurrPeakN = double.Parse((string)array2[i].GetValue("CurrLimitPeakN"), this.invCulture);
-					int nCurrTrip = int.Parse((string)array2[i].GetValue("CurrLimitTripTime"), this.invCulture);
-					double dProtOvpAc = double.Parse((string)array2[i].GetValue("ProtAcOVP"), this.invCulture);
-					double dProtUvpAc = double.Parse((string)array2[i].GetValue("ProtAcUVP"), this.invCulture);
-					double dVoltDcUpp = double.Parse((string)array2[i].GetValue("DcVoltLimitUpp"), this.invCulture);
-					double dVoltDcLow = double.Parse((string)array2[i].GetValue("DcVoltLimitLow"), this.invCulture);
-					double dCurrDc = double.Parse((string)array2[i].GetValue("DcCurrLimit"), this.invCulture);
-					double dProtOvpDc = double.Parse((string)array2[i].GetValue("ProtDcOVP"), this.invCulture);
-					double dProtUvpDc = double.Parse((string)array2[i].GetValue("ProtDcUVP"), this.invCulture);
+					double dVoltAcUpp = double.Parse((string)keys[i].GetValue("AcVoltLimitUpp"), this.invCulture);
+					double dVoltAcLow = double.Parse((string)keys[i].GetValue("AcVoltLimitLow"), this.invCulture);
+					double dCurrAc = double.Parse((string)keys[i].GetValue("AcCurrLimit"), this.invCulture);
+					double dCurrPeakP = double.Parse((string)keys[i].GetValue("CurrLimitPeakP"), this.invCulture);
+					double dCurrPeakN = double.Parse((string)keys[i].GetValue("CurrLimitPeakN"), this.invCulture);
+					int nCurrTrip = int.Parse((string)keys[i].GetValue("CurrLimitTripTime"), this.invCulture);
+					double dProtOvpAc = double.Parse((string)keys[i].GetValue("ProtAcOVP"), this.invCulture);
+					double dProtUvpAc = double.Parse((string)keys[i].GetValue("ProtAcUVP"), this.invCulture);
+					double dVoltDcUpp = double.Parse((string)keys[i].GetValue("DcVoltLimitUpp"), this.invCulture);
+					double dVoltDcLow = double.Parse((string)keys[i].GetValue("DcVoltLimitLow"), this.invCulture);
+					double dCurrDc = double.Parse((string)keys[i].GetValue("DcCurrLimit"), this.invCulture);
+					double dProtOvpDc = double.Parse((string)keys[i].GetValue("ProtDcOVP"), this.invCulture);
+					double dProtUvpDc = double.Parse((string)keys[i].GetValue("ProtDcUVP"), this.invCulture);
 					this.lmt[i].dVoltAcUpp = this.utl.MinMaxDbl(dVoltAcUpp, this.limMin.dVoltAcUpp, this.limMax.dVoltAcUpp);
 					this.lmt[i].dVoltAcLow = this.utl.MinMaxDbl(dVoltAcLow, this.limMin.dVoltAcLow, this.limMax.dVoltAcLow);
 					this.lmt[i].dCurrAc = this.utl.MinMaxDbl(dCurrAc, this.limMin.dCurrAc, this.limMax.dCurrAc);
@@ -710,7 +710,7 @@ namespace Talvabex
 					this.lmt[i].dCurrDc = this.utl.MinMaxDbl(dCurrDc, this.limMin.dCurrDc, this.limMax.dCurrDc);
 					this.lmt[i].dProtOvpDc = this.utl.MinMaxDbl(dProtOvpDc, this.limMin.dProtOvpDc, this.limMax.dProtOvpDc);
 					this.lmt[i].dProtUvpDc = this.utl.MinMaxDbl(dProtUvpDc, this.limMin.dProtUvpDc, this.limMax.dProtUvpDc);
-					array2[i].Close();
+					keys[i].Close();
 				}
 			}
 			catch
@@ -724,31 +724,31 @@ namespace Talvabex
 		/// </summary>
 		public void writeLimitReg()
 		{
-			string[] array = new string[3];
-			Microsoft.Win32.RegistryKey[] array2 = new Microsoft.Win32.RegistryKey[3];
-			array[0] = this.mm.g_sRegKey + "\\Limits\\_1P2W";
-			array[1] = this.mm.g_sRegKey + "\\Limits\\_1P3W";
-			array[2] = this.mm.g_sRegKey + "\\Limits\\_3P";
+			string[] keyPaths = new string[3];
+			Microsoft.Win32.RegistryKey[] keys = new Microsoft.Win32.RegistryKey[3];
+			keyPaths[0] = this.mm.g_sRegKey + "\\Limits\\_1P2W";
+			keyPaths[1] = this.mm.g_sRegKey + "\\Limits\\_1P3W";
+			keyPaths[2] = this.mm.g_sRegKey + "\\Limits\\_3P";
 			try
 			{
 				for (int i = 0; i <= 2; i++)
 				{
-					array2[i] = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(array[i]);
+					keys[i] = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(keyPaths[i]);
 					// Values are stored as invariant-culture strings, not as registry numbers, so
 					// readLimitReg must read them as strings.
-					array2[i].SetValue("AcVoltLimitUpp", this.lmt[i].dVoltAcUpp.ToString("f1", this.invCulture));
-					array2[i].SetValue("AcVoltLimitLow", this.lmt[i].dVoltAcLow.ToString("f1", this.invCulture));
-					array2[i].SetValue("AcCurrLimit", this.lmt[i].dCurrAc.ToString("f2", this.invCulture));
-					array2[i].SetValue("CurrLimitPeakP", this.lmt[i].dCurrPeakP.ToString("f2", this.invCulture));
-					array2[i].SetValue("CurrLimitPeakN", this.lmt[i].dCurrPeakN.ToString("f2", this.invCulture));
-					array2[i].SetValue("CurrLimitTripTime", this.lmt[i].nCurrTrip.ToString("f0", this.invCulture));
-					array2[i].SetValue("ProtAcOVP", this.lmt[i].dProtOvpAc.ToString("f1", this.invCulture));
-					array2[i].SetValue("ProtAcUVP", this.lmt[i].dProtUvpAc.ToString("f1", this.invCulture));
-					array2[i].SetValue("DcVoltLimitUpp", this.lmt[i].dVoltDcUpp.ToString("f1", this.invCulture));
-					array2[i].SetValue("DcVoltLimitLow", this.lmt[i].dVoltDcLow.ToString("f1", this.invCulture));
-					array2[i].SetValue("DcCurrLimit", this.lmt[i].dCurrDc.ToString("f2", this.invCulture));
-					array2[i].SetValue("ProtDcOVP", this.lmt[i].dProtOvpDc.ToString("f1", this.invCulture));
-					array2[i].SetValue("ProtDcUVP", this.lmt[i].dProtUvpDc.ToString("f1", this.invCulture));
+					keys[i].SetValue("AcVoltLimitUpp", this.lmt[i].dVoltAcUpp.ToString("f1", this.invCulture));
+					keys[i].SetValue("AcVoltLimitLow", this.lmt[i].dVoltAcLow.ToString("f1", this.invCulture));
+					keys[i].SetValue("AcCurrLimit", this.lmt[i].dCurrAc.ToString("f2", this.invCulture));
+					keys[i].SetValue("CurrLimitPeakP", this.lmt[i].dCurrPeakP.ToString("f2", this.invCulture));
+					keys[i].SetValue("CurrLimitPeakN", this.lmt[i].dCurrPeakN.ToString("f2", this.invCulture));
+					keys[i].SetValue("CurrLimitTripTime", this.lmt[i].nCurrTrip.ToString("f0", this.invCulture));
+					keys[i].SetValue("ProtAcOVP", this.lmt[i].dProtOvpAc.ToString("f1", this.invCulture));
+					keys[i].SetValue("ProtAcUVP", this.lmt[i].dProtUvpAc.ToString("f1", this.invCulture));
+					keys[i].SetValue("DcVoltLimitUpp", this.lmt[i].dVoltDcUpp.ToString("f1", this.invCulture));
+					keys[i].SetValue("DcVoltLimitLow", this.lmt[i].dVoltDcLow.ToString("f1", this.invCulture));
+					keys[i].SetValue("DcCurrLimit", this.lmt[i].dCurrDc.ToString("f2", this.invCulture));
+					keys[i].SetValue("ProtDcOVP", this.lmt[i].dProtOvpDc.ToString("f1", this.invCulture));
+					keys[i].SetValue("ProtDcUVP", this.lmt[i].dProtUvpDc.ToString("f1", this.invCulture));
 				}
 			}
 			catch
@@ -756,9 +756,9 @@ namespace Talvabex
 			}
 			finally
 			{
-				array2[0].Close();
-				array2[1].Close();
-				array2[2].Close();
+				keys[0].Close();
+				keys[1].Close();
+				keys[2].Close();
 			}
 		}
 		/// <summary>
