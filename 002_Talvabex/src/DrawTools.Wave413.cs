@@ -1142,7 +1142,8 @@ namespace Talvabex
          // Ua
          for ( int out_loop = 0; out_loop < nEndLoopCut; out_loop++ )
          {
-            if ( ( stP1.ax > dxMax + 100.0 ) || ( ( mm.pictureRunWave.Visible == true ) && ( stP2.ax > dropVal ) ) )
+            if ( ( stP1.ax > dxMax + 100.0 ) ||
+                 ( ( mm.pictureRunWave.Visible == true ) && ( stP2.ax > dropVal ) ) )
             {
                break;
             }
@@ -1220,7 +1221,8 @@ namespace Talvabex
          for ( int out_loop = 0; out_loop < nEndLoopCut; out_loop ++ )
          {
             // B and C are drawn only for wiring method 2.
-            if (!(mm.gWiringMethod == meth_3P) || ( stP1.bx > dxMax + 100.0 ) || ( ( mm.pictureRunWave.Visible == true ) && ( stP2.bx > dropVal ) ))
+            if (!(mm.gWiringMethod == meth_3P) || ( stP1.bx > dxMax + 100.0 ) ||
+                ( ( mm.pictureRunWave.Visible == true ) && ( stP2.bx > dropVal ) ))
             {
                break;
             }
@@ -1293,7 +1295,8 @@ namespace Talvabex
          // Uc 
          for ( int out_loop = 0; out_loop < nEndLoopCut; out_loop ++ )
          {
-            if (!(mm.gWiringMethod == meth_3P) || ( stP1.cx > dxMax + 100.0 ) || ( ( mm.pictureRunWave.Visible == true ) && ( stP2.cx > dropVal ) ))
+            if (!(mm.gWiringMethod == meth_3P) || ( stP1.cx > dxMax + 100.0 ) ||
+                ( ( mm.pictureRunWave.Visible == true ) && ( stP2.cx > dropVal ) ))
             {
                break;
             }

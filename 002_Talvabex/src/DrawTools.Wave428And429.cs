@@ -680,7 +680,8 @@ namespace Talvabex {
 				for(int j = next; j < end; j++) {
                     // Stops once the fractional cycle count reaches cyclesDenom. A part of zero
                     // length draws nothing, and 0.25 s at 50 Hz stops after 12.5 cycles.
-                    if (pb.ax > xFull + 100 || (kk + (double)j / (end - next)) >= cyclesDenom || (mm.pictureRunWave.Visible == true && pos.ax > endProgress)) {
+                    if (pb.ax > xFull + 100 || (kk + (double)j / (end - next)) >= cyclesDenom
+                        || (mm.pictureRunWave.Visible == true && pos.ax > endProgress)) {
 						break;
 					}
 					cntSequence++;

@@ -69,7 +69,8 @@ namespace Talvabex {
 				nVal = (int)(format.ParseDouble(str));
 			}
 			else {
-				// int.TryParse rejects "2.5" and nDefault is returned, whereas the format path above accepts it.
+				// int.TryParse rejects "2.5" and nDefault is returned, whereas the format path above
+				// accepts it.
 				if (!int.TryParse(str, NumberStyles.Integer, invCulture, out nVal)) {
 					nVal = nDefault;
 				}
