@@ -2757,6 +2757,10 @@ namespace Talvabex
 
                 pcr.Write(ref nMsg, count);
             }
+            catch (COMException ex)
+            {
+                ioErrMessage(ex, "PCR");
+            }
             catch
             {
             }
@@ -2799,6 +2803,10 @@ namespace Talvabex
                 nMsg[count] = 10;
                 count++;
                 pcr.Write(ref nMsg, count);
+            }
+            catch (COMException ex)
+            {
+                ioErrMessage(ex, "PCR");
             }
             catch
             {
