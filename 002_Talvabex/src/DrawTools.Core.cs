@@ -1009,9 +1009,9 @@ namespace Talvabex
             return chgRegToPos(mm.TTestCond.Unbalance[seq].combo427RefStartPhase);
         }
         /// <summary>
-        /// getdUa, getdUb and getdUc rotate the stored per-phase values to match the chosen
-        /// reference phase, the same rotation setPenColor uses for colors: with Ub as reference the
-        /// slots read Uc, Ua and Ub.
+        /// getdUa, getdUb and getdUc give the levels of the output phases A, B and C. The boxes
+        /// hold the reference phase first (dUa), so with Ub as reference A, B and C read dUc, dUa
+        /// and dUb, as the levels sent to the PCR do; setPenColor maps the other way, box to phase.
         /// </summary>
         double getdUa(structTTestCond_4_27 cond, int seq)
         {

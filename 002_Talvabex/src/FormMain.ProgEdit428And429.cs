@@ -710,8 +710,8 @@ namespace Talvabex
             double levelUt = TTestCond.DcVoltDips[ seq ].dUT;
             double reduced = TTestCond.DcVoltDips[ seq ].dReduced;
             double interval = TTestCond.DcVoltDips[ seq ].dInterval;
-            // nImpedance 0 marks the short-circuit case.
-            bool isShortCircuit = ( TTestCond.DcVoltDips[ seq ].nImpedance == 0 );
+            // nImpedance 0 is the high-impedance (open-circuit) setting; Low reads as 1.
+            bool isOpenCircuit = ( TTestCond.DcVoltDips[ seq ].nImpedance == 0 );
             int nRepeat = TTestCond.DcVoltDips[ seq ].nRepeat;
 
             mTab[ seq ].prog[ epStep ].bFreqRamp = 0;
@@ -721,8 +721,9 @@ namespace Talvabex
             mTab[ seq ].prog[ epStep ].bDcvRamp = 0;
 
             // In that case the interruption step keeps the level at Ut and instead turns the
-            // output off with bOut 0. Otherwise the output stays on with the level set to 0 V.
-            if (isShortCircuit)
+            // output off with bOut 0. With low impedance (a short circuit) the output stays on
+            // with the level set to 0 V.
+            if (isOpenCircuit)
             {
                 mTab[ seq ].prog[ epStep ].dDcv = levelUt;
             }
@@ -741,7 +742,7 @@ namespace Talvabex
 
             // bOut 0 is still written to the instrument, since the writer only skips steps whose
             // bOut is negative.
-            if (isShortCircuit)
+            if (isOpenCircuit)
             {
                 mTab[ seq ].prog[ epStep ].bOut = 0;
             }

@@ -32,7 +32,8 @@ namespace Talvabex
 			int ncmd;
 			int ns;
 			// A positive endStep continues after the last written step. Zero or less starts at
-			// step 0, so a previous block ending at step 0 gets overwritten.
+			// step 0: no block before this one ends at step 0, as interProgEdit413 writes no step or
+			// two and more.
 			if (endStep > 0) ns = endStep + 1;
 			else ns = 0;
 			ncmd = ns;

@@ -358,7 +358,7 @@ namespace Talvabex
             {
                 s = gridResult[3, row_end].Value.ToString();
                 // The row is removed only when its name cell holds a value whose text is empty. A
-                // null cell is left in place.
+                // null cell is left in place: that is the grid's new row, which cannot be deleted.
                 if (string.IsNullOrEmpty(s))
                 {
                     gridResult.Rows.RemoveAt(row_end);
