@@ -32,8 +32,8 @@ namespace Talvabex
 			int ncmd;
 			int ns;
 			// A positive endStep continues after the last written step. Zero or less starts at
-			// step 0: no block before this one ends at step 0, as interProgEdit413 writes no step or
-			// two and more.
+			// step 0: no earlier block ends at step 0, as interProgEdit413 writes either no step or
+			// at least two.
 			if (endStep > 0) ns = endStep + 1;
 			else ns = 0;
 			ncmd = ns;
